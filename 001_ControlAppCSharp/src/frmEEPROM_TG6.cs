@@ -465,7 +465,7 @@ namespace ControlAppCSharp
             // new rate.
             SerialFunctions.strings.Send("{w04090004fc}", true, "Set Baud to 115200");
             int enumValue2 = 0x00000010;
-            SerialFunctions.cl.illunis_clSetBaudRate(ref Global.var.serialRef, enumValue2);
+            SerialFunctions.CameraLinkSerial.belbetec_clSetBaudRate(ref Global.var.serialRef, enumValue2);
             Global.var.baud_rate = 4;
             labelBaudStatus.ForeColor = Color.Black;
             labelBaudStatus.Text = "Baud Rate 115200";
@@ -481,7 +481,7 @@ namespace ControlAppCSharp
             Global.var.Baud_Change = true;
             SerialFunctions.strings.Send("{w04090002fe}", true, "Set Baud to 38400");
             int enumValue2 = 0x00000004;
-            SerialFunctions.cl.illunis_clSetBaudRate(ref Global.var.serialRef, enumValue2);
+            SerialFunctions.CameraLinkSerial.belbetec_clSetBaudRate(ref Global.var.serialRef, enumValue2);
             Global.var.baud_rate = 2;
             labelBaudStatus.ForeColor = Color.Black;
             labelBaudStatus.Text = "Baud Rate 38400";
@@ -495,7 +495,7 @@ namespace ControlAppCSharp
             Global.var.Baud_Change = true;
             SerialFunctions.strings.Send("{w04090003fd}", true, "Set Baud to 57600");
             int enumValue2 = 0x00000008;
-            SerialFunctions.cl.illunis_clSetBaudRate(ref Global.var.serialRef, enumValue2);
+            SerialFunctions.CameraLinkSerial.belbetec_clSetBaudRate(ref Global.var.serialRef, enumValue2);
             Global.var.baud_rate = 3;
             labelBaudStatus.ForeColor = Color.Black;
             labelBaudStatus.Text = "Baud Rate 57600";

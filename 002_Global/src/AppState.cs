@@ -13,7 +13,7 @@ namespace Global
     /// routines read and write the same values, so a field changed by one test stays visible to the
     /// next until something resets it.
     /// </summary>
-    public class AppState
+    public class var
     {
         /// <summary>
         /// Camera settings and the serial command strings sent to the camera; the command strings
@@ -60,7 +60,7 @@ namespace Global
         /// Folder paths for camera INI files and serial INI files; INI_filename is null until a
         /// file is chosen.
         /// </summary>
-        public struct IniPaths //Information for who should handle INI file write & reads
+        public struct INI //Information for who should handle INI file write & reads
         {
             public static string INI_filename;
             /// <summary>
@@ -115,6 +115,9 @@ namespace Global
             public static bool SAVE_FACTORY = false;
             public static bool SET_DEFAULT = false;
             public static bool SAVE_STATE = false;
+            public static int DEFECT_71M_LOADED;
+            public static int DEFECT_71M_VERIFIED;
+            public static int OFFSET_71M;
         }
         /// <summary>
         /// Mean test result; the pass flag starts false, so a report shows a fail until the mean
@@ -134,7 +137,7 @@ namespace Global
         /// Crack, CRC and certificate-of-conformance (COC) limits and results. Every pass flag
         /// starts false, so a test that never ran reads as failed, not as passed.
         /// </summary>
-        public struct CrackTest
+        public struct COC
         {
             public static int H_CRACK_LOC;
             public static int V_CRACK_LOC;
@@ -211,7 +214,7 @@ namespace Global
         /// and DEFECTS_VERIFY, and PDC_Img_0 stay null until assigned, so they must be allocated
         /// before any index into them.
         /// </summary>
-        public struct PdcTest
+        public struct PDC
         {
             public static int MAX_PIXELS;
             public static string[,] DEFECTS;
@@ -607,7 +610,7 @@ namespace Global
         }
         /// <summary>
         /// Frame grabber card settings: one config file per tap mode, matching the modes listed
-        /// under CrackTest.
+        /// under COC.
         /// </summary>
         public struct CARD
         {
@@ -732,20 +735,20 @@ namespace Global
             public static double sub_adder;
          }
         /// <summary>
-        /// The tests in the order of their int values, from Linearity = 0 to LIVE = 9.
+        /// The tests in the order of their int values, from LINEARITY = 0 to CURRENT_STABILITY = 9.
         /// </summary>
         public enum TEST
         {
-            Linearity,
+            LINEARITY,
             PTC,
             GAIN,
             PDC,
             HISTO,
             SUB,
-            SAT,
-            STDDEV,
+            DIGITAL_SAT,
+            DRIFT,
             FFT,
-            LIVE
+            CURRENT_STABILITY
         }
         public static int serialRef = 0;
         public static int writeBufferSize = 0;
@@ -860,5 +863,8 @@ namespace Global
         public static bool SUB_BEEN_RUN = false;
         public static bool STDDEV_BEEN_RUN = false;
         public static bool CAMERA_SETUP = false;
+        public static bool NEW_ARDUINO;
+        public static bool Trigger_FMC;
     }
+    public enum CAMERA_TAP_MODE { FOUR_TAP = 4 }
 }

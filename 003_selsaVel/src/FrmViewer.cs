@@ -740,7 +740,7 @@ namespace selsaVel
 			Global.var.GAIN_BEEN_RUN = false;
 			Global.var.STDDEV_BEEN_RUN = false;
 			Global.var.REPORT.AUTO_RUN = false;
-			Global.var.test = Global.var.TEST.SYSTEM_GAIN;
+			Global.var.test = Global.var.TEST.GAIN;
 			Test_Parser.run_tests();
         }
 
@@ -820,7 +820,7 @@ namespace selsaVel
                     break;
 
                 case "Green":
-                    if ((Global.var.USB.SELECTED_FILTER == Global.var.FILTER.NONE.ToString()))
+                    if ((Global.var.USB.SELECTED_FILTER == Global.var.FILTER.None.ToString()))
                     {
                         serialPort1.Write("S:01:G");
                         System.Threading.Thread.Sleep(500);
@@ -830,7 +830,7 @@ namespace selsaVel
                     break;
 
                 case "Red":                
-                    if ((Global.var.USB.SELECTED_FILTER == Global.var.FILTER.GREEN.ToString()))
+                    if ((Global.var.USB.SELECTED_FILTER == Global.var.FILTER.Green.ToString()))
                     {
                         serialPort1.Write("S:01:R");
                         System.Threading.Thread.Sleep(500);
@@ -840,7 +840,7 @@ namespace selsaVel
                     break;
 
                 case "Blue":
-                    if ((Global.var.USB.SELECTED_FILTER == Global.var.FILTER.RED.ToString()))
+                    if ((Global.var.USB.SELECTED_FILTER == Global.var.FILTER.Red.ToString()))
                     { 
                         serialPort1.Write("S:01:B");
                         System.Threading.Thread.Sleep(500);
@@ -889,7 +889,7 @@ namespace selsaVel
             Global.var.GAIN_BEEN_RUN = false;
             Global.var.REPORT.AUTO_RUN = false;
             Global.var.SUB_BEEN_RUN = false;
-            Global.var.test = Global.var.TEST.SUBSTRATE;
+            Global.var.test = Global.var.TEST.SUB;
             Test_Parser.run_tests();
             return;
         }
@@ -919,7 +919,7 @@ namespace selsaVel
             Global.var.PTC_BEEN_RUN = false;
             Global.var.GAIN_BEEN_RUN = false;
             Global.var.REPORT.AUTO_RUN = false;
-            Global.var.test = Global.var.TEST.PIXEL_DEFECT;
+            Global.var.test = Global.var.TEST.PDC;
             Test_Parser.run_tests();
         }
 
@@ -936,13 +936,13 @@ namespace selsaVel
             Global.var.GAIN_BEEN_RUN = false;
             Global.var.STDDEV_BEEN_RUN = false;
             Global.var.REPORT.AUTO_RUN = false;
-            Global.var.test = Global.var.TEST.STD_DEV;
+            Global.var.test = Global.var.TEST.DRIFT;
             Test_Parser.run_tests();
         }
 
         private void tuningHelpToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Global.var.test = Global.var.TEST.TUNING_HELP;
+            Global.var.test = Global.var.TEST.CURRENT_STABILITY;
             Test_Parser.run_tests();
         }
 

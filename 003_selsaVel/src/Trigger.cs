@@ -43,12 +43,12 @@ namespace selsaVel
                 // again.
                 Global.var.got_frame = false;
 
-                SerialFunctions.cl.belbetec_clSerialWrite(ref Global.var.serialRef, "{w02050001ff}", 13, Global.var.timeout);
+                SerialFunctions.CameraLinkSerial.belbetec_clSerialWrite(ref Global.var.serialRef, "{w02050001ff}", 13, Global.var.timeout);
 
                 
                 // Reads the camera's reply to the trigger write so it does not stay in the link
                 // buffer.
-                SerialFunctions.cl.belbetec_clSerialRead(ref Global.var.serialRef, Global.var.receivestring, 1, Global.var.timeout);
+                SerialFunctions.CameraLinkSerial.belbetec_clSerialRead(ref Global.var.serialRef, Global.var.receivestring, 1, Global.var.timeout);
 
                 
              }
@@ -83,10 +83,10 @@ namespace selsaVel
 
                 Global.var.got_frame = false;
 
-                SerialFunctions.cl.belbetec_clSerialWrite(ref Global.var.serialRef, "{w02050001ff}", 13, Global.var.timeout);
+                SerialFunctions.CameraLinkSerial.belbetec_clSerialWrite(ref Global.var.serialRef, "{w02050001ff}", 13, Global.var.timeout);
 
 
-                SerialFunctions.cl.belbetec_clSerialRead(ref Global.var.serialRef, Global.var.receivestring, 1, Global.var.timeout);
+                SerialFunctions.CameraLinkSerial.belbetec_clSerialRead(ref Global.var.serialRef, Global.var.receivestring, 1, Global.var.timeout);
 
 
 

@@ -52,8 +52,8 @@ namespace SerialFunctions
                 if (SHORT_ACK)
                 {
                      // For a write, only the ack character is kept and returned.
-                     sss = GetLeft(sss, 1);
-                    if (GetLeft(sss, 1) == "!")
+                     sss = left(sss, 1);
+                    if (left(sss, 1) == "!")
                     {
                         echo_string(var.term, "!");
                     }
@@ -65,7 +65,7 @@ namespace SerialFunctions
                 }
                 else
                 {
-                    if (GetLeft(sss, 1) == "!")
+                    if (left(sss, 1) == "!")
                     {
                         echo_string(var.term, "!");
                     }
@@ -77,8 +77,8 @@ namespace SerialFunctions
                     // first char shifts positions by one, so Mid(7,4) of the rest is Mid(8,4) of
                     // the original. For "!" + "{r0300" + "ABCD" + "xx" + "}", the result is
                     // "ABCD".
-                    sss = GetMid(sss, 2, 13);
-                    sss = GetMid(sss, 7, 4);
+                    sss = mid(sss, 2, 13);
+                    sss = mid(sss, 7, 4);
                     echo_string(var.term, sss + " - ");
                     echo_string(var.term, display_string + "\r\n");
                 }
@@ -134,7 +134,7 @@ namespace SerialFunctions
                 {    //see if it is a Read or Write Command
                     // The second char is the command letter after "{". A read reply is 13 chars
                     // with the data at 1-based 7..10. A write reply is just the one ack char.
-                    if (GetMid(sendstring, 2, 1) == "r")
+                    if (mid(sendstring, 2, 1) == "r")
                     {
                         var.readBufferSize = 13;
                         startm = 7; lengthm = 4;
@@ -205,8 +205,8 @@ namespace SerialFunctions
                                         // decimal count. The count is parsed, incremented and
                                         // written back. For "Retries:        4", the label becomes
                                         // "Retries:        5". A caption shorter than 16 chars
-                                        // makes GetLeft throw.
-                                        scratch = GetLeft(var.Retry_Cnt_Str.Text, 16);
+                                        // makes left throw.
+                                        scratch = left(var.Retry_Cnt_Str.Text, 16);
                                         text_len = var.Retry_Cnt_Str.Text.Length;
 
                                         long int64_address = Int64.Parse((right(var.Retry_Cnt_Str.Text, (text_len - 16))));
@@ -230,7 +230,7 @@ namespace SerialFunctions
                                 {
                                     if (retry_cnt < rcnt)
                                     {
-                                        scratch = GetLeft(var.Retry_Cnt_Str.Text, 16);
+                                        scratch = left(var.Retry_Cnt_Str.Text, 16);
                                         text_len = var.Retry_Cnt_Str.Text.Length;
                                         long int64_address = Int64.Parse((right(var.Retry_Cnt_Str.Text, (text_len - 16))));
                                         int64_address++;
@@ -258,7 +258,7 @@ namespace SerialFunctions
                                     status = parseRecievedPacket(var.receivestring.ToString(), sendstring);
                                     if(status!=0)
                                     {
-                                        scratch = GetLeft(var.Retry_Cnt_Str.Text, 16);
+                                        scratch = left(var.Retry_Cnt_Str.Text, 16);
                                         text_len = var.Retry_Cnt_Str.Text.Length;
                                         long int64_address = Int64.Parse((right(var.Retry_Cnt_Str.Text, (text_len - 16))));
                                         int64_address++;
@@ -272,7 +272,7 @@ namespace SerialFunctions
                                 }
                                 // mid_string is only set on this success path, so it becomes the
                                 // return value only for a verified read.
-                                mid_string = GetMid(var.receivestring.ToString(), startm, lengthm);
+                                mid_string = mid(var.receivestring.ToString(), startm, lengthm);
                                 echo_string(var.term, mid_string + " - ");
                                 echo_string(var.term, display_string + "\r\n");
                                 break;  // this leaves the retry loop, everything went well
@@ -300,23 +300,23 @@ namespace SerialFunctions
             string cmd_rec, rec_chksum, calc_chksum;
             // Reply chars 1..6 echo "{" + command letter + target + index. Case is ignored, so
             // "{R0300" matches "{r0300".
-            string cmd_reced = GetMid(var.receivestring.ToString(), 1, 6);
-            string cmd_sent_str = GetMid(sent_string, 1, 6);
+            string cmd_reced = mid(var.receivestring.ToString(), 1, 6);
+            string cmd_sent_str = mid(sent_string, 1, 6);
             cmd_sent_str = cmd_sent_str.ToLower();
             cmd_reced = cmd_reced.ToLower();
             if(cmd_reced!=cmd_sent_str)
                 status = -6; // got the wrong command back
             else
             {
-                cmd_rec = GetMid(var.receivestring.ToString(), 7, 4);
+                cmd_rec = mid(var.receivestring.ToString(), 7, 4);
                 // Reply chars 7..10 are the data and 11..12 its checksum.
-                rec_chksum = GetMid(var.receivestring.ToString(), 11, 2);
+                rec_chksum = mid(var.receivestring.ToString(), 11, 2);
 
                 if (IsStringHex(cmd_rec) && IsStringHex(rec_chksum))
                 {
 
                     // The checksum covers only the four data digits, not the command header.
-                    calc_chksum = checksum(PadToFourChars(cmd_rec));
+                    calc_chksum = checksum(Make_4(cmd_rec));
                     // The values are compared as numbers, so "BA" and "ba" are equal.
                     long rec_chksum_int = Int64.Parse(rec_chksum, System.Globalization.NumberStyles.HexNumber);
                     long calc_chksum_int = Int64.Parse(calc_chksum, System.Globalization.NumberStyles.HexNumber);
@@ -351,7 +351,7 @@ namespace SerialFunctions
         /// Always returns four chars: an empty input gives "0000" and longer input keeps its last
         /// four. For example, address 0x12345 becomes "2345".
         /// </summary>
-        public static string PadToFourChars(string instring)
+        public static string Make_4(string instring)
         {
             string outstring = "0000";
             if (instring.Length == 1)
@@ -370,7 +370,7 @@ namespace SerialFunctions
         /// Keeps the last two chars when there are three or more, and pads a single char. An empty
         /// input stays empty.
         /// </summary>
-        public static string PadToTwoChars(string instring)
+        public static string Make_2(string instring)
         {
             string outstring = "";
             if (instring.Length >= 3)
@@ -390,21 +390,21 @@ namespace SerialFunctions
             string valstr = "";
             string valstr2 = "";
             string sumstring = "";
-            valstr = GetLeft(instring, 2);
+            valstr = left(instring, 2);
             valstr2 = right(instring, 2);
             // A sum above 0x100 makes subtot negative. ToString("x") then prints eight digits and
             // the last two are kept. "FFFF": 0x1FE gives -0xFE, "ffffff02", "02". The input must
             // be at least two chars and hex, or Parse throws.
             subtot = int.Parse(valstr, System.Globalization.NumberStyles.HexNumber) + int.Parse(valstr2, System.Globalization.NumberStyles.HexNumber);
             subtot = 0x100 - subtot;
-            sumstring = PadToTwoChars(subtot.ToString("x"));
+            sumstring = Make_2(subtot.ToString("x"));
             return sumstring;
         }//--------------------------------------------------------------------------
         //-------------------------------------------------------------------------
          //  functions written to be able to run old visual basic code
         //-------------------------------------------------------------------------
         //  Left
-        public static string GetLeft(string instring, int numchar)
+        public static string left(string instring, int numchar)
         {
             string outstring = "";
             // An empty input returns the marker "-1" rather than throwing. Any other length too
@@ -426,7 +426,7 @@ namespace SerialFunctions
             return outstring;
         }//-----------------------------------------------------------------------------------------
         //  Mid
-        public static string GetMid(string instring, int start, int numchar)
+        public static string mid(string instring, int start, int numchar)
         {
             string outstring = "";
             if (instring == "")
@@ -487,10 +487,10 @@ namespace SerialFunctions
             // Only one byte is read, so the data block stays in the port for wait_for_data.
             // Anything other than "!" counts as failure.
             CameraLinkSerial.belbetec_clSerialRead(ref var.serialRef, var.receivestring, 1, var.timeout);
-            if (GetLeft(var.receivestring.ToString(), 1) != "!")
+            if (left(var.receivestring.ToString(), 1) != "!")
                 exceed = true;
             else
-                echo_string(var.term, GetLeft(var.receivestring.ToString(), 1));
+                echo_string(var.term, left(var.receivestring.ToString(), 1));
             return exceed;
         }//-------------------------------------------------------------------------------------------
         /* This function will wait until Length bytes are received or the timeout
@@ -564,15 +564,15 @@ namespace SerialFunctions
             string data_addr_val = "030D";
             long address;
 
-            aon_str = "{w" + data_addr_addr + str + checksum(PadToFourChars(str)) + "}";
+            aon_str = "{w" + data_addr_addr + str + checksum(Make_4(str)) + "}";
             Send(aon_str, true, descrip);
 
             address = base_address + offset_address;
             // The address is sent as four hex digits. Sums above 0xFFFF keep only the low four
             // digits.
-            return_string = PadToFourChars((address).ToString("X"));
+            return_string = Make_4((address).ToString("X"));
 
-            aon_str = "{w" + data_addr_val + return_string + checksum(PadToFourChars(return_string)) + "}";
+            aon_str = "{w" + data_addr_val + return_string + checksum(Make_4(return_string)) + "}";
             Send(aon_str, true, "EERPOM WR");
         }
         //-------------------------------
@@ -584,13 +584,13 @@ namespace SerialFunctions
             string data_addr_val = "030e";
             long address;
 
-            aon_str = "{w" + data_addr_addr + str + checksum(PadToFourChars(str)) + "}";
+            aon_str = "{w" + data_addr_addr + str + checksum(Make_4(str)) + "}";
             Send(aon_str, true, descrip);
 
             address = base_address + offset_address;
-            return_string = PadToFourChars((address).ToString("X"));
+            return_string = Make_4((address).ToString("X"));
 
-            aon_str = "{w" + data_addr_val + return_string + checksum(PadToFourChars(return_string)) + "}";
+            aon_str = "{w" + data_addr_val + return_string + checksum(Make_4(return_string)) + "}";
             Send(aon_str, true, "EERPOM WR");
         }
         //-------------------------------
@@ -601,12 +601,12 @@ namespace SerialFunctions
             string data_addr_addr = "030C";
             string data_addr_val = "0427";
 
-            aon_str = "{w" + data_addr_addr + str + checksum(PadToFourChars(str)) + "}";
+            aon_str = "{w" + data_addr_addr + str + checksum(Make_4(str)) + "}";
             Send(aon_str, true, descrip);
 
-            return_string = PadToFourChars((counter_number).ToString("X"));
+            return_string = Make_4((counter_number).ToString("X"));
 
-            aon_str = "{w" + data_addr_val + return_string + checksum(PadToFourChars(return_string)) + "}";
+            aon_str = "{w" + data_addr_val + return_string + checksum(Make_4(return_string)) + "}";
             Send(aon_str, true, "Write Counter");
         }
         //--------------------------------------
@@ -616,7 +616,7 @@ namespace SerialFunctions
             string return_string = "";
             // The checksum is taken from the four command digits only. The index is cut or padded
             // to two chars.
-            aon_str = "{r" + target + PadToTwoChars(index) + PadToFourChars(command) + checksum(PadToFourChars(command)) + "}";
+            aon_str = "{r" + target + Make_2(index) + Make_4(command) + checksum(Make_4(command)) + "}";
             return_string = Send(aon_str, true, descrip);
             return return_string;
         }
@@ -624,7 +624,7 @@ namespace SerialFunctions
         public static void WriteCamera(string target, string index, string command, string descrip)
         {
             string aon_str = "";
-            aon_str = "{w" + target + PadToTwoChars(index) + PadToFourChars(command) + checksum(PadToFourChars(command)) + "}";
+            aon_str = "{w" + target + Make_2(index) + Make_4(command) + checksum(Make_4(command)) + "}";
             Send(aon_str, true, descrip);
         }
         //----------------------------------------------------------------
@@ -648,7 +648,7 @@ namespace SerialFunctions
             long valp_val, ccnt, char_val;
             string return_string = "";
 
-            str_len = PadToFourChars((len_address).ToString("X"));
+            str_len = Make_4((len_address).ToString("X"));
             aon_str = ReadCamera("03", "0e", str_len, descrip);
 
             // A failed read returns "", which Parse rejects, so an unreachable camera throws here.
@@ -666,13 +666,13 @@ namespace SerialFunctions
                 valp_val = str_address;
                 for (ccnt = 0; ccnt < cf_val; ccnt++)
                 {
-                    str_len = PadToFourChars((valp_val).ToString("X"));
+                    str_len = Make_4((valp_val).ToString("X"));
                     aon_str = ReadCamera("03", "0e", str_len, "Read Char");
                     if ((aon_str == "0000") || (aon_str == "00FF"))
                         break;
                     // Only the low byte (chars 3..4) of each four-digit reply is used as the
                     // character code. For "0041" the character is 'A'.
-                    cf_str5 = GetMid(aon_str, 3, 2);
+                    cf_str5 = mid(aon_str, 3, 2);
                     char_val = long.Parse(cf_str5, System.Globalization.NumberStyles.HexNumber);
                     return_string = return_string +(char) char_val;
                     valp_val = valp_val + 1;
@@ -692,7 +692,7 @@ namespace SerialFunctions
             val_length = str.Length;
             if (val_length > (max_len))     //limit to max length
                 val_length = max_len;
-            val_str = PadToFourChars(((val_length)).ToString("X"));
+            val_str = Make_4(((val_length)).ToString("X"));
             WriteCameraEEPROM_BYTE(val_str, len_address, 0, "Write Length");
             long cf_str6 = str_address;
             for (cc = 0; cc < val_length; cc++)
@@ -700,7 +700,7 @@ namespace SerialFunctions
                 long cf_val3 = (long)str[cc];
                 // A char code is always at most 0xFFFF, so it fits the four digits without being
                 // cut.
-                val_str = PadToFourChars((cf_val3).ToString("X"));
+                val_str = Make_4((cf_val3).ToString("X"));
                 WriteCameraEEPROM_BYTE(val_str, cf_str6, 0, "Write Str Char");
                 cf_str6 = cf_str6 + 1;
             }
@@ -744,7 +744,7 @@ namespace SerialFunctions
             // Bits checked are the masks after each shift. Register 0 uses bits 1, 2, 4, 5, 7, 9,
             // 10, 11, 12 and 15. Register 1 uses bits 0..7, 14 and 15. Register 2 uses bits 0 and
             // 5..11. Other bits are ignored.
-            str_reg = PadToFourChars((reg).ToString("X"));
+            str_reg = Make_4((reg).ToString("X"));
             answer = ReadCamera("05" , "00", str_reg, "Read Status Reg " + reg.ToString() );
             // A failed read returns "", which makes Parse throw, so one missing reply aborts the
             // whole test.
