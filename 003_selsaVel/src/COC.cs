@@ -60,8 +60,8 @@ namespace selsaVel
             Global.var.COC.OUTPUT_CRC_PASS_4T = false;
             Global.var.COC.INPUT_CRC_PASS_2T = false;
             Global.var.COC.OUTPUT_CRC_PASS_2T = false;
-            Global.var.COC.INPUT_CRC_PASS_4T = false;
-            Global.var.COC.OUTPUT_CRC_PASS_4T = false;
+            Global.var.COC.INPUT_CRC_PASS_1T = false;
+            Global.var.COC.OUTPUT_CRC_PASS_1T = false;
 
             // Strobe
             Global.var.COC.STROBE_10MS_PASS = false;
