@@ -1184,7 +1184,7 @@ namespace selsaVel
             // 256 for a 1024-line frame.
             start_row = frame_size_y / 4;
 
-            frmTestSetup.set_DN(2000, Global.var.ROI.TEST_COLOR, Global.var.ROI.ROW_OFFSET, Global.var.ROI.ROW_OFFSET, Global.var.ROI.STEP);
+            frmTestSetup.set_DN(2000, Global.var.ROI.TEST_COLOR, Global.var.ROI.ROW_OFFSET, Global.var.ROI.COLUMN_OFFSET, Global.var.ROI.STEP);
 
             if (Global.var.CAMERA.FPGA == "TG6")
             {
