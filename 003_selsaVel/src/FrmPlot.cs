@@ -1388,8 +1388,8 @@ namespace selsaVel
                         BOT_TAP_TAP.Visible = false;
                         A_PTC.Visible = false;
                         B_PTC.Visible = false;
-                        B_PTC.Visible = false;
-                        B_PTC.Visible = false;
+                        C_PTC.Visible = false;
+                        D_PTC.Visible = false;
 
 
 
