@@ -86,7 +86,7 @@ namespace selsaVel
 					// Waits twice the camera delay so the frame read reflects the new exposure,
 					// not the previous one.
 					System.Threading.Thread.Sleep(2 * Global.var.CAMERA.DELAY);
-					level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_A_UL_X, Global.var.ROI.TAP_A_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIX);
+					level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_A_UL_X, Global.var.ROI.TAP_A_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 					Application.DoEvents();
 					FrmViewer.Viewerinstance.Text = "Setting Exposure for Analog Saturation Light Level = " + level.ToString("0.0") + "       Digital Sat image " + (step + 1).ToString();
 					if (level == lastLevel)
@@ -110,7 +110,7 @@ namespace selsaVel
 					set_exposure_step(step);
 					Trigger.soft_trigger(false);
 					System.Threading.Thread.Sleep(2 * Global.var.CAMERA.DELAY);
-					level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_A_UL_X, Global.var.ROI.TAP_A_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIX);
+					level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_A_UL_X, Global.var.ROI.TAP_A_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 					FrmViewer.Viewerinstance.Text = "Setting Exposure for Analog Saturation Light Level = " + level.ToString("0.0") + "       Need " + target.ToString();
 					Application.DoEvents();
 				}
@@ -124,7 +124,7 @@ namespace selsaVel
 					write_gain("00", "01", step, "Write A Gain");
 					Trigger.soft_trigger(false);
 					System.Threading.Thread.Sleep(2 * Global.var.CAMERA.DELAY);
-					level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_A_UL_X, Global.var.ROI.TAP_A_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIX);
+					level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_A_UL_X, Global.var.ROI.TAP_A_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 					FrmViewer.Viewerinstance.Text = "Setting A Gain for Digital Saturation Light Level = " + level.ToString("0.0") + "       Need " + target.ToString();
 					Application.DoEvents();
 				}
@@ -133,7 +133,7 @@ namespace selsaVel
 				// target keeps a gain of zero.
 				Trigger.soft_trigger(false);
 				System.Threading.Thread.Sleep(2 * Global.var.CAMERA.DELAY);
-				level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIX);
+				level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 				step = 0;
 				while (level < target)
 				{
@@ -141,14 +141,14 @@ namespace selsaVel
 					write_gain("00", "21", step, "Write B Gain");
 					Trigger.soft_trigger(false);
 					System.Threading.Thread.Sleep(2 * Global.var.CAMERA.DELAY);
-					level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIX);
+					level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 					FrmViewer.Viewerinstance.Text = "Setting B Gain for Digital Saturation Light Level = " + level.ToString("0.0") + "       Need " + target.ToString();
 					Application.DoEvents();
 				}
 
 				Trigger.soft_trigger(false);
 				System.Threading.Thread.Sleep(2 * Global.var.CAMERA.DELAY);
-				level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIX);
+				level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 				step = 0;
 				while (level < target)
 				{
@@ -156,14 +156,14 @@ namespace selsaVel
 					write_gain("01", "01", step, "Write C Gain");
 					Trigger.soft_trigger(false);
 					System.Threading.Thread.Sleep(2 * Global.var.CAMERA.DELAY);
-					level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIX);
+					level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 					FrmViewer.Viewerinstance.Text = "Setting C Gain for Digital Saturation Light Level = " + level.ToString("0.0") + "       Need " + target.ToString();
 					Application.DoEvents();
 				}
 
 				Trigger.soft_trigger(false);
 				System.Threading.Thread.Sleep(2 * Global.var.CAMERA.DELAY);
-				level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_D_UL_X, Global.var.ROI.TAP_D_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIX);
+				level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_D_UL_X, Global.var.ROI.TAP_D_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 				step = 0;
 				while (level < target)
 				{
@@ -171,7 +171,7 @@ namespace selsaVel
 					write_gain("01", "21", step, "Write D Gain");
 					Trigger.soft_trigger(false);
 					System.Threading.Thread.Sleep(2 * Global.var.CAMERA.DELAY);
-					level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_D_UL_X, Global.var.ROI.TAP_D_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIX);
+					level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_D_UL_X, Global.var.ROI.TAP_D_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 					FrmViewer.Viewerinstance.Text = "Setting D Gain for Digital Saturation Light Level = " + level.ToString("0.0") + "       Need " + target.ToString();
 					Application.DoEvents();
 				}
