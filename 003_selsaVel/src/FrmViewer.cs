@@ -218,7 +218,8 @@ namespace selsaVel
                 }
                 if (!this.CreateNewObjects(dlg, false))
                 {
-                    Close();
+                    // The form has no window yet, so it is closed as soon as it loads.
+                    Load += delegate { Close(); };
                 }
             }
             m_ImageBox.TrackerEnable = true;

@@ -81,6 +81,8 @@ namespace selsaVel
         /// </summary>
         public static void From_INI()
         {
+            Global.var.USB.BAUD = INIFile.GetIniSettings("Baud", "USB");
+            Global.var.USB.PORT = INIFile.GetIniSettings("Port", "USB");
             Global.var.CAMERA.SET_EXP_MS = INIFile.GetIniSettings("Set_Exp_ms", "Commands");
             Global.var.CAMERA.SET_EXP_US = INIFile.GetIniSettings("Set_Exp_us", "Commands");
             Global.var.CAMERA.ENABLE_PDC = INIFile.GetIniSettings("Enable_PDC", "Commands");
@@ -186,6 +188,7 @@ namespace selsaVel
             // name, so a misspelt colour is not caught here.
             Global.var.ROI.TEST_COLOR = System.Drawing.Color.FromName(INIFile.GetIniSettings("Test_Color", "Test"));
             Global.var.CAMERA.MAX_TPE = INIFile.GetIniSettings("Max_TPE_exp_ms", "Test");
+            Global.var.CAMERA.MAX_TPE_EXP_MS = double.Parse(Global.var.CAMERA.MAX_TPE);
             Global.var.CAMERA.MIN_TPE_EXP_MS = double.Parse(INIFile.GetIniSettings("Min_TPE_exp_ms", "Test"));
             Global.var.CAMERA.TAP_MODE = int.Parse(INIFile.GetIniSettings("Test_Mode_Taps", "Test"));
 
