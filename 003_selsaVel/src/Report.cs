@@ -53,8 +53,8 @@ namespace selsaVel
 
             if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
-                Global.var.REPORT.TAP_C_READNOISE = Global.var.PTC_Test.tap_A_read_noise.ToString("#0.00");
-                Global.var.REPORT.TAP_D_READNOISE = Global.var.PTC_Test.tap_B_read_noise.ToString("#0.00");
+                Global.var.REPORT.TAP_C_READNOISE = Global.var.PTC_Test.tap_C_read_noise.ToString("#0.00");
+                Global.var.REPORT.TAP_D_READNOISE = Global.var.PTC_Test.tap_D_read_noise.ToString("#0.00");
             }
 
             WrdApp = new Microsoft.Office.Interop.Word.Application();
