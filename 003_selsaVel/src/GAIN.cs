@@ -1,7 +1,5 @@
 using System;
-using frmViewer_Code;
 using Global;
-using frmTestInProgress_Code;
 using CameraFunctions;
 
 using System.Windows.Forms;

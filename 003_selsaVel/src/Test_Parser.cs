@@ -1,5 +1,4 @@
 using CameraFunctions;
-using GraphRoutines;
 using selsaVel;
 using System;
 using System.Windows.Forms;
