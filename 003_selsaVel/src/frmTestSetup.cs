@@ -89,7 +89,8 @@ namespace selsaVel
         public static void base_reset(int TAP_MODE)
         {
             CameraFunctions.Common.readout_mode("TPE");
-            CameraFunctions.Common.camera_output = TAP_MODE.ToString() + " Tap";
+            // The readout mode register counts the taps from 0: 1 tap is 0, 2 taps 1, 4 taps 3.
+            CameraFunctions.Common.camera_output = TAP_MODE - 1;
 
             switch (TAP_MODE)
             {
