@@ -13,6 +13,11 @@ namespace selsaVel
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // The serial helpers echo each camera command into Global.var.term; this program
+            // shows no serial log, so the echo goes to a text box that is not shown.
+            Global.var.term = new TextBox();
+            // Opens the Camera Link serial port of the camera, which every camera command uses.
+            SerialFunctions.CameraLinkSerial.belbetec_clSerialInit(Global.var.serialIndex, ref Global.var.serialRef);
             Application.Run(new FrmViewer());
         }
     }

@@ -2,7 +2,9 @@
  * reads the INI file for real. Sections and keys match without regard to case; the value is the
  * text after the first '=' with leading and trailing blanks removed (a tab inside the value, such
  * as the one before a note, stays). A missing file, section or key gives the default. Returns the
- * number of characters copied, as the Windows call does. */
+ * number of characters copied, as the Windows call does. The path may be written the Windows way
+ * (the file dialog's answer under MONO_IOMAP keeps the backslash the code put in its start
+ * folder): backslashes are read as slashes. */
 #include <stdio.h>
 #include <string.h>
 #include <strings.h>
@@ -32,9 +34,16 @@ static int copy_out(const char *val, char *ret, int size)
 int GetPrivateProfileString(const char *section, const char *key, const char *def,
                             char *ret, int size, const char *path)
 {
-    char line[4096];
+    char line[4096], file[4096];
     int in_section = 0;
-    FILE *f = path ? fopen(path, "r") : NULL;
+    FILE *f = NULL;
+    if (path) {
+        char *p;
+        snprintf(file, sizeof file, "%s", path);
+        for (p = file; *p; p++)
+            if (*p == '\\') *p = '/';
+        f = fopen(file, "r");
+    }
     if (!def) def = "";
     if (!f) return copy_out(def, ret, size);
     while (fgets(line, sizeof line, f)) {
