@@ -5,7 +5,8 @@ width counter. It serves a pty and links it at the path given (default /tmp/sels
 the PORT of the shipped INI); run mono with the ptyshim LD_PRELOAD so SerialPort opens the pty.
 
 Commands (with or without a trailing newline): R1001/R1000 and R:1:ON/OFF panel on/off,
-S:01:N/G/R/B filter, TW001 and T:01:POS trigger pulse, R:2:ON/OFF camera power relay, T:01:STR
+S:01:N/G/R/B filter, TW001 and T:01:POS trigger pulse, R:2:ON/OFF camera power relay (FrmViewer's
+Camera Power On sends R:2:OFF: the relay cuts the power when on), T:01:STR
 arm the strobe counter, T:01:WID read it back as "WIDTH(us):<microseconds>\r\n" (the form COC.cs
 parses). Every other accepted command is answered "OK\r\n".
 
@@ -16,7 +17,7 @@ from <link>.strobe, which the simulated camera's strobe output writes; with no p
 import os, re, sys, tty, select, signal
 
 link = sys.argv[1] if len(sys.argv) > 1 else "/tmp/selsaVel-lightbox"
-state = {"panel": "off", "filter": "N", "power": "on", "triggers": "0"}
+state = {"panel": "off", "filter": "N", "relay2": "off", "triggers": "0"}
 armed = False
 CMD = re.compile(rb"R100[01]|TW001|R:[12]:(?:ON|OFF)|S:01:[NGRB]|T:01:(?:POS|STR|WID)")
 
@@ -48,7 +49,7 @@ def handle(cmd):
     elif cmd in ("TW001", "T:01:POS"):
         state["triggers"] = str(int(state["triggers"]) + 1)
     elif cmd.startswith("R:2:"):
-        state["power"] = cmd[4:].lower()
+        state["relay2"] = cmd[4:].lower()
     elif cmd == "T:01:STR":
         armed = True
         try:
