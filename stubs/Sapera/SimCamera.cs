@@ -25,9 +25,13 @@
 //   Test patterns: 04/06 = 1 input pattern (value (4 * x) & 0xFFF), 04/06 = 2 output pattern
 //   ((2 * (x + y)) & 0xFFF); a non-zero serdes word at 7F/01, 7F/04, 7F/10, 7F/40 fills tap A, B,
 //   C, D with that word & 0xFFF. Patterns carry no noise.
-//   The light panel is not seen by the grabber: frames are always lit.
+//   Light: the light box stand-in (stubs/lightbox) keeps its state in <link>.state, link from the
+//   environment variable SIM_LIGHTBOX or /tmp/selsaVel-lightbox (the shipped INI's port). With
+//   "panel=off" there the signal is 0 (offset, read noise and defects only); without the file
+//   the panel counts as on.
 // When the native export is missing every register reads 0 (gain 1, exposure 0: a dark frame).
 using System;
+using System.IO;
 using System.Runtime.InteropServices;
 
 namespace DALSA.SaperaLT.SapClassBasic
@@ -95,6 +99,19 @@ namespace DALSA.SaperaLT.SapClassBasic
             return v < 0 ? 0 : v;
         }
 
+        static bool PanelOn()
+        {
+            string link = Environment.GetEnvironmentVariable("SIM_LIGHTBOX");
+            try
+            {
+                foreach (string line in File.ReadAllLines((String.IsNullOrEmpty(link) ? "/tmp/selsaVel-lightbox" : link) + ".state"))
+                    if (line.Trim() == "panel=off") return false;
+            }
+            catch (IOException) { }
+            catch (UnauthorizedAccessException) { }
+            return true;
+        }
+
         static int Tap(int x, int y, int taps)
         {
             if (taps == 1) return x < Width / 2 ? 0 : 1;
@@ -123,7 +140,7 @@ namespace DALSA.SaperaLT.SapClassBasic
                 off[k] = PEDESTAL + (short)Reg(GainTarget[k], OffsetIndex[k]) + (short)Reg(0x00, 0x80) + TapMismatchOffset[k];
                 serdes[k] = Reg(0x7F, SerdesPort[k]) & 0xFFF;
             }
-            double signal = RATE * t;
+            double signal = PanelOn() ? RATE * t : 0;
             // Shot noise is taken at the tap's mean signal (PRNU is 0.5 %, too small to matter).
             double[] gk = new double[4], sigma = new double[4];
             for (int k = 0; k < 4; k++)
