@@ -105,13 +105,15 @@ namespace Tests
         }
 
         [Fact]
-        public void SnapThenShowAverageThroughTheViewer()
+        public void LightOnSnapThenShowAverageThroughTheViewer()
         {
             Directory.CreateDirectory(Dir);
             string link = Path.Combine(Dir, "lightbox");
             string ini = Path.Combine(Dir, "start.ini");
             File.WriteAllLines(ini, File.ReadAllLines(ShippedIni).Select(l =>
                 l.StartsWith("Port=") ? "Port=" + link + "\tbox" : l.StartsWith("Report_Path=") ? "Report_Path=" + Dir + "\treports" : l));
+            // The frame grabber stand-in sees the panel of the box at this link.
+            Environment.SetEnvironmentVariable("SIM_LIGHTBOX", link);
             Process box = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Root, "stubs/lightbox/lightbox.py") + "\" \"" + link + "\"") { UseShellExecute = false });
             var boxes = new System.Collections.Generic.List<string>();
             try
@@ -133,6 +135,7 @@ namespace Tests
                         ToolStripMenuItem menu(string top, string item) =>
                             (ToolStripMenuItem)((ToolStripMenuItem)viewer.MainMenuStrip.Items.Cast<ToolStripItem>().First(m => m.Text == top)).DropDownItems.Cast<ToolStripItem>().First(m => m.Text == item);
 
+                        menu("Light Panel", "On").PerformClick();
                         Global.var.got_frame = false;
                         menu("Acquisition", "Snap").PerformClick();
                         for (int i = 0; i < 100 && !Global.var.got_frame; i++) { Application.DoEvents(); Thread.Sleep(50); }
