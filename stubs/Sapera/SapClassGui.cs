@@ -81,11 +81,17 @@ namespace DALSA.SaperaLT.SapClassGui
             }
         }
 
-        /// <summary>Fits the control into its parent below its top and sets the scroll range.</summary>
+        /// <summary>Fits the control into its parent below its top (above any bar docked at the
+        /// bottom) and sets the scroll range.</summary>
         public void OnSize()
         {
             if (Parent != null)
-                Size = new Size(Math.Max(1, Parent.ClientSize.Width - Left), Math.Max(1, Parent.ClientSize.Height - Top));
+            {
+                int bottom = Parent.ClientSize.Height;
+                foreach (Control c in Parent.Controls)
+                    if (c != this && c.Visible && c.Dock == DockStyle.Bottom) bottom = Math.Min(bottom, c.Top);
+                Size = new Size(Math.Max(1, Parent.ClientSize.Width - Left), Math.Max(1, bottom - Top));
+            }
             SapBuffer b = Buffer;
             AutoScroll = b != null && !view.FitToWindow;
             AutoScrollMinSize = AutoScroll ? new Size(b.Width, b.Height) : Size.Empty;
@@ -150,7 +156,7 @@ namespace DALSA.SaperaLT.SapClassGui
             IntPtr address;
             if (b == null || !b.GetAddress(out address)) return;
             Point p = ToImage(e.Location);
-            if (PixelValueDisplay != null)
+            if (PixelValueDisplay != null && ViewRectangle.Contains(e.X - AutoScrollPosition.X, e.Y - AutoScrollPosition.Y))
                 PixelValueDisplay.Text = String.Format("({0},{1}) = {2}", p.X, p.Y, *((ushort*)((byte*)address + (long)p.Y * b.Pitch) + p.X));
             if (dragging)
             {
