@@ -28,7 +28,8 @@
 //   Light: the light box stand-in (stubs/lightbox) keeps its state in <link>.state, link from the
 //   environment variable SIM_LIGHTBOX or /tmp/selsaVel-lightbox (the shipped INI's port). With
 //   "panel=off" there the signal is 0 (offset, read noise and defects only); without the file
-//   the panel counts as on.
+//   the panel counts as on. While that state file exists, each frame's exposure is written (in
+//   us) to <link>.strobe, the strobe pulse the box's strobe counter measures.
 // When the native export is missing every register reads 0 (gain 1, exposure 0: a dark frame).
 using System;
 using System.IO;
@@ -99,17 +100,22 @@ namespace DALSA.SaperaLT.SapClassBasic
             return v < 0 ? 0 : v;
         }
 
-        static bool PanelOn()
+        /// <summary>Whether the light box has the panel on; also gives the box this frame's
+        /// strobe pulse (exposure t ms).</summary>
+        static bool LightBox(double t)
         {
             string link = Environment.GetEnvironmentVariable("SIM_LIGHTBOX");
+            if (String.IsNullOrEmpty(link)) link = "/tmp/selsaVel-lightbox";
+            bool on = true;
             try
             {
-                foreach (string line in File.ReadAllLines((String.IsNullOrEmpty(link) ? "/tmp/selsaVel-lightbox" : link) + ".state"))
-                    if (line.Trim() == "panel=off") return false;
+                foreach (string line in File.ReadAllLines(link + ".state"))
+                    if (line.Trim() == "panel=off") on = false;
+                File.WriteAllText(link + ".strobe", ((int)Math.Round(t * 1000)).ToString() + "\n");
             }
             catch (IOException) { }
             catch (UnauthorizedAccessException) { }
-            return true;
+            return on;
         }
 
         static int Tap(int x, int y, int taps)
@@ -140,7 +146,7 @@ namespace DALSA.SaperaLT.SapClassBasic
                 off[k] = PEDESTAL + (short)Reg(GainTarget[k], OffsetIndex[k]) + (short)Reg(0x00, 0x80) + TapMismatchOffset[k];
                 serdes[k] = Reg(0x7F, SerdesPort[k]) & 0xFFF;
             }
-            double signal = PanelOn() ? RATE * t : 0;
+            double signal = LightBox(t) ? RATE * t : 0;
             // Shot noise is taken at the tap's mean signal (PRNU is 0.5 %, too small to matter).
             double[] gk = new double[4], sigma = new double[4];
             for (int k = 0; k < 4; k++)
