@@ -245,7 +245,7 @@ namespace selsaVel
             // control size, so the image is rendered from that state. The path is
             // REPORT_PATH\<serial>_Report\##<control name>.tif. That folder must already exist,
             // and an existing file of the same name is replaced.
-            zgc.GetImage().Save( SystemSettings.REPORT.REPORT_PATH + "\\" + SystemSettings.REPORT.SERIAL_NUMBER + "_Report\\##" + zgc.Name + ".tif");
+            zgc.GetImage().Save( (SystemSettings.REPORT.REPORT_PATH + "\\" + SystemSettings.REPORT.SERIAL_NUMBER + "_Report\\##" + zgc.Name + ".tif").Replace('\\', Path.DirectorySeparatorChar));
             Save_GAIN(zgc);
         }
 
@@ -482,7 +482,7 @@ namespace selsaVel
 
             zgc.AxisChange();
             SetSize();
-            zgc.GetImage().Save( SystemSettings.REPORT.REPORT_PATH + "\\" + SystemSettings.REPORT.SERIAL_NUMBER + "_Report\\##" + zgc.Name + ".tif");
+            zgc.GetImage().Save( (SystemSettings.REPORT.REPORT_PATH + "\\" + SystemSettings.REPORT.SERIAL_NUMBER + "_Report\\##" + zgc.Name + ".tif").Replace('\\', Path.DirectorySeparatorChar));
             Save_Tap_Tap(zgc);
         }
 
@@ -706,7 +706,7 @@ namespace selsaVel
 
             zgc.AxisChange();
             SetSize();
-            zgc.GetImage().Save( SystemSettings.REPORT.REPORT_PATH + "\\" + SystemSettings.REPORT.SERIAL_NUMBER + "_Report\\##" + zgc.Name + ".tif");
+            zgc.GetImage().Save( (SystemSettings.REPORT.REPORT_PATH + "\\" + SystemSettings.REPORT.SERIAL_NUMBER + "_Report\\##" + zgc.Name + ".tif").Replace('\\', Path.DirectorySeparatorChar));
             Save_PercLin(zgc);
         }
 
@@ -964,7 +964,7 @@ namespace selsaVel
 
             zgc.AxisChange();
             SetSize();
-            zgc.GetImage().Save( SystemSettings.REPORT.REPORT_PATH + "\\" + SystemSettings.REPORT.SERIAL_NUMBER + "_Report\\##" + zgc.Name + ".tif");
+            zgc.GetImage().Save( (SystemSettings.REPORT.REPORT_PATH + "\\" + SystemSettings.REPORT.SERIAL_NUMBER + "_Report\\##" + zgc.Name + ".tif").Replace('\\', Path.DirectorySeparatorChar));
             Save_PTC(zgc);
         }
 
@@ -1175,7 +1175,7 @@ namespace selsaVel
 
             zgc.AxisChange();
             SetSize();
-            zgc.GetImage().Save( SystemSettings.REPORT.REPORT_PATH + "\\" + SystemSettings.REPORT.SERIAL_NUMBER + "_Report\\##" + zgc.Name + ".tif");
+            zgc.GetImage().Save( (SystemSettings.REPORT.REPORT_PATH + "\\" + SystemSettings.REPORT.SERIAL_NUMBER + "_Report\\##" + zgc.Name + ".tif").Replace('\\', Path.DirectorySeparatorChar));
             Save_Linearity(zgc);
         }
 
