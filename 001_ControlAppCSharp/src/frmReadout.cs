@@ -439,7 +439,7 @@ namespace ControlAppCSharp
                 {
                     // Re-runs initExposureGroup because the accepted exposure range depends on tap
                     // mode. That call writes exposure registers.
-                    CameraFunctions.Common.camera_output = "1 Tap";
+                    CameraFunctions.Common.camera_output = 0;
                     initExposureGroup();
                 }
             }
@@ -451,7 +451,7 @@ namespace ControlAppCSharp
             {
                 if (radSensor_DualTap.Checked)
                 {
-                    CameraFunctions.Common.camera_output = "2 Tap";
+                    CameraFunctions.Common.camera_output = 1;
                     initExposureGroup();
                 }
             }
@@ -463,7 +463,7 @@ namespace ControlAppCSharp
             {
                 if (radSensor_QuadTap.Checked)
                 {
-                    CameraFunctions.Common.camera_output = "4 Tap";
+                    CameraFunctions.Common.camera_output = 3;
                     initExposureGroup();
                 }
             }
