@@ -30,6 +30,10 @@
 //   "panel=off" there the signal is 0 (offset, read noise and defects only); without the file
 //   the panel counts as on. While that state file exists, each frame's exposure is written (in
 //   us) to <link>.strobe, the strobe pulse the box's strobe counter measures.
+//   Defect correction: with 04/1C = 2 (enabled) the camera applies its defect table, kept in its
+//   EEPROM from 0xC00 (export sim_get_eeprom), 5 bytes an entry: x word, y word, correction byte,
+//   up to x = FFFF. Correction 4 forces the pixel white (4095), any other gives it the value of
+//   its left neighbour.
 // When the native export is missing every register reads 0 (gain 1, exposure 0: a dark frame).
 using System;
 using System.IO;
@@ -59,6 +63,9 @@ namespace DALSA.SaperaLT.SapClassBasic
 
         [DllImport("clallserial.dll")]
         static extern int sim_get_register(int target, int index);
+
+        [DllImport("clallserial.dll")]
+        static extern int sim_get_eeprom(int addr);
 
         static bool noCamera;
 
@@ -180,6 +187,15 @@ namespace DALSA.SaperaLT.SapClassBasic
             {
                 int k = Tap(DarkDefects[i, 0], DarkDefects[i, 1], taps);
                 Poke(buf, pitch, width, height, DarkDefects[i, 0], DarkDefects[i, 1], v => off[k] + 0.2 * (v - off[k]));
+            }
+            if (noCamera || Reg(0x04, 0x1C) != 2) return;
+            for (int a = 0xC00; a < 0xC00 + 5 * 512; a += 5)
+            {
+                int x = sim_get_eeprom(a) | sim_get_eeprom(a + 1) << 8, y = sim_get_eeprom(a + 2) | sim_get_eeprom(a + 3) << 8;
+                if (x == 0xFFFF) break;
+                int c = sim_get_eeprom(a + 4);
+                ushort left = x > 0 && x < width && y < height ? ((ushort*)((byte*)buf + (long)y * pitch))[x - 1] : (ushort)0;
+                Poke(buf, pitch, width, height, x, y, v => c == 4 ? 4095 : left);
             }
         }
 

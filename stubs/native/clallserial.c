@@ -23,7 +23,8 @@
  *   64/01  write: stores the buffer as page <data>; read: loads that page into the buffer.
  *          60/04 loads page <data>, 61/08 stores to page <data>, 64/00 and 61/09 erase.
  * The camera type is SIMCAM_TYPE (4 hex digits, e.g. 00EB), default 00EF.
- * sim_get_register(target, index) lets the frame grabber stand-in follow the registers.
+ * sim_get_register(target, index) lets the frame grabber stand-in follow the registers,
+ * sim_get_eeprom(addr) read the EEPROM (its defect table).
  */
 #include <ctype.h>
 #include <pthread.h>
@@ -297,6 +298,17 @@ int sim_get_register(int target, int index)
 	pthread_mutex_lock(&lock);
 	setup();
 	v = regs[target & 0xFF][index & 0xFF];
+	pthread_mutex_unlock(&lock);
+	return v;
+}
+
+/* For the frame grabber stand-in: the EEPROM byte at addr (the camera's defect table). */
+int sim_get_eeprom(int addr)
+{
+	int v;
+	pthread_mutex_lock(&lock);
+	setup();
+	v = eeprom[addr & 0xFFFF];
 	pthread_mutex_unlock(&lock);
 	return v;
 }
