@@ -165,7 +165,7 @@ namespace Tests
         }
 
         [Fact]
-        public void LinearityRunDrawsItsChartsAndWritesThem()
+        public void LinearityRunDrawsItsChartsEachViewItemShowsOneAndItsCsvLoadsBack()
         {
             WithViewer(v =>
             {
@@ -173,16 +173,174 @@ namespace Tests
                 Click(v, "Test", "Linearity");
                 FrmPlot p = Plot();
                 Assert.True(p.TOP_LIN.Visible);
-                Assert.Equal(2 * 2, p.TOP_LIN.GraphPane.CurveList.Count);
+                Assert.Equal(4, p.TOP_LIN.GraphPane.CurveList.Count);
                 // The sweep rises with the exposure and the fit range lies inside it.
-                Assert.True(Global.var.Linearity_Test.tap_A_lin_y[200] > Global.var.Linearity_Test.tap_A_lin_y[10]);
+                Assert.True(Global.var.Linearity_Test.tap_A_lin_y[20] > Global.var.Linearity_Test.tap_A_lin_y[2]);
                 Assert.True(Global.var.Linearity_Test.a_dl_dt_max > Global.var.Linearity_Test.a_dl_dt_min);
-                foreach (string n in new[] { "TOP_LIN", "TOP_PERCLIN", "TOP_TAP_TAP", "BOT_LIN", "BOT_PERCLIN", "BOT_TAP_TAP" })
+                string[] charts = { "TOP_LIN", "TOP_PERCLIN", "TOP_TAP_TAP", "BOT_LIN", "BOT_PERCLIN", "BOT_TAP_TAP" };
+                foreach (string n in charts)
                 {
                     Assert.True(File.Exists(Path.Combine(Report, "##" + n + ".tif")), n);
                     Assert.Contains("Plot_Window ," + n, Csv("##" + n + ".csv"));
                 }
+                // Each View item shows its chart alone.
+                string[] items = { "Top Lin and Fit", "Top Perc Lin", "Top Tap to Tap", "Bot Lin and Fit", "Bot Perc Lin", "Bot Tap to Tap" };
+                for (int i = 0; i < items.Length; i++)
+                {
+                    Click(p, "View", items[i]);
+                    Assert.Equal(new[] { charts[i] }, Find<ZedGraph.ZedGraphControl>(p).Where(z => z.Visible).Select(z => z.Name));
+                }
+                // A plot window of a run without linearity draws the saved CSV again.
+                Global.var.LIN_BEEN_RUN = false;
+                var q = new FrmPlot();
+                q.Show();
+                Assert.Empty(q.TOP_PERCLIN.GraphPane.CurveList);
+                Pick = Path.Combine(Report, "##TOP_PERCLIN.csv");
+                Click(q, "File", "Load Plot From File");
+                Assert.True(q.TOP_PERCLIN.Visible);
+                Assert.Equal(p.TOP_PERCLIN.GraphPane.CurveList.Count, q.TOP_PERCLIN.GraphPane.CurveList.Count);
+                Assert.Equal(p.TOP_PERCLIN.GraphPane.CurveList[0].Points.Count, q.TOP_PERCLIN.GraphPane.CurveList[0].Points.Count);
+                Assert.Contains("Camera SN: SN1", q.TOP_PERCLIN.GraphPane.Title.Text);
                 Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void PtcRunMeasuresTheReadNoiseAndDrawsEachTap()
+        {
+            WithViewer(v =>
+            {
+                Run("PTC");
+                Click(v, "Test", "PTC");
+                FrmPlot p = Plot();
+                Assert.True(p.A_PTC.Visible);
+                // The simulated camera's read noise is 2 DN.
+                Assert.InRange(Global.var.PTC_Test.tap_A_read_noise, 1.5, 3);
+                Assert.InRange(Global.var.PTC_Test.tap_D_read_noise, 1.5, 3);
+                string[] items = { "A PTC", "B PTC", "C PTC", "D PTC" };
+                foreach (string n in new[] { "A_PTC", "B_PTC", "C_PTC", "D_PTC" })
+                {
+                    Assert.True(File.Exists(Path.Combine(Report, "##" + n + ".tif")), n);
+                    Assert.Contains("Plot_Window ," + n, Csv("##" + n + ".csv"));
+                    Click(p, "View", items[n[0] - 'A']);
+                    Assert.Equal(new[] { n }, Find<ZedGraph.ZedGraphControl>(p).Where(z => z.Visible).Select(z => z.Name));
+                    Assert.NotEmpty(Find<ZedGraph.ZedGraphControl>(p).First(z => z.Name == n).GraphPane.CurveList);
+                }
+                Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void SystemGainRunFindsTheCameraGain()
+        {
+            WithViewer(v =>
+            {
+                Run("System Gain");
+                Click(v, "Test", "System Gain");
+                FrmPlot p = Plot();
+                Assert.True(p.TOP_GAIN.Visible);
+                // The simulated camera has 4 electrons per DN.
+                Assert.InRange(Global.var.SYSTEM_GAIN_TEST.tap_A_K, 3, 5);
+                Assert.InRange(Global.var.SYSTEM_GAIN_TEST.tap_C_K, 3, 5);
+                foreach (string n in new[] { "TOP_GAIN", "BOT_GAIN" })
+                {
+                    Assert.True(File.Exists(Path.Combine(Report, "##" + n + ".tif")), n);
+                    Assert.Contains("Plot_Window ," + n, Csv("##" + n + ".csv"));
+                }
+                Click(p, "View", "Bot Gain");
+                Assert.Equal(new[] { "BOT_GAIN" }, Find<ZedGraph.ZedGraphControl>(p).Where(z => z.Visible).Select(z => z.Name));
+                Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void PixelDefectRunFindsTheCameraDefectsAndWritesThemToTheCamera()
+        {
+            WithViewer(v =>
+            {
+                Run("Pixel Defects");
+                Click(v, "Test", "Pixel Defects");
+                string[] raw = Csv("##DEFECT_RAW.csv");
+                string[] table = Csv("##DEFECT_CORRECTED.csv");
+                // The simulated sensor has a bright pixel at (322, 348) and a dark one at (257, 582).
+                Assert.Contains(raw, l => l.StartsWith("322,348,"));
+                Assert.Contains(raw, l => l.StartsWith("257,582,"));
+                Assert.Equal("ffff,ffff,ff", table.Last());
+                // The table is in the camera's defect memory: x, y words and the correction byte.
+                var first = table[1].Split(',');
+                Assert.Equal(int.Parse(first[0]), Convert.ToInt32(SerialFunctions.strings.ReadCamera("03", "0D", "0C00", "Read PDM X"), 16));
+                Assert.Equal(int.Parse(first[1]), Convert.ToInt32(SerialFunctions.strings.ReadCamera("03", "0D", "0C02", "Read PDM Y"), 16));
+                Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void AutoSubstrateRunWritesTheSubstrateSweep()
+        {
+            WithViewer(v =>
+            {
+                Run("Auto Substrate");
+                Click(v, "Test", "Auto Substrate");
+                Assert.True(Global.var.SUB_PROCESSING_COMPLETE);
+                string[] rows = Csv("##SUB.csv").Skip(4).ToArray();
+                Assert.True(rows.Length >= 101);
+                Assert.All(rows, r => Assert.Equal(4, r.Split(',').Length));
+                Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void StdDevRunShowsTheDarkNoise()
+        {
+            WithViewer(v =>
+            {
+                Run("Std Dev");
+                // The test measures the live image, so the user starts the grab first.
+                Click(v, "Acquisition", "Grab");
+                Click(v, "Test", "Std Dev");
+                Assert.StartsWith("Mean = ", v.Text);
+                // The panel is off: the 100 DN pedestal, with read noise, the taps' offsets and the
+                // hot pixels in the spread.
+                Assert.InRange(Global.var.HISTO.RASTER_MEAN, 95, 110);
+                Assert.InRange(Global.var.HISTO.RASTER_STD_DEV, 2, 8);
+                Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void AutoRunPerIniRunsTheTickedTestsAndTheCocSequence()
+        {
+            WithViewer(v =>
+            {
+                Run("Auto Run per INI", "chkStdDev", "chkLinearity", "chkCOC");
+                Click(v, "Test", "Auto Run per INI");
+                Assert.True(Global.var.COC.COC_BEEN_RUN);
+                Assert.True(Plot().TOP_LIN.Visible);
+                Assert.True(Global.var.COC.STROBE_10MS_PASS && Global.var.COC.STROBE_20MS_PASS);
+                Assert.True(Global.var.COC.SFW_TRIGGER_PASS);
+                Assert.True(Global.var.COC.VERTICAL_CRACK_PASS && Global.var.COC.HORIZONTAL_CRACK_PASS);
+                Assert.True(Global.var.COC.A_PERCLIN_PASS);
+                string[] crc = Csv("##CRC.csv");
+                Assert.Equal("Mode,CRC", crc[0]);
+                Assert.Contains(crc, l => l.StartsWith("1 Tap Output TP,"));
+                Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void SetDnEndsAtTheEndOfTheExposureRangeWhenTheDnIsOutOfReach()
+        {
+            WithViewer(v =>
+            {
+                v.onToolStripMenuItem_Click(null, null);
+                FrmViewer.m_Xfer.Grab();
+                frmTestSetup.set_DN(5000, System.Drawing.Color.Green, 0, 0, 1);
+                Assert.InRange(CameraFunctions.Common.TPE, Global.var.CAMERA.MAX_TPE_EXP_MS - 0.05, Global.var.CAMERA.MAX_TPE_EXP_MS);
+                frmTestSetup.set_DN(0, System.Drawing.Color.Green, 0, 0, 1);
+                Assert.InRange(CameraFunctions.Common.TPE, Global.var.CAMERA.MIN_TPE_EXP_MS, Global.var.CAMERA.MIN_TPE_EXP_MS + 0.05);
+                // A DN in reach is met: about 100 DN a ms over the 100 DN pedestal.
+                frmTestSetup.set_DN(2100, System.Drawing.Color.Green, 0, 0, 1);
+                Assert.InRange(CameraFunctions.Common.TPE, 19, 21);
             });
         }
     }
