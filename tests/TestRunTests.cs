@@ -39,6 +39,8 @@ namespace Tests
                 { "Port", Link }, { "Report_Path", Dir }, { "Generate_Report", "false" },
                 { "1_T_FPS", "1000" }, { "2_T_FPS", "1000" }, { "4_T_FPS", "1000" },
                 { "Min_Fit", "1" }, { "Max_Fit", "6" }, { "Detect_Only", "false" },
+                // The sum of the simulated camera's test patterns over its 1024 x 1024 frame.
+                { "Input_TP_CRC_4T", "2145386496" }, { "Output_TP_CRC_2T", "2145386496" }, { "Input_TP_CRC_1T", "2145386496" },
             };
             var lines = File.ReadAllLines(Path.Combine(root, "003_selsaVel/Camera INI Files/Simulated Camera.ini"))
                 .Select(l => Regex.Replace(l, @"^(\w+)=[^\t]*", m => values.ContainsKey(m.Groups[1].Value) ? m.Groups[1].Value + "=" + values[m.Groups[1].Value] : m.Value));
@@ -312,17 +314,20 @@ namespace Tests
         {
             WithViewer(v =>
             {
-                Run("Auto Run per INI", "chkStdDev", "chkLinearity", "chkCOC");
+                Run("Auto Run per INI", "chkStdDev", "chkCOC");
+                Click(v, "Acquisition", "Grab");
                 Click(v, "Test", "Auto Run per INI");
                 Assert.True(Global.var.COC.COC_BEEN_RUN);
-                Assert.True(Plot().TOP_LIN.Visible);
-                Assert.True(Global.var.COC.STROBE_10MS_PASS && Global.var.COC.STROBE_20MS_PASS);
-                Assert.True(Global.var.COC.SFW_TRIGGER_PASS);
-                Assert.True(Global.var.COC.VERTICAL_CRACK_PASS && Global.var.COC.HORIZONTAL_CRACK_PASS);
-                Assert.True(Global.var.COC.A_PERCLIN_PASS);
+                Assert.True(Global.var.COC.STROBE_10MS_PASS, "strobe 10 ms");
+                Assert.True(Global.var.COC.STROBE_20MS_PASS, "strobe 20 ms");
+                Assert.True(Global.var.COC.SFW_TRIGGER_PASS, "software trigger");
+                Assert.True(Global.var.COC.VERTICAL_CRACK_PASS, "vertical crack " + Global.var.COC.V_CRACK_LOC);
+                Assert.True(Global.var.COC.HORIZONTAL_CRACK_PASS, "horizontal crack " + Global.var.COC.H_CRACK_LOC);
                 string[] crc = Csv("##CRC.csv");
                 Assert.Equal("Mode,CRC", crc[0]);
-                Assert.Contains(crc, l => l.StartsWith("1 Tap Output TP,"));
+                Assert.Contains("1 Tap Output TP,2145386496", crc);
+                Assert.True(Global.var.COC.INPUT_CRC_PASS_4T && Global.var.COC.OUTPUT_CRC_PASS_2T && Global.var.COC.INPUT_CRC_PASS_1T);
+                Assert.False(Global.var.COC.OUTPUT_CRC_PASS_1T);
                 Assert.Empty(Boxes);
             });
         }

@@ -24,10 +24,12 @@
  *          60/04 loads page <data>, 61/08 stores to page <data>, 64/00 and 61/09 erase.
  * The camera type is SIMCAM_TYPE (4 hex digits, e.g. 00EB), default 00EF.
  * sim_get_register(target, index) lets the frame grabber stand-in follow the registers,
- * sim_get_eeprom(addr) read the EEPROM (its defect table).
+ * sim_get_eeprom(addr) read the EEPROM (its defect table). A software trigger (02/05) gives the
+ * light box stand-in its strobe pulse.
  */
 #include <ctype.h>
 #include <pthread.h>
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <time.h>
@@ -124,6 +126,25 @@ static unsigned camera_read(unsigned t, unsigned i, unsigned d)
 	return regs[t][i];
 }
 
+/* A software trigger (02/05) fires the strobe output for the trigger exposure (02/00, 10 us
+ * units): its width in us goes to <link>.strobe, which the light box stand-in's strobe counter
+ * reads (link from SIM_LIGHTBOX, else /tmp/selsaVel-lightbox; only while the box runs there). */
+static void strobe(unsigned exposure)
+{
+	const char *link = getenv("SIM_LIGHTBOX");
+	char path[4096];
+	FILE *f;
+	if (!link || !*link) link = "/tmp/selsaVel-lightbox";
+	snprintf(path, sizeof path, "%s.state", link);
+	if (!(f = fopen(path, "r"))) return;
+	fclose(f);
+	snprintf(path, sizeof path, "%s.strobe", link);
+	if ((f = fopen(path, "w"))) {
+		fprintf(f, "%u\n", exposure * 10);
+		fclose(f);
+	}
+}
+
 static void camera_write(unsigned t, unsigned i, unsigned d)
 {
 	regs[t][i] = d;
@@ -136,6 +157,7 @@ static void camera_write(unsigned t, unsigned i, unsigned d)
 	else if ((t == 0x64 && i == 0x01) || (t == 0x61 && i == 0x08)) memcpy(page(d), spi_buf, 256);
 	else if (t == 0x61 && i == 0x09) memset(page(d & 0xFF00), 0xFF, 256 * 256);
 	else if (t == 0x64 && i == 0x00) memset(page(0), 0xFF, 256 * 256);
+	else if (t == 0x02 && i == 0x05) strobe(regs[2][0]);
 }
 
 /* One complete 13-character frame from the host. */
