@@ -47,6 +47,16 @@ namespace Tests
         }
 
         [Fact]
+        public void FactorySettingsFilesHoldTheEepromWords()
+        {
+            string name = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sim_Factory");
+            strings.WriteCameraEEPROM("1357", 0x4000, 2, "Wr MFG word");
+            Common.saveCameraSettings_AB(name, false, false);
+            Assert.Contains("// Camera serial number ," + Common.serial_number, System.IO.File.ReadAllText(name + ".fca"));
+            Assert.Contains("4002,1357,USER MFG Space", System.IO.File.ReadAllText(name + ".fcb"));
+        }
+
+        [Fact]
         public void BadChecksumFrameIsNakedAndWaitForAckReportsIt()
         {
             Assert.Equal(0, CameraLinkSerial.belbetec_clSerialWrite(ref Global.var.serialRef, "{w0424012300}", 13, Global.var.timeout));
