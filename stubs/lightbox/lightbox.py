@@ -93,7 +93,7 @@ def main():
                 os.write(master, handle(m.group().decode()))
             buf = buf[-16:]
     finally:
-        for p in (link, link + ".state"):
+        for p in (link, link + ".state", link + ".strobe"):
             try:
                 os.remove(p)
             except OSError:
