@@ -30,6 +30,11 @@
 //   "panel=off" there the signal is 0 (offset, read noise and defects only); without the file
 //   the panel counts as on. While that state file exists, each frame's exposure is written (in
 //   us) to <link>.strobe, the strobe pulse the box's strobe counter measures.
+//   Defect correction: while register 04/1C was last written 0002 or 0005 (PDC enabled), the
+//   table PDC.cs writes to the EEPROM at 0x0C00 (x word, y word, correction byte, ..., x = FFFF
+//   ends it) is applied: correction 4 paints the pixel white (4095), any other code replaces it
+//   with the mean of its left and right neighbours. The EEPROM is read through a second export,
+//   sim_get_eeprom(address) (the word at that address); without it no correction is made.
 // When the native export is missing every register reads 0 (gain 1, exposure 0: a dark frame).
 using System;
 using System.IO;
@@ -60,7 +65,11 @@ namespace DALSA.SaperaLT.SapClassBasic
         [DllImport("clallserial.dll")]
         static extern int sim_get_register(int target, int index);
 
-        static bool noCamera;
+        [DllImport("clallserial.dll")]
+        static extern int sim_get_eeprom(int address);
+
+        static bool noCamera, noEeprom;
+        const int DEFECT_TABLE = 0x0C00;
 
         static SimCamera()
         {
@@ -91,6 +100,15 @@ namespace DALSA.SaperaLT.SapClassBasic
             try { return sim_get_register(target, index) & 0xFFFF; }
             catch (DllNotFoundException) { noCamera = true; }
             catch (EntryPointNotFoundException) { noCamera = true; }
+            return -1;
+        }
+
+        static int Eeprom(int address)
+        {
+            if (noEeprom) return -1;
+            try { return sim_get_eeprom(address) & 0xFFFF; }
+            catch (DllNotFoundException) { noEeprom = true; }
+            catch (EntryPointNotFoundException) { noEeprom = true; }
             return -1;
         }
 
@@ -180,6 +198,16 @@ namespace DALSA.SaperaLT.SapClassBasic
             {
                 int k = Tap(DarkDefects[i, 0], DarkDefects[i, 1], taps);
                 Poke(buf, pitch, width, height, DarkDefects[i, 0], DarkDefects[i, 1], v => off[k] + 0.2 * (v - off[k]));
+            }
+            int pdc = Reg(0x04, 0x1C);
+            if (pdc != 0x0002 && pdc != 0x0005) return;
+            for (int a = DEFECT_TABLE; a < DEFECT_TABLE + 5 * 4096; a += 5)
+            {
+                int x = Eeprom(a), y = Eeprom(a + 2), correction = Eeprom(a + 4) & 0xFF;
+                if (x < 0 || x == 0xFFFF) break;
+                if (x >= width || y >= height) continue;
+                ushort* row = (ushort*)((byte*)buf + (long)y * pitch);
+                row[x] = correction == 4 ? (ushort)4095 : (ushort)((row[Math.Max(0, x - 1)] + row[Math.Min(width - 1, x + 1)] + 1) / 2);
             }
         }
 
