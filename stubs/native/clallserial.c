@@ -24,7 +24,7 @@
  *          60/04 loads page <data>, 61/08 stores to page <data>, 64/00 and 61/09 erase.
  * The camera type is SIMCAM_TYPE (4 hex digits, e.g. 00EB), default 00EF.
  * sim_get_register(target, index) lets the frame grabber stand-in follow the registers,
- * sim_get_eeprom(addr) read the EEPROM (its defect table). A software trigger (02/05) gives the
+ * sim_get_eeprom(addr) read an EEPROM word (its defect table). A software trigger (02/05) gives the
  * light box stand-in its strobe pulse.
  */
 #include <ctype.h>
@@ -324,13 +324,13 @@ int sim_get_register(int target, int index)
 	return v;
 }
 
-/* For the frame grabber stand-in: the EEPROM byte at addr (the camera's defect table). */
+/* For the frame grabber stand-in: the EEPROM word at addr (the camera's defect table). */
 int sim_get_eeprom(int addr)
 {
 	int v;
 	pthread_mutex_lock(&lock);
 	setup();
-	v = eeprom[addr & 0xFFFF];
+	v = ee_get(addr);
 	pthread_mutex_unlock(&lock);
 	return v;
 }
