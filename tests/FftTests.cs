@@ -56,5 +56,28 @@ namespace Tests
                 buffer.Dispose();
             }
         }
+
+        [Fact]
+        public void SubstrateWindowSetsThenReadsBackTheVoltage()
+        {
+            Global.var.term = new TextBox();
+            SerialFunctions.CameraLinkSerial.belbetec_clSerialInit(Global.var.serialIndex, ref Global.var.serialRef);
+            frmVAB frm = new frmVAB();
+            frm.Show();
+            try
+            {
+                string before = frm.txtVAB.Text;
+                string wanted = double.Parse(before) == 7.25 ? "8.50" : "7.25";
+                frm.txtVAB.Text = wanted;
+                frm.cmdSet.PerformClick();
+                frm.txtVAB.Text = "";
+                frm.cmdRead.PerformClick();
+                Assert.Equal(wanted, frm.txtVAB.Text);
+            }
+            finally
+            {
+                frm.Close();
+            }
+        }
     }
 }

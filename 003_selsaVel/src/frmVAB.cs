@@ -53,7 +53,7 @@ namespace selsaVel
 
         private void cmdSet_Click(object sender, EventArgs e)
         {
-            CameraFunctions.Common.set_sub_voltage(Global.var.CameraType, float.Parse(txtVAB.Text));
+            CameraFunctions.Common.set_sub_voltage(CameraFunctions.Common.camera_family, float.Parse(txtVAB.Text));
             txtVAB.Text = CameraFunctions.Common.get_sub_voltage(CameraFunctions.Common.camera_family);
         }
     }
