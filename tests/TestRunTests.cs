@@ -23,15 +23,15 @@ namespace Tests
         static readonly string Link = Path.Combine(Dir, "lightbox");
         static readonly string Ini = Path.Combine(Dir, "test.ini");
         static readonly string Report = Path.Combine(Dir, "SN1_Report");
-        static Process box;
+        static string Box;
 
         /// <summary>
         /// Writes the test INI (the shipped one with few points, fast frames, this folder for the
-        /// report and the box link) and starts the light box stand-in once.
+        /// report and the box link) once.
         /// </summary>
         static void Prepare()
         {
-            if (box != null) return;
+            if (Box != null) return;
             Directory.CreateDirectory(Dir);
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
             var values = new Dictionary<string, string>
@@ -47,9 +47,7 @@ namespace Tests
             File.WriteAllLines(Ini, lines);
             // The frame grabber stand-in sees the panel of the box at this link.
             Environment.SetEnvironmentVariable("SIM_LIGHTBOX", Link);
-            box = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs/lightbox/lightbox.py") + "\" \"" + Link + "\"") { UseShellExecute = false });
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => box.Kill();
-            for (int i = 0; i < 50 && !File.Exists(Link); i++) Thread.Sleep(100);
+            Box = Path.Combine(root, "stubs/lightbox/lightbox.py");
             Global.var.term = new TextBox();
             SerialFunctions.CameraLinkSerial.belbetec_clSerialInit(Global.var.serialIndex, ref Global.var.serialRef);
         }
@@ -57,11 +55,14 @@ namespace Tests
         /// <summary>
         /// Runs body on its own UI thread with a started viewer. A timer answers the dialogs: the
         /// file dialogs get the INI or the file in Pick, the setup dialog gets the serial number
-        /// and the ticks in Ticks, and any message box is noted in Boxes and closed.
+        /// and the ticks in Ticks, and any message box is noted in Boxes and closed. The light box
+        /// stand-in runs meanwhile.
         /// </summary>
         static void WithViewer(Action<FrmViewer> body, int seconds = 300)
         {
             Prepare();
+            Process box = Process.Start(new ProcessStartInfo("python3", "\"" + Box + "\" \"" + Link + "\"") { UseShellExecute = false });
+            for (int i = 0; i < 50 && !File.Exists(Link); i++) Thread.Sleep(100);
             Exception error = null;
             var t = new Thread(() =>
             {
@@ -72,6 +73,9 @@ namespace Tests
                 try
                 {
                     Pick = Ini;
+                    // Every run starts from a camera out of test pattern, as after power-up (the
+                    // COC CRC check leaves its last pattern on).
+                    SerialFunctions.strings.WriteCamera("04", "06", "0000", "Test Pattern Off");
                     viewer = new FrmViewer();
                     viewer.Show();
                     Application.DoEvents();
@@ -84,7 +88,10 @@ namespace Tests
             t.IsBackground = true;
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
-            Assert.True(t.Join(TimeSpan.FromSeconds(seconds)), "the run did not end");
+            bool ended = t.Join(TimeSpan.FromSeconds(seconds));
+            box.Kill();
+            box.WaitForExit();
+            Assert.True(ended, "the run did not end");
             if (error != null) throw new Exception("run failed", error);
         }
 
