@@ -91,6 +91,8 @@ namespace Tests
             bool ended = t.Join(TimeSpan.FromSeconds(seconds));
             box.Kill();
             box.WaitForExit();
+            // Killed, the box leaves its link behind.
+            File.Delete(Link);
             Assert.True(ended, "the run did not end");
             if (error != null) throw new Exception("run failed", error);
         }
