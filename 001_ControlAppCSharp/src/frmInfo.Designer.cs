@@ -5,23 +5,6 @@ namespace ControlAppCSharp
 {
     public partial class frmInfo
     {
-        private System.Windows.Forms.TextBox txtPDM_V_OFFSET_DT;
-        private System.Windows.Forms.TextBox txtPDM_H_OFFSET_DT;
-        private System.Windows.Forms.TextBox txtSNR_RIGHT_DT;
-        private System.Windows.Forms.TextBox txtSNR_LEFT_DT;
-        private System.Windows.Forms.TextBox txt_TRO_SIZE_DT;
-        private System.Windows.Forms.TextBox txt_TRO_RIGHT_START_DT;
-        private System.Windows.Forms.TextBox txt_TRO_LEFT_START_DT;
-        private System.Windows.Forms.TextBox txtFVAL_STOP_DT;
-        private System.Windows.Forms.TextBox txtFVAL_START_DT;
-        private System.Windows.Forms.TextBox txtLVAL_STOP_DT;
-        private System.Windows.Forms.TextBox txtLVAL_START_DT;
-        private System.Windows.Forms.TextBox txtFVAL_STOP_OS_DT;
-        private System.Windows.Forms.TextBox txtFVAL_START_OS_DT;
-        private System.Windows.Forms.TextBox txtLVAL_STOP_OS_DT;
-        private System.Windows.Forms.TextBox txtLVAL_START_OS_DT;
-        private System.Windows.Forms.TextBox txtInternalLVALLenDT;
-        private System.Windows.Forms.TextBox txtInternalFVALLenDT;
 
         private void cmdEEWriteDual_Click(object sender, System.EventArgs e)
         {
