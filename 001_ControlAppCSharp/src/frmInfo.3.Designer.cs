@@ -76,12 +76,12 @@ namespace ControlAppCSharp
                 pioValue = long.Parse(txtPDM_H_OFFSET_ST.Text);
                 pioValueHex = pioValue.ToString("X");
                 pioValueHex = SerialFunctions.strings.Make_4(pioValueHex);
-                SerialFunctions.strings.WriteCameraEEPROM(pioValueHex, 36864, 157, "Wr S PDM H");
+                SerialFunctions.strings.WriteCameraEEPROM(pioValueHex, 36864, 164, "Wr S PDM H");
 
                 pioValue = long.Parse(txtPDM_V_OFFSET_ST.Text);
                 pioValueHex = pioValue.ToString("X");
                 pioValueHex = SerialFunctions.strings.Make_4(pioValueHex);
-                SerialFunctions.strings.WriteCameraEEPROM(pioValueHex, 36864, 160, "Wr S PDM V");
+                SerialFunctions.strings.WriteCameraEEPROM(pioValueHex, 36864, 166, "Wr S PDM V");
 
                 pioValue = long.Parse(txtInternalLVALLenST.Text);
                 pioValueHex = pioValue.ToString("X");

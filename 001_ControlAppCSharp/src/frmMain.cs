@@ -131,9 +131,9 @@ namespace ControlAppCSharp
         }
 
         /// <summary>
-        /// Reads the camera's identity with the same commands frmInfo uses: model number (kept as
-        /// its 4 hex digits in CameraType), serial number (decimal), and the micro and FPGA
-        /// revisions as 4 hex digits each, major then minor.
+        /// Reads the camera's identity with the same commands frmInfo uses: model number (its 4 hex
+        /// digits in CameraType, in decimal as frmInfo shows it in CameraName), serial number
+        /// (decimal), and the micro and FPGA revisions as 4 hex digits each, major then minor.
         /// </summary>
         public void ReadIdentity()
         {
@@ -141,7 +141,7 @@ namespace ControlAppCSharp
 
             CameraFunctions.Common.dummy_read();
             var.CameraType = strings.Send("{r0700000000}", true, "Read Model Number");
-            var.CameraName = CameraFunctions.Common.camera_family;
+            var.CameraName = long.Parse(var.CameraType, System.Globalization.NumberStyles.HexNumber).ToString();
             str = strings.Send("{r07000002fe}", true, "Read camera serial number");
             var.CameraSerlNum = long.Parse(str, System.Globalization.NumberStyles.HexNumber).ToString();
             var.MicroRevison = strings.right(strings.Send("{r07000003fd}", true, "Read uC Rev major"), 2)
