@@ -535,10 +535,14 @@ namespace ControlAppCSharp
             pioValueHex = SerialFunctions.strings.Make_4(pioValueHex);
             SerialFunctions.strings.WriteCameraCounter(pioValueHex, 15, "SNR Left");
             
-            pioValue = long.Parse(txtSNR_Right.Text);
-            pioValueHex = pioValue.ToString("X");
-            pioValueHex = SerialFunctions.strings.Make_4(pioValueHex);
-            SerialFunctions.strings.WriteCameraCounter(pioValueHex, 16, "SNR Right");
+            // cmdSysRead empties and disables this box on 00EC cameras without a right SNR.
+            if (txtSNR_Right.Enabled)
+            {
+                pioValue = long.Parse(txtSNR_Right.Text);
+                pioValueHex = pioValue.ToString("X");
+                pioValueHex = SerialFunctions.strings.Make_4(pioValueHex);
+                SerialFunctions.strings.WriteCameraCounter(pioValueHex, 16, "SNR Right");
+            }
 
             pioValue = long.Parse(txtSNR_Size.Text);
             pioValueHex = pioValue.ToString("X");
