@@ -16,6 +16,7 @@ namespace Tests
     /// the main window connects, then each tool window is opened with its main-window button and
     /// its own buttons are clicked.
     /// </summary>
+    [Collection("camera")]
     public class Program1Tests : IDisposable
     {
         readonly frmMain main;
