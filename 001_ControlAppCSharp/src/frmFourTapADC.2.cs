@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SerialFunctions;
 using Global;
 using CameraFunctions;
-using selsaVel;
 
 
 namespace ControlAppCSharp

@@ -9,6 +9,401 @@ namespace ControlAppCSharp
     {
 
         /// <summary>
+        /// Reads the A channel's gain, offset, sample, clamp and DOUT phase, at the same registers as
+        /// C but with first argument "00".
+        /// </summary>
+        private void Load_AFEA_Ctrl (Object sender, EventArgs e)
+        {
+            String responseString;
+            long value;
+
+            //A analog board and clocks
+            responseString = SerialFunctions.strings.ReadCamera("00", "01", "0000", "Read A Gain");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 1023)
+            {
+                value = 1023;
+            }
+            txtAGain.Text = String.Format("{0}", value);
+            sldAGain.SetRange(0, 1023);
+            sldAGain.TickFrequency = 16;
+            sldAGain.LargeChange = 1;
+            sldAGain.Value = (int)value;
+            sldAGain.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "02", "0000", "Read A Offset");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 255)
+            {
+                value = 255;
+            }
+            txtAOffset.Text = String.Format("{0}", value);
+            sldAOffset.SetRange(0, 255);
+            sldAOffset.TickFrequency = 4;
+            sldAOffset.LargeChange = 1;
+            sldAOffset.Value = (int)value;
+            sldAOffset.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "11", "0000", "Read A Sample");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtASample.Text = String.Format("{0}", value);
+            sldASample.SetRange(0, 63);
+            sldASample.TickFrequency = 1;
+            sldASample.LargeChange = 1;
+            sldASample.Value = (int)value;
+            sldASample.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "12", "0000", "Read A clamp");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtAClamp.Text = String.Format("{0}", value);
+            sldAClamp.SetRange(0, 63);
+            sldAClamp.TickFrequency = 1;
+            sldAClamp.LargeChange = 1;
+            sldAClamp.Value = (int)value;
+            sldAClamp.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "15", "0000", "Read A DOUT Phase");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtADO.Text = String.Format("{0}", value);
+            sldADO.SetRange(0, 63);
+            sldADO.TickFrequency = 1;
+            sldADO.LargeChange = 1;
+            sldADO.Value = (int)value;
+            sldADO.Refresh();
+        }
+
+        /// <summary>
+        /// Reads the A channel's H1 and H2 clock polarities and edges, the clocks its write handlers
+        /// set, at the C addresses with first argument "00".
+        /// </summary>
+        private void Load_AFEA_CLOCKS (Object sender, EventArgs e)
+        {
+            String responseString;
+            long value;
+
+            //A analog board and clocks
+            responseString = SerialFunctions.strings.ReadCamera("00", "08", "0000", "Read A H1 polarity");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value == 0)
+            {
+                chkAH1Pol.Checked = false;
+            }
+            else
+            {
+                chkAH1Pol.Checked = true;
+            }
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "09", "0000", "Read A H1 Pos edge");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtAH1PE.Text = String.Format("{0}", value);
+            sldAH1PE.SetRange(0, 63);
+            sldAH1PE.TickFrequency = 1;
+            sldAH1PE.LargeChange = 1;
+            sldAH1PE.Value = (int)value;
+            sldAH1PE.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "0a", "0000", "Read A H1 Neg edge");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtAH1NE.Text = String.Format("{0}", value);
+            sldAH1NE.SetRange(0, 63);
+            sldAH1NE.TickFrequency = 1;
+            sldAH1NE.LargeChange = 1;
+            sldAH1NE.Value = (int)value;
+            sldAH1NE.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "18", "0000", "Read A H2 polarity");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value == 0)
+            {
+                chkAH2Pol.Checked = false;
+            }
+            else
+            {
+                chkAH2Pol.Checked = true;
+            }
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "19", "0000", "Read A H2 Pos edge");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtAH2PE.Text = String.Format("{0}", value);
+            sldAH2PE.SetRange(0, 63);
+            sldAH2PE.TickFrequency = 1;
+            sldAH2PE.LargeChange = 1;
+            sldAH2PE.Value = (int)value;
+            sldAH2PE.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "1a", "0000", "Read A H2 Neg edge");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtAH2NE.Text = String.Format("{0}", value);
+            sldAH2NE.SetRange(0, 63);
+            sldAH2NE.TickFrequency = 1;
+            sldAH2NE.LargeChange = 1;
+            sldAH2NE.Value = (int)value;
+            sldAH2NE.Refresh();
+        }
+
+        /// <summary>
+        /// Reads the B channel's control registers, the A addresses plus 0x20.
+        /// </summary>
+        private void Load_AFEB_Ctrl (Object sender, EventArgs e)
+        {
+            String responseString;
+            long value;
+
+            //B analog board and clocks
+            responseString = SerialFunctions.strings.ReadCamera("00", "21", "0000", "Read B Gain");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 1023)
+            {
+                value = 1023;
+            }
+            txtBGain.Text = String.Format("{0}", value);
+            sldBGain.SetRange(0, 1023);
+            sldBGain.TickFrequency = 16;
+            sldBGain.LargeChange = 1;
+            sldBGain.Value = (int)value;
+            sldBGain.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "22", "0000", "Read B Offset");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 255)
+            {
+                value = 255;
+            }
+            txtBOffset.Text = String.Format("{0}", value);
+            sldBOffset.SetRange(0, 255);
+            sldBOffset.TickFrequency = 4;
+            sldBOffset.LargeChange = 1;
+            sldBOffset.Value = (int)value;
+            sldBOffset.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "31", "0000", "Read B Sample");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtBSample.Text = String.Format("{0}", value);
+            sldBSample.SetRange(0, 63);
+            sldBSample.TickFrequency = 1;
+            sldBSample.LargeChange = 1;
+            sldBSample.Value = (int)value;
+            sldBSample.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "32", "0000", "Read B clamp");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtBClamp.Text = String.Format("{0}", value);
+            sldBClamp.SetRange(0, 63);
+            sldBClamp.TickFrequency = 1;
+            sldBClamp.LargeChange = 1;
+            sldBClamp.Value = (int)value;
+            sldBClamp.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "35", "0000", "Read B DOUT Phase");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtBDO.Text = String.Format("{0}", value);
+            sldBDO.SetRange(0, 63);
+            sldBDO.TickFrequency = 1;
+            sldBDO.LargeChange = 1;
+            sldBDO.Value = (int)value;
+            sldBDO.Refresh();
+        }
+
+        /// <summary>
+        /// Reads the B channel's RG, H1, H2 and HL clock polarities and edges, the A/C addresses
+        /// plus 0x20.
+        /// </summary>
+        private void Load_AFEB_CLOCKS (Object sender, EventArgs e)
+        {
+            String responseString;
+            long value;
+
+            //B analog board and clocks
+            responseString = SerialFunctions.strings.ReadCamera("00", "2d", "0000", "Read B RG polarity");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value == 0)
+            {
+                chkBRGPol.Checked = false;
+            }
+            else
+            {
+                chkBRGPol.Checked = true;
+            }
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "2e", "0000", "Read B RG Pos edge");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtBRGPE.Text = String.Format("{0}", value);
+            sldBRGPE.SetRange(0, 63);
+            sldBRGPE.TickFrequency = 1;
+            sldBRGPE.LargeChange = 1;
+            sldBRGPE.Value = (int)value;
+            sldBRGPE.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "2f", "0000", "Read B RG Neg edge");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtBRGNE.Text = String.Format("{0}", value);
+            sldBRGNE.SetRange(0, 63);
+            sldBRGNE.TickFrequency = 1;
+            sldBRGNE.LargeChange = 1;
+            sldBRGNE.Value = (int)value;
+            sldBRGNE.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "28", "0000", "Read B H1 polarity");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value == 0)
+            {
+                chkBH1Pol.Checked = false;
+            }
+            else
+            {
+                chkBH1Pol.Checked = true;
+            }
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "29", "0000", "Read B H1 Pos edge");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtBH1PE.Text = String.Format("{0}", value);
+            sldBH1PE.SetRange(0, 63);
+            sldBH1PE.TickFrequency = 1;
+            sldBH1PE.LargeChange = 1;
+            sldBH1PE.Value = (int)value;
+            sldBH1PE.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "2a", "0000", "Read B H1 Neg edge");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtBH1NE.Text = String.Format("{0}", value);
+            sldBH1NE.SetRange(0, 63);
+            sldBH1NE.TickFrequency = 1;
+            sldBH1NE.LargeChange = 1;
+            sldBH1NE.Value = (int)value;
+            sldBH1NE.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "38", "0000", "Read B H2 polarity");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value == 0)
+            {
+                chkBH2Pol.Checked = false;
+            }
+            else
+            {
+                chkBH2Pol.Checked = true;
+            }
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "39", "0000", "Read B H2 Pos edge");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtBH2PE.Text = String.Format("{0}", value);
+            sldBH2PE.SetRange(0, 63);
+            sldBH2PE.TickFrequency = 1;
+            sldBH2PE.LargeChange = 1;
+            sldBH2PE.Value = (int)value;
+            sldBH2PE.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "3a", "0000", "Read B H2 Neg edge");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtBH2NE.Text = String.Format("{0}", value);
+            sldBH2NE.SetRange(0, 63);
+            sldBH2NE.TickFrequency = 1;
+            sldBH2NE.LargeChange = 1;
+            sldBH2NE.Value = (int)value;
+            sldBH2NE.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "3b", "0000", "Read B HL polarity");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value == 0)
+            {
+                chkBHLPol.Checked = false;
+            }
+            else
+            {
+                chkBHLPol.Checked = true;
+            }
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "3c", "0000", "Read B HL Pos edge");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtBHLPE.Text = String.Format("{0}", value);
+            sldBHLPE.SetRange(0, 63);
+            sldBHLPE.TickFrequency = 1;
+            sldBHLPE.LargeChange = 1;
+            sldBHLPE.Value = (int)value;
+            sldBHLPE.Refresh();
+
+            responseString = SerialFunctions.strings.ReadCamera("00", "3d", "0000", "Read B HL Neg edge");
+            value = long.Parse(responseString, NumberStyles.HexNumber);
+            if (value > 63)
+            {
+                value = 63;
+            }
+            txtBHLNE.Text = String.Format("{0}", value);
+            sldBHLNE.SetRange(0, 63);
+            sldBHLNE.TickFrequency = 1;
+            sldBHLNE.LargeChange = 1;
+            sldBHLNE.Value = (int)value;
+            sldBHLNE.Refresh();
+        }
+
+        /// <summary>
         /// Reads the C channel's gain, offset, sample, clamp and DOUT phase from the camera and
         /// loads them into the text boxes and sliders. C and D registers use first argument "01".
         /// The D register for the same setting is the C register plus 0x20, for example gain 01/21
