@@ -57,6 +57,7 @@ namespace ControlAppCSharp
             AddTool("Copy User Set", () => new frmCopyUser());
             AddTool("EEPROM", () => new frmEEPROM_TG6());
             AddTool("FPGA Serdes", () => new frmFPGASerdesHSV());
+            AddTool("Four Tap ADC", () => new frmFourTapADC());
             AddTool("Pixel Defect Map", () => new frmPDC_COL_HSV());
             AddTool("Save / Load Files", () => new frmSaveLoadFiles());
             AddTool("Trigger / Strobe", () => new frmTriggerStrobe());
