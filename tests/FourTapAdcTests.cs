@@ -10,6 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>frmFourTapADC opened from program 1's main window, against the simulated camera.</summary>
+    [Collection("camera")]
     public class FourTapAdcTests
     {
         static T Find<T>(Form f, string name) where T : Control
