@@ -76,12 +76,12 @@ namespace ControlAppCSharp
                 pioValue = long.Parse(txtPDM_H_OFFSET_ST.Text);
                 pioValueHex = pioValue.ToString("X");
                 pioValueHex = SerialFunctions.strings.Make_4(pioValueHex);
-                SerialFunctions.strings.WriteCameraEEPROM(pioValueHex, 36864, 157, "Wr S PDM H");
+                SerialFunctions.strings.WriteCameraEEPROM(pioValueHex, 36864, 164, "Wr S PDM H");
 
                 pioValue = long.Parse(txtPDM_V_OFFSET_ST.Text);
                 pioValueHex = pioValue.ToString("X");
                 pioValueHex = SerialFunctions.strings.Make_4(pioValueHex);
-                SerialFunctions.strings.WriteCameraEEPROM(pioValueHex, 36864, 160, "Wr S PDM V");
+                SerialFunctions.strings.WriteCameraEEPROM(pioValueHex, 36864, 166, "Wr S PDM V");
 
                 pioValue = long.Parse(txtInternalLVALLenST.Text);
                 pioValueHex = pioValue.ToString("X");
@@ -535,10 +535,14 @@ namespace ControlAppCSharp
             pioValueHex = SerialFunctions.strings.Make_4(pioValueHex);
             SerialFunctions.strings.WriteCameraCounter(pioValueHex, 15, "SNR Left");
             
-            pioValue = long.Parse(txtSNR_Right.Text);
-            pioValueHex = pioValue.ToString("X");
-            pioValueHex = SerialFunctions.strings.Make_4(pioValueHex);
-            SerialFunctions.strings.WriteCameraCounter(pioValueHex, 16, "SNR Right");
+            // cmdSysRead empties and disables this box on 00EC cameras without a right SNR.
+            if (txtSNR_Right.Enabled)
+            {
+                pioValue = long.Parse(txtSNR_Right.Text);
+                pioValueHex = pioValue.ToString("X");
+                pioValueHex = SerialFunctions.strings.Make_4(pioValueHex);
+                SerialFunctions.strings.WriteCameraCounter(pioValueHex, 16, "SNR Right");
+            }
 
             pioValue = long.Parse(txtSNR_Size.Text);
             pioValueHex = pioValue.ToString("X");
