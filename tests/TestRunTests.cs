@@ -17,6 +17,7 @@ namespace Tests
     /// run leaves (files under REPORT_PATH\SN_Report, results, FrmPlot charts) is read back.
     /// Camera, frame grabber and light box are the stand-ins.
     /// </summary>
+    [Collection("camera")]
     public class TestRunTests
     {
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "testruns-" + Process.GetCurrentProcess().Id);
@@ -73,9 +74,10 @@ namespace Tests
                 try
                 {
                     Pick = Ini;
-                    // Every run starts from a camera out of test pattern, as after power-up (the
-                    // COC CRC check leaves its last pattern on).
-                    SerialFunctions.strings.WriteCamera("04", "06", "0000", "Test Pattern Off");
+                    // Every run starts from the camera's power-up image registers (test pattern,
+                    // serdes patterns, tap gains and offsets), whatever earlier tests left there.
+                    foreach (string r in new[] { "0406", "7F01", "7F04", "7F10", "7F40", "0001", "0021", "0101", "0121", "0002", "0022", "0102", "0122", "0080" })
+                        SerialFunctions.strings.WriteCamera(r.Substring(0, 2), r.Substring(2), "0000", "Power-up value");
                     viewer = new FrmViewer();
                     viewer.Show();
                     Application.DoEvents();
