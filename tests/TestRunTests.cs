@@ -262,6 +262,8 @@ namespace Tests
                 }
                 Click(p, "View", "Bot Gain");
                 Assert.Equal(new[] { "BOT_GAIN" }, Find<ZedGraph.ZedGraphControl>(p).Where(z => z.Visible).Select(z => z.Name));
+                Click(p, "View", "Top Gain");
+                Assert.Equal(new[] { "TOP_GAIN" }, Find<ZedGraph.ZedGraphControl>(p).Where(z => z.Visible).Select(z => z.Name));
                 Assert.Empty(Boxes);
             });
         }
