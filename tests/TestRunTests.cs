@@ -187,9 +187,13 @@ namespace Tests
                 FrmPlot p = Plot();
                 Assert.True(p.TOP_LIN.Visible);
                 Assert.Equal(4, p.TOP_LIN.GraphPane.CurveList.Count);
-                // The sweep rises with the exposure and the fit range lies inside it.
-                Assert.True(Global.var.Linearity_Test.tap_A_lin_y[20] > Global.var.Linearity_Test.tap_A_lin_y[2]);
-                Assert.True(Global.var.Linearity_Test.a_dl_dt_max > Global.var.Linearity_Test.a_dl_dt_min);
+                // The fit runs from 10 % to 90 % of full scale, below the saturation near 40 ms,
+                // where the simulated sensor is linear.
+                var lin = Global.var.Linearity_Test.tap_A_lin_y;
+                int lo = Global.var.Linearity_Test.a_dl_dt_min, hi = Global.var.Linearity_Test.a_dl_dt_max;
+                Assert.InRange(lin[lo], 0.1 * 4095, 0.2 * 4095);
+                Assert.InRange(lin[hi], 0.8 * 4095, 0.9 * 4095);
+                Assert.InRange(Global.var.Linearity_Test.tap_A_perc_lin_y.Skip(lo).Take(hi - lo + 1).Max(), 0, 1);
                 string[] charts = { "TOP_LIN", "TOP_PERCLIN", "TOP_TAP_TAP", "BOT_LIN", "BOT_PERCLIN", "BOT_TAP_TAP" };
                 foreach (string n in charts)
                 {
