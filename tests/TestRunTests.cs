@@ -188,12 +188,13 @@ namespace Tests
                 Assert.True(p.TOP_LIN.Visible);
                 Assert.Equal(4, p.TOP_LIN.GraphPane.CurveList.Count);
                 // The fit runs from 10 % to 90 % of full scale, below the saturation near 40 ms,
-                // where the simulated sensor is linear.
+                // where the simulated sensor is linear to within the INI's 2 % (the x values are
+                // whole ms).
                 var lin = Global.var.Linearity_Test.tap_A_lin_y;
                 int lo = Global.var.Linearity_Test.a_dl_dt_min, hi = Global.var.Linearity_Test.a_dl_dt_max;
                 Assert.InRange(lin[lo], 0.1 * 4095, 0.2 * 4095);
                 Assert.InRange(lin[hi], 0.8 * 4095, 0.9 * 4095);
-                Assert.InRange(Global.var.Linearity_Test.tap_A_perc_lin_y.Skip(lo).Take(hi - lo + 1).Max(), 0, 1);
+                Assert.InRange(Global.var.Linearity_Test.tap_A_perc_lin_y.Skip(lo).Take(hi - lo + 1).Max(), 0, Global.var.COC.COC_PERC_NONLIN_MAX);
                 string[] charts = { "TOP_LIN", "TOP_PERCLIN", "TOP_TAP_TAP", "BOT_LIN", "BOT_PERCLIN", "BOT_TAP_TAP" };
                 foreach (string n in charts)
                 {
@@ -216,7 +217,11 @@ namespace Tests
                 Click(q, "File", "Load Plot From File");
                 Assert.True(q.TOP_PERCLIN.Visible);
                 Assert.Equal(p.TOP_PERCLIN.GraphPane.CurveList.Count, q.TOP_PERCLIN.GraphPane.CurveList.Count);
-                Assert.Equal(p.TOP_PERCLIN.GraphPane.CurveList[0].Points.Count, q.TOP_PERCLIN.GraphPane.CurveList[0].Points.Count);
+                // The count line holds the last index of the rows that follow it.
+                string[] csv = Csv("##TOP_PERCLIN.csv");
+                int count = csv.Select((l, n) => l.StartsWith("Number of Data Points ,") ? n : -1).First(n => n > 0);
+                Assert.Equal(int.Parse(csv[count].Split(',')[1]) + 1, q.TOP_PERCLIN.GraphPane.CurveList[0].Points.Count);
+                Assert.Equal(double.Parse(csv[count + 2].Split(',')[1]), q.TOP_PERCLIN.GraphPane.CurveList[0].Points[0].Y);
                 Assert.Contains("Camera SN: SN1", q.TOP_PERCLIN.GraphPane.Title.Text);
                 Assert.Empty(Boxes);
             });
