@@ -86,6 +86,9 @@ namespace Tests
                 catch (Exception ex) { error = ex; }
                 answer.Stop();
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close();
+                // The program ends here: the next start has run nothing yet.
+                Global.var.LIN_BEEN_RUN = Global.var.PTC_BEEN_RUN = Global.var.GAIN_BEEN_RUN = Global.var.PDC_BEEN_RUN = false;
+                Global.var.SUB_BEEN_RUN = Global.var.STDDEV_BEEN_RUN = Global.var.COC.COC_BEEN_RUN = false;
             });
             t.IsBackground = true;
             t.SetApartmentState(ApartmentState.STA);
