@@ -210,6 +210,7 @@ namespace DALSA.SaperaLT.SapClassBasic
         const int FRAME_MS = 50;
         readonly SapXferPair[] pairs = { new SapXferPair() };
         System.Windows.Forms.Timer timer;
+        System.Windows.Forms.Control queue;
         int framesLeft;     // -1 while grabbing
         int eventCount;
 
@@ -234,6 +235,10 @@ namespace DALSA.SaperaLT.SapClassBasic
         {
             if (timer == null)
             {
+                // A WinForms timer only runs on a thread that has a message queue; a window
+                // handle made here gives this thread one.
+                queue = new System.Windows.Forms.Control();
+                IntPtr handle = queue.Handle;
                 timer = new System.Windows.Forms.Timer();
                 timer.Interval = FRAME_MS;
                 timer.Tick += OnFrame;
@@ -268,6 +273,8 @@ namespace DALSA.SaperaLT.SapClassBasic
                 Stop();
                 timer.Dispose();
                 timer = null;
+                queue.Dispose();
+                queue = null;
             }
             return true;
         }
