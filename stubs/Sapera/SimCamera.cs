@@ -28,8 +28,7 @@
 //   Light: the light box stand-in (stubs/lightbox) keeps its state in <link>.state, link from the
 //   environment variable SIM_LIGHTBOX or /tmp/selsaVel-lightbox (the shipped INI's port). With
 //   "panel=off" there the signal is 0 (offset, read noise and defects only); without the file
-//   the panel counts as on. While that state file exists, each frame's exposure is written (in
-//   us) to <link>.strobe, the strobe pulse the box's strobe counter measures.
+//   the panel counts as on.
 //   Defect correction: while register 04/1C was last written 0002 or 0005 (PDC enabled), the
 //   table PDC.cs writes to the EEPROM at 0x0C00 (x word, y word, correction byte, ..., x = FFFF
 //   ends it) is applied: correction 4 paints the pixel white (4095), any other code replaces it
@@ -118,22 +117,17 @@ namespace DALSA.SaperaLT.SapClassBasic
             return v < 0 ? 0 : v;
         }
 
-        /// <summary>Whether the light box has the panel on; also gives the box this frame's
-        /// strobe pulse (exposure t ms).</summary>
-        static bool LightBox(double t)
+        static bool PanelOn()
         {
             string link = Environment.GetEnvironmentVariable("SIM_LIGHTBOX");
-            if (String.IsNullOrEmpty(link)) link = "/tmp/selsaVel-lightbox";
-            bool on = true;
             try
             {
-                foreach (string line in File.ReadAllLines(link + ".state"))
-                    if (line.Trim() == "panel=off") on = false;
-                File.WriteAllText(link + ".strobe", ((int)Math.Round(t * 1000)).ToString() + "\n");
+                foreach (string line in File.ReadAllLines((String.IsNullOrEmpty(link) ? "/tmp/selsaVel-lightbox" : link) + ".state"))
+                    if (line.Trim() == "panel=off") return false;
             }
             catch (IOException) { }
             catch (UnauthorizedAccessException) { }
-            return on;
+            return true;
         }
 
         static int Tap(int x, int y, int taps)
@@ -164,7 +158,7 @@ namespace DALSA.SaperaLT.SapClassBasic
                 off[k] = PEDESTAL + (short)Reg(GainTarget[k], OffsetIndex[k]) + (short)Reg(0x00, 0x80) + TapMismatchOffset[k];
                 serdes[k] = Reg(0x7F, SerdesPort[k]) & 0xFFF;
             }
-            double signal = LightBox(t) ? RATE * t : 0;
+            double signal = PanelOn() ? RATE * t : 0;
             // Shot noise is taken at the tap's mean signal (PRNU is 0.5 %, too small to matter).
             double[] gk = new double[4], sigma = new double[4];
             for (int k = 0; k < 4; k++)
