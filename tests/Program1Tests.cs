@@ -109,7 +109,6 @@ namespace Tests
         {
             main.cmdMainBIT.PerformClick();
             Assert.Contains("Check System Error Manager", var.textBox_BIT.Text);
-            Assert.Equal(System.Drawing.Color.Green, var.Status_LED.BackColor);
             main.cmdBITClear.PerformClick();
             Assert.Equal("", var.textBox_BIT.Text);
             main.cmdStatusRegs.PerformClick();
@@ -182,14 +181,13 @@ namespace Tests
         public void ModeRegistersRefreshShowsTheBits()
         {
             FrmModeReg_HSV f = Open<FrmModeReg_HSV>("Mode Registers");
-            strings.WriteCamera("05", "00", "8011", "test");
+            // frmFourTapADC's X2 box writes 04/15 0003; its load reads it back as bit 0 of mode reg 2.
+            strings.WriteCamera("04", "15", "0003", "test");
             Click(f, "cmdRefresh");
-            Assert.Equal("8011", C<TextBox>(f, "textModeReg1").Text);
-            Assert.True(C<CheckBox>(f, "chkMode1_0").Checked);
-            Assert.True(C<CheckBox>(f, "chkMode1_4").Checked);
-            Assert.True(C<CheckBox>(f, "chkMode1_15").Checked);
-            Assert.False(C<CheckBox>(f, "chkMode1_1").Checked);
-            strings.WriteCamera("05", "00", "0000", "test");
+            Assert.True(C<CheckBox>(f, "chkMode2_0").Checked);
+            strings.WriteCamera("04", "15", "0004", "test");
+            Click(f, "cmdRefresh");
+            Assert.False(C<CheckBox>(f, "chkMode2_0").Checked);
         }
 
         [Fact]

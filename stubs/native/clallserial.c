@@ -18,11 +18,18 @@
  *          MHz), 7 FPGA minor, 8 micro minor, 9 temperature (deg C). 0, 1, 2, 5 and 6 are kept in
  *          the EEPROM cells frmInfo writes them to (640+26, 640+24, 640, 384+4, 896+20 or 384+6
  *          for 00EC), so an edited identity reads back.
+ *   05/00  mode / status registers, the data word selects: 0..3 mode registers 1..4 with the bits
+ *          the forms decode (frmReadout, frmFourTapADC, frmPDC_COL_HSV, frmInfo), built from the
+ *          registers and command codes their handlers write (04/03, 04/04, 04/0D, 04/15, 04/1C
+ *          on/off codes; 04/00, 04/06, 04/1D values); other words 0. No error bits are set.
+ *   04/27  writes the EEPROM data latch (03/0C) to counter <data>; 04/1B reads counter <data>
+ *          back (strings.WriteCameraCounter, frmInfo "current camera values").
  *   FB/FC  set / clear the bits of the data word in PIO byte FD/index.
  *   61/10  SPI transfer buffer byte (index high byte, value low byte); 60/10 reads it back.
  *   64/01  write: stores the buffer as page <data>; read: loads that page into the buffer.
  *          60/04 loads page <data>, 61/08 stores to page <data>, 64/00 and 61/09 erase.
  * The camera type is SIMCAM_TYPE (4 hex digits, e.g. 00EB), default 00EF.
+ * Replies become available REPLY_US microseconds after the command, as on a real link.
  * sim_get_register(target, index) lets the frame grabber stand-in follow the registers.
  */
 #include <ctype.h>
@@ -41,6 +48,7 @@
 
 #define SIM_REF 0x5343 /* the one serial reference handed out */
 #define BAUDS   0x3F   /* 9600 .. 230400 */
+#define REPLY_US 1000 /* delay before a reply can be read */
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static int ready, is_open;
@@ -53,6 +61,11 @@ static char frame[16];
 static int frame_len;
 static char out[4096];
 static int out_len;
+static long long out_at; /* when the bytes in out can be read */
+static unsigned short counters[256];
+/* Mode bits set by command codes: last readout code and on/off flags. */
+static unsigned readout;
+static int runvals, async_rst, ext_trig, lut, part_scan, com_go, bottom8, osd_x2, col_corr, pix_corr;
 
 static void ee_put(unsigned a, unsigned v) { eeprom[a & 0xFFFF] = v & 0xFF; eeprom[(a + 1) & 0xFFFF] = v >> 8; }
 static unsigned ee_get(unsigned a) { return eeprom[a & 0xFFFF] | eeprom[(a + 1) & 0xFFFF] << 8; }
@@ -89,8 +102,16 @@ static int hexval(const char *s, int n, unsigned *v)
 
 static unsigned checksum(unsigned data) { return (0x100 - ((data >> 8) + (data & 0xFF))) & 0xFF; }
 
+static long long now_us(void)
+{
+	struct timespec ts;
+	clock_gettime(CLOCK_MONOTONIC, &ts);
+	return (long long)ts.tv_sec * 1000000 + ts.tv_nsec / 1000;
+}
+
 static void put(const char *s, int n)
 {
+	out_at = now_us() + REPLY_US;
 	if (out_len + n > (int)sizeof out) return; /* a full input buffer drops the reply */
 	memcpy(out + out_len, s, n);
 	out_len += n;
@@ -113,8 +134,59 @@ static unsigned identity(unsigned item)
 	return 0;
 }
 
+/* Mode register n+1 as frmReadout, frmFourTapADC, frmPDC_COL_HSV and frmInfo decode it. */
+static unsigned mode_reg(unsigned n)
+{
+	unsigned v = 0;
+	switch (n) {
+	case 0:
+		v = (regs[4][0x1D] & 1) | runvals << 3;
+		v |= readout == 2 ? 0x10 : readout == 3 ? 0x20 : readout == 0xE ? 0x40 : readout == 4 ? 0x80
+		   : (readout == 0xD || readout == 0x78) ? 0x400 : 0;
+		v |= regs[4][6] == 1 ? 0x1000 : regs[4][6] == 2 ? 0x2000 : 0;
+		if ((cam_type == 0xEC || cam_type == 0xEA || cam_type == 0x10EB || cam_type == 0xE8)
+		    && (regs[4][0] & 0xF) == 1)
+			v |= 0x400; /* dual tap on these types */
+		break;
+	case 1:
+		v = osd_x2 | lut << 1 | async_rst << 2 | col_corr << 4 | pix_corr << 5 | bottom8 << 8;
+		if (col_corr) v |= cam_type == 0xEF ? 0x800 : 0x04;
+		break;
+	case 2:
+		v = com_go << 2 | pix_corr << 4 | ext_trig << 7 | part_scan << 8;
+		break;
+	}
+	return v;
+}
+
+/* On/off command codes written to 04/index. */
+static void command(unsigned i, unsigned d)
+{
+	if (i == 0x03) {
+		if (d == 2 || d == 3 || d == 4 || d == 0xE || d == 0xD || d == 0x78) readout = d;
+		else if (d == 7 || d == 8) runvals = d == 7;
+		else if (d == 5 || d == 6) async_rst = d == 5;
+		else if (d == 9 || d == 0xA) ext_trig = d == 0xA;
+	} else if (i == 0x04) {
+		if (d == 3 || d == 4) part_scan = d == 3;
+		else if (d == 5 || d == 6) com_go = d == 5;
+		else if (d == 7 || d == 8) lut = d == 7;
+	} else if (i == 0x0D) {
+		if (d == 3 || d == 4) bottom8 = d == 3;
+	} else if (i == 0x15) {
+		if (d == 3 || d == 4) osd_x2 = d == 3;
+	} else if (i == 0x1C) {
+		if (d == 1 || d == 3) col_corr = d == 1;
+		else if (d == 2 || d == 5 || d == 6) pix_corr = d != 6;
+	} else if (i == 0x27) {
+		counters[d & 0xFF] = latch;
+	}
+}
+
 static unsigned camera_read(unsigned t, unsigned i, unsigned d)
 {
+	if (t == 0x05 && i == 0x00) return mode_reg(d);
+	if (t == 0x04 && i == 0x1B) return counters[d & 0xFF];
 	if (t == 0x03 && i == 0x0D) return ee_get(d);
 	if (t == 0x03 && i == 0x0E) return eeprom[d];
 	if (t == 0x07 && i == 0x00) return identity(d);
@@ -129,6 +201,7 @@ static void camera_write(unsigned t, unsigned i, unsigned d)
 	if (t == 0x03 && i == 0x0C) latch = d;
 	else if (t == 0x03 && i == 0x0D) ee_put(d, latch);
 	else if (t == 0x03 && i == 0x0E) eeprom[d] = latch & 0xFF;
+	else if (t == 0x04) command(i, d);
 	else if (t == 0xFB) regs[0xFD][i] |= d;
 	else if (t == 0xFC) regs[0xFD][i] &= ~d;
 	else if (t == 0x61 && i == 0x10) spi_buf[d >> 8] = d & 0xFF;
@@ -258,7 +331,7 @@ int clGetNumBytesAvail(int serialRef, int *numBytes)
 {
 	if (serialRef != SIM_REF || !is_open) return CL_ERR_INVALID_REFERENCE;
 	pthread_mutex_lock(&lock);
-	*numBytes = out_len;
+	*numBytes = now_us() >= out_at ? out_len : 0;
 	pthread_mutex_unlock(&lock);
 	return CL_ERR_NO_ERR;
 }
@@ -272,7 +345,7 @@ int clSerialRead(int serialRef, char *buffer, int *bufferSize, int timeout)
 	if (serialRef != SIM_REF || !is_open) return CL_ERR_INVALID_REFERENCE;
 	for (;;) {
 		pthread_mutex_lock(&lock);
-		if (out_len >= n) {
+		if (out_len >= n && now_us() >= out_at) {
 			memcpy(buffer, out, n);
 			buffer[n] = 0;
 			memmove(out, out + n, out_len - n);
