@@ -21,7 +21,8 @@
  *   05/00  mode / status registers, the data word selects: 0..3 mode registers 1..4 with the bits
  *          the forms decode (frmReadout, frmFourTapADC, frmPDC_COL_HSV, frmInfo), built from the
  *          registers and command codes their handlers write (04/03, 04/04, 04/0D, 04/15, 04/1C
- *          on/off codes; 04/00, 04/06, 04/1D values); other words 0. No error bits are set.
+ *          on/off codes; 04/00, 04/06, 04/1D values); other words 0. All 0 at power-up; the
+ *          BIT (strings.dragster_parse_status_reg) reads words 0..2 as its status registers.
  *   04/27  writes the EEPROM data latch (03/0C) to counter <data>; 04/1B reads counter <data>
  *          back (strings.WriteCameraCounter, frmInfo "current camera values").
  *   FB/FC  set / clear the bits of the data word in PIO byte FD/index.
