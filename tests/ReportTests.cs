@@ -48,6 +48,11 @@ namespace Tests
             File.WriteAllLines(ini, File.ReadAllLines(Path.Combine(Root, "003_selsaVel/Camera INI Files/Simulated Camera.ini"))
                 .Select(l => Regex.Replace(l, @"^(\w+)=[^\t]*", m => values.ContainsKey(m.Groups[1].Value) ? m.Groups[1].Value + "=" + values[m.Groups[1].Value] : m.Value)));
 
+            // As at program start: no Pixel Defects or COC from an earlier test counts for this
+            // report (the Auto Run item clears only the other run flags).
+            Global.var.PDC_BEEN_RUN = false;
+            Global.var.COC.COC_BEEN_RUN = false;
+
             string oldLink = Environment.GetEnvironmentVariable("SIM_LIGHTBOX");
             Environment.SetEnvironmentVariable("SIM_LIGHTBOX", link);
             Process box = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Root, "stubs/lightbox/lightbox.py") + "\" \"" + link + "\"") { UseShellExecute = false });
