@@ -28,8 +28,12 @@
 //   Light: the light box stand-in (stubs/lightbox) keeps its state in <link>.state, link from the
 //   environment variable SIM_LIGHTBOX or /tmp/selsaVel-lightbox (the shipped INI's port). With
 //   "panel=off" there the signal is 0 (offset, read noise and defects only); without the file
-//   the panel counts as on. While that state file exists, each frame's exposure is written (in
-//   us) to <link>.strobe, the strobe pulse the box's strobe counter measures.
+//   the panel counts as on.
+//   Defect correction: while register 04/1C was last written 0002 or 0005 (PDC enabled), the
+//   table PDC.cs writes to the EEPROM at 0x0C00 (x word, y word, correction byte, ..., x = FFFF
+//   ends it) is applied: correction 4 paints the pixel white (4095), any other code replaces it
+//   with the mean of its left and right neighbours. The EEPROM is read through a second export,
+//   sim_get_eeprom(address) (the word at that address); without it no correction is made.
 // When the native export is missing every register reads 0 (gain 1, exposure 0: a dark frame).
 using System;
 using System.IO;
@@ -60,7 +64,11 @@ namespace DALSA.SaperaLT.SapClassBasic
         [DllImport("clallserial.dll")]
         static extern int sim_get_register(int target, int index);
 
-        static bool noCamera;
+        [DllImport("clallserial.dll")]
+        static extern int sim_get_eeprom(int address);
+
+        static bool noCamera, noEeprom;
+        const int DEFECT_TABLE = 0x0C00;
 
         static SimCamera()
         {
@@ -94,28 +102,32 @@ namespace DALSA.SaperaLT.SapClassBasic
             return -1;
         }
 
+        static int Eeprom(int address)
+        {
+            if (noEeprom) return -1;
+            try { return sim_get_eeprom(address) & 0xFFFF; }
+            catch (DllNotFoundException) { noEeprom = true; }
+            catch (EntryPointNotFoundException) { noEeprom = true; }
+            return -1;
+        }
+
         static int Reg(int target, int index)
         {
             int v = Register(target, index);
             return v < 0 ? 0 : v;
         }
 
-        /// <summary>Whether the light box has the panel on; also gives the box this frame's
-        /// strobe pulse (exposure t ms).</summary>
-        static bool LightBox(double t)
+        static bool PanelOn()
         {
             string link = Environment.GetEnvironmentVariable("SIM_LIGHTBOX");
-            if (String.IsNullOrEmpty(link)) link = "/tmp/selsaVel-lightbox";
-            bool on = true;
             try
             {
-                foreach (string line in File.ReadAllLines(link + ".state"))
-                    if (line.Trim() == "panel=off") on = false;
-                File.WriteAllText(link + ".strobe", ((int)Math.Round(t * 1000)).ToString() + "\n");
+                foreach (string line in File.ReadAllLines((String.IsNullOrEmpty(link) ? "/tmp/selsaVel-lightbox" : link) + ".state"))
+                    if (line.Trim() == "panel=off") return false;
             }
             catch (IOException) { }
             catch (UnauthorizedAccessException) { }
-            return on;
+            return true;
         }
 
         static int Tap(int x, int y, int taps)
@@ -146,7 +158,7 @@ namespace DALSA.SaperaLT.SapClassBasic
                 off[k] = PEDESTAL + (short)Reg(GainTarget[k], OffsetIndex[k]) + (short)Reg(0x00, 0x80) + TapMismatchOffset[k];
                 serdes[k] = Reg(0x7F, SerdesPort[k]) & 0xFFF;
             }
-            double signal = LightBox(t) ? RATE * t : 0;
+            double signal = PanelOn() ? RATE * t : 0;
             // Shot noise is taken at the tap's mean signal (PRNU is 0.5 %, too small to matter).
             double[] gk = new double[4], sigma = new double[4];
             for (int k = 0; k < 4; k++)
@@ -180,6 +192,16 @@ namespace DALSA.SaperaLT.SapClassBasic
             {
                 int k = Tap(DarkDefects[i, 0], DarkDefects[i, 1], taps);
                 Poke(buf, pitch, width, height, DarkDefects[i, 0], DarkDefects[i, 1], v => off[k] + 0.2 * (v - off[k]));
+            }
+            int pdc = Reg(0x04, 0x1C);
+            if (pdc != 0x0002 && pdc != 0x0005) return;
+            for (int a = DEFECT_TABLE; a < DEFECT_TABLE + 5 * 4096; a += 5)
+            {
+                int x = Eeprom(a), y = Eeprom(a + 2), correction = Eeprom(a + 4) & 0xFF;
+                if (x < 0 || x == 0xFFFF) break;
+                if (x >= width || y >= height) continue;
+                ushort* row = (ushort*)((byte*)buf + (long)y * pitch);
+                row[x] = correction == 4 ? (ushort)4095 : (ushort)((row[Math.Max(0, x - 1)] + row[Math.Min(width - 1, x + 1)] + 1) / 2);
             }
         }
 

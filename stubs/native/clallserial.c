@@ -31,10 +31,13 @@
  *          60/04 loads page <data>, 61/08 stores to page <data>, 64/00 and 61/09 erase.
  * The camera type is SIMCAM_TYPE (4 hex digits, e.g. 00EB), default 00EF.
  * Replies become available REPLY_US microseconds after the command, as on a real link.
- * sim_get_register(target, index) lets the frame grabber stand-in follow the registers.
+ * sim_get_register(target, index) lets the frame grabber stand-in follow the registers,
+ * sim_get_eeprom(addr) read an EEPROM word (its defect table). A software trigger (02/05) gives the
+ * light box stand-in its strobe pulse.
  */
 #include <ctype.h>
 #include <pthread.h>
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <time.h>
@@ -196,6 +199,25 @@ static unsigned camera_read(unsigned t, unsigned i, unsigned d)
 	return regs[t][i];
 }
 
+/* A software trigger (02/05) fires the strobe output for the trigger exposure (02/00, 10 us
+ * units): its width in us goes to <link>.strobe, which the light box stand-in's strobe counter
+ * reads (link from SIM_LIGHTBOX, else /tmp/selsaVel-lightbox; only while the box runs there). */
+static void strobe(unsigned exposure)
+{
+	const char *link = getenv("SIM_LIGHTBOX");
+	char path[4096];
+	FILE *f;
+	if (!link || !*link) link = "/tmp/selsaVel-lightbox";
+	snprintf(path, sizeof path, "%s.state", link);
+	if (!(f = fopen(path, "r"))) return;
+	fclose(f);
+	snprintf(path, sizeof path, "%s.strobe", link);
+	if ((f = fopen(path, "w"))) {
+		fprintf(f, "%u\n", exposure * 10);
+		fclose(f);
+	}
+}
+
 static void camera_write(unsigned t, unsigned i, unsigned d)
 {
 	regs[t][i] = d;
@@ -209,6 +231,7 @@ static void camera_write(unsigned t, unsigned i, unsigned d)
 	else if ((t == 0x64 && i == 0x01) || (t == 0x61 && i == 0x08)) memcpy(page(d), spi_buf, 256);
 	else if (t == 0x61 && i == 0x09) memset(page(d & 0xFF00), 0xFF, 256 * 256);
 	else if (t == 0x64 && i == 0x00) memset(page(0), 0xFF, 256 * 256);
+	else if (t == 0x02 && i == 0x05) strobe(regs[2][0]);
 }
 
 /* One complete 13-character frame from the host. */
@@ -371,6 +394,17 @@ int sim_get_register(int target, int index)
 	pthread_mutex_lock(&lock);
 	setup();
 	v = regs[target & 0xFF][index & 0xFF];
+	pthread_mutex_unlock(&lock);
+	return v;
+}
+
+/* For the frame grabber stand-in: the EEPROM word at addr (the camera's defect table). */
+int sim_get_eeprom(int addr)
+{
+	int v;
+	pthread_mutex_lock(&lock);
+	setup();
+	v = ee_get(addr);
 	pthread_mutex_unlock(&lock);
 	return v;
 }

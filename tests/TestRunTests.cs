@@ -1,0 +1,359 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using selsaVel;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Each test of FrmViewer's Test menu, run as a user runs it: the viewer starts with a small
+    /// INI, the menu item is clicked, the serial number is typed in the setup dialog, and what the
+    /// run leaves (files under REPORT_PATH\SN_Report, results, FrmPlot charts) is read back.
+    /// Camera, frame grabber and light box are the stand-ins.
+    /// </summary>
+    public class TestRunTests
+    {
+        static readonly string Dir = Path.Combine(Path.GetTempPath(), "testruns-" + Process.GetCurrentProcess().Id);
+        static readonly string Link = Path.Combine(Dir, "lightbox");
+        static readonly string Ini = Path.Combine(Dir, "test.ini");
+        static readonly string Report = Path.Combine(Dir, "SN1_Report");
+        static string Box;
+
+        /// <summary>
+        /// Writes the test INI (the shipped one with few points, fast frames, this folder for the
+        /// report and the box link) once.
+        /// </summary>
+        static void Prepare()
+        {
+            if (Box != null) return;
+            Directory.CreateDirectory(Dir);
+            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+            var values = new Dictionary<string, string>
+            {
+                { "Port", Link }, { "Report_Path", Dir }, { "Generate_Report", "false" },
+                { "1_T_FPS", "1000" }, { "2_T_FPS", "1000" }, { "4_T_FPS", "1000" },
+                { "Min_Fit", "1" }, { "Max_Fit", "6" }, { "Detect_Only", "false" },
+                // The sum of the simulated camera's test patterns over its 1024 x 1024 frame.
+                { "Input_TP_CRC_4T", "2145386496" }, { "Output_TP_CRC_2T", "2145386496" }, { "Input_TP_CRC_1T", "2145386496" },
+            };
+            var lines = File.ReadAllLines(Path.Combine(root, "003_selsaVel/Camera INI Files/Simulated Camera.ini"))
+                .Select(l => Regex.Replace(l, @"^(\w+)=[^\t]*", m => values.ContainsKey(m.Groups[1].Value) ? m.Groups[1].Value + "=" + values[m.Groups[1].Value] : m.Value));
+            File.WriteAllLines(Ini, lines);
+            // The frame grabber stand-in sees the panel of the box at this link.
+            Environment.SetEnvironmentVariable("SIM_LIGHTBOX", Link);
+            Box = Path.Combine(root, "stubs/lightbox/lightbox.py");
+            Global.var.term = new TextBox();
+            SerialFunctions.CameraLinkSerial.belbetec_clSerialInit(Global.var.serialIndex, ref Global.var.serialRef);
+        }
+
+        /// <summary>
+        /// Runs body on its own UI thread with a started viewer. A timer answers the dialogs: the
+        /// file dialogs get the INI or the file in Pick, the setup dialog gets the serial number
+        /// and the ticks in Ticks, and any message box is noted in Boxes and closed. The light box
+        /// stand-in runs meanwhile.
+        /// </summary>
+        static void WithViewer(Action<FrmViewer> body, int seconds = 300)
+        {
+            Prepare();
+            Process box = Process.Start(new ProcessStartInfo("python3", "\"" + Box + "\" \"" + Link + "\"") { UseShellExecute = false });
+            for (int i = 0; i < 50 && !File.Exists(Link); i++) Thread.Sleep(100);
+            Exception error = null;
+            var t = new Thread(() =>
+            {
+                var answer = new System.Windows.Forms.Timer { Interval = 200 };
+                answer.Tick += (s, e) => Answer();
+                answer.Start();
+                FrmViewer viewer = null;
+                try
+                {
+                    Pick = Ini;
+                    // Every run starts from a camera out of test pattern, as after power-up (the
+                    // COC CRC check leaves its last pattern on).
+                    SerialFunctions.strings.WriteCamera("04", "06", "0000", "Test Pattern Off");
+                    viewer = new FrmViewer();
+                    viewer.Show();
+                    Application.DoEvents();
+                    body(viewer);
+                }
+                catch (Exception ex) { error = ex; }
+                answer.Stop();
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close();
+            });
+            t.IsBackground = true;
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            bool ended = t.Join(TimeSpan.FromSeconds(seconds));
+            box.Kill();
+            box.WaitForExit();
+            Assert.True(ended, "the run did not end");
+            if (error != null) throw new Exception("run failed", error);
+        }
+
+        static string Pick;
+        static Dictionary<string, bool> Ticks = new Dictionary<string, bool>();
+        static List<string> Boxes = new List<string>();
+
+        static void Answer()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                if (f is frmTestSetup && f.Visible)
+                {
+                    Find<TextBox>(f).First().Text = "SN1";
+                    foreach (CheckBox c in Find<CheckBox>(f))
+                        if (Ticks.ContainsKey(c.Name)) c.Checked = Ticks[c.Name];
+                    Find<Button>(f).First(b => b.Text == "OK").PerformClick();
+                }
+                else if (f.Text.StartsWith("Open Camera Test INI") || f.Text.StartsWith("Load Plot From File"))
+                {
+                    Find<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = Pick;
+                    Find<Button>(f).First(b => b.Text == "Open").PerformClick();
+                }
+                else if (f.GetType().Name == "MessageBoxForm")
+                {
+                    Boxes.Add(f.Text);
+                    f.Close();
+                }
+            }
+        }
+
+        static IEnumerable<T> Find<T>(Control c) where T : Control
+        {
+            foreach (Control k in c.Controls)
+            {
+                if (k is T) yield return (T)k;
+                foreach (T d in Find<T>(k)) yield return d;
+            }
+        }
+
+        /// <summary>Clicks Test > item (or any top menu > item) in the form's menu.</summary>
+        static void Click(Form f, string top, string item)
+        {
+            var menu = f.MainMenuStrip.Items.Cast<ToolStripItem>().OfType<ToolStripMenuItem>().First(m => m.Text == top);
+            Item(menu, item).PerformClick();
+            Application.DoEvents();
+        }
+
+        static ToolStripMenuItem Item(ToolStripMenuItem menu, string text)
+        {
+            foreach (ToolStripMenuItem m in menu.DropDownItems.OfType<ToolStripMenuItem>())
+            {
+                if (m.Text == text) return m;
+                var d = Item(m, text);
+                if (d != null) return d;
+            }
+            return null;
+        }
+
+        static FrmPlot Plot()
+        {
+            return Application.OpenForms.OfType<FrmPlot>().Last();
+        }
+
+        static string[] Csv(string name)
+        {
+            return File.ReadAllLines(Path.Combine(Report, name));
+        }
+
+        static void Run(string item, params string[] ticked)
+        {
+            Ticks = new Dictionary<string, bool>
+            {
+                { "chkLinearity", false }, { "chkPTC", false }, { "chkSystemGain", false }, { "chkPixelDefects", false },
+                { "chkSubstrate", false }, { "chkStdDev", false }, { "chkCOC", false }, { "chkGenerateReport", false },
+            };
+            foreach (string s in ticked) Ticks[s] = true;
+            Boxes.Clear();
+            if (Directory.Exists(Report)) Directory.Delete(Report, true);
+        }
+
+        [Fact]
+        public void LinearityRunDrawsItsChartsEachViewItemShowsOneAndItsCsvLoadsBack()
+        {
+            WithViewer(v =>
+            {
+                Run("Linearity");
+                Click(v, "Test", "Linearity");
+                FrmPlot p = Plot();
+                Assert.True(p.TOP_LIN.Visible);
+                Assert.Equal(4, p.TOP_LIN.GraphPane.CurveList.Count);
+                // The sweep rises with the exposure and the fit range lies inside it.
+                Assert.True(Global.var.Linearity_Test.tap_A_lin_y[20] > Global.var.Linearity_Test.tap_A_lin_y[2]);
+                Assert.True(Global.var.Linearity_Test.a_dl_dt_max > Global.var.Linearity_Test.a_dl_dt_min);
+                string[] charts = { "TOP_LIN", "TOP_PERCLIN", "TOP_TAP_TAP", "BOT_LIN", "BOT_PERCLIN", "BOT_TAP_TAP" };
+                foreach (string n in charts)
+                {
+                    Assert.True(File.Exists(Path.Combine(Report, "##" + n + ".tif")), n);
+                    Assert.Contains("Plot_Window ," + n, Csv("##" + n + ".csv"));
+                }
+                // Each View item shows its chart alone.
+                string[] items = { "Top Lin and Fit", "Top Perc Lin", "Top Tap to Tap", "Bot Lin and Fit", "Bot Perc Lin", "Bot Tap to Tap" };
+                for (int i = 0; i < items.Length; i++)
+                {
+                    Click(p, "View", items[i]);
+                    Assert.Equal(new[] { charts[i] }, Find<ZedGraph.ZedGraphControl>(p).Where(z => z.Visible).Select(z => z.Name));
+                }
+                // A plot window of a run without linearity draws the saved CSV again.
+                Global.var.LIN_BEEN_RUN = false;
+                var q = new FrmPlot();
+                q.Show();
+                Assert.Empty(q.TOP_PERCLIN.GraphPane.CurveList);
+                Pick = Path.Combine(Report, "##TOP_PERCLIN.csv");
+                Click(q, "File", "Load Plot From File");
+                Assert.True(q.TOP_PERCLIN.Visible);
+                Assert.Equal(p.TOP_PERCLIN.GraphPane.CurveList.Count, q.TOP_PERCLIN.GraphPane.CurveList.Count);
+                Assert.Equal(p.TOP_PERCLIN.GraphPane.CurveList[0].Points.Count, q.TOP_PERCLIN.GraphPane.CurveList[0].Points.Count);
+                Assert.Contains("Camera SN: SN1", q.TOP_PERCLIN.GraphPane.Title.Text);
+                Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void PtcRunMeasuresTheReadNoiseAndDrawsEachTap()
+        {
+            WithViewer(v =>
+            {
+                Run("PTC");
+                Click(v, "Test", "PTC");
+                FrmPlot p = Plot();
+                Assert.True(p.A_PTC.Visible);
+                // The simulated camera's read noise is 2 DN.
+                Assert.InRange(Global.var.PTC_Test.tap_A_read_noise, 1.5, 3);
+                Assert.InRange(Global.var.PTC_Test.tap_D_read_noise, 1.5, 3);
+                string[] items = { "A PTC", "B PTC", "C PTC", "D PTC" };
+                foreach (string n in new[] { "A_PTC", "B_PTC", "C_PTC", "D_PTC" })
+                {
+                    Assert.True(File.Exists(Path.Combine(Report, "##" + n + ".tif")), n);
+                    Assert.Contains("Plot_Window ," + n, Csv("##" + n + ".csv"));
+                    Click(p, "View", items[n[0] - 'A']);
+                    Assert.Equal(new[] { n }, Find<ZedGraph.ZedGraphControl>(p).Where(z => z.Visible).Select(z => z.Name));
+                    Assert.NotEmpty(Find<ZedGraph.ZedGraphControl>(p).First(z => z.Name == n).GraphPane.CurveList);
+                }
+                Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void SystemGainRunFindsTheCameraGain()
+        {
+            WithViewer(v =>
+            {
+                Run("System Gain");
+                Click(v, "Test", "System Gain");
+                FrmPlot p = Plot();
+                Assert.True(p.TOP_GAIN.Visible);
+                // The simulated camera has 4 electrons per DN.
+                Assert.InRange(Global.var.SYSTEM_GAIN_TEST.tap_A_K, 3, 5);
+                Assert.InRange(Global.var.SYSTEM_GAIN_TEST.tap_C_K, 3, 5);
+                foreach (string n in new[] { "TOP_GAIN", "BOT_GAIN" })
+                {
+                    Assert.True(File.Exists(Path.Combine(Report, "##" + n + ".tif")), n);
+                    Assert.Contains("Plot_Window ," + n, Csv("##" + n + ".csv"));
+                }
+                Click(p, "View", "Bot Gain");
+                Assert.Equal(new[] { "BOT_GAIN" }, Find<ZedGraph.ZedGraphControl>(p).Where(z => z.Visible).Select(z => z.Name));
+                Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void PixelDefectRunFindsTheCameraDefectsAndWritesThemToTheCamera()
+        {
+            WithViewer(v =>
+            {
+                Run("Pixel Defects");
+                Click(v, "Test", "Pixel Defects");
+                string[] raw = Csv("##DEFECT_RAW.csv");
+                string[] table = Csv("##DEFECT_CORRECTED.csv");
+                // The simulated sensor has a bright pixel at (322, 348) and a dark one at (257, 582).
+                Assert.Contains(raw, l => l.StartsWith("322,348,"));
+                Assert.Contains(raw, l => l.StartsWith("257,582,"));
+                Assert.Equal("ffff,ffff,ff", table.Last());
+                // The table is in the camera's defect memory: x, y words and the correction byte.
+                var first = table[1].Split(',');
+                Assert.Equal(int.Parse(first[0]), Convert.ToInt32(SerialFunctions.strings.ReadCamera("03", "0D", "0C00", "Read PDM X"), 16));
+                Assert.Equal(int.Parse(first[1]), Convert.ToInt32(SerialFunctions.strings.ReadCamera("03", "0D", "0C02", "Read PDM Y"), 16));
+                Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void AutoSubstrateRunWritesTheSubstrateSweep()
+        {
+            WithViewer(v =>
+            {
+                Run("Auto Substrate");
+                Click(v, "Test", "Auto Substrate");
+                Assert.True(Global.var.SUB_PROCESSING_COMPLETE);
+                string[] rows = Csv("##SUB.csv").Skip(4).ToArray();
+                Assert.True(rows.Length >= 101);
+                Assert.All(rows, r => Assert.Equal(4, r.Split(',').Length));
+                Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void StdDevRunShowsTheDarkNoise()
+        {
+            WithViewer(v =>
+            {
+                Run("Std Dev");
+                // The test measures the live image, so the user starts the grab first.
+                Click(v, "Acquisition", "Grab");
+                Click(v, "Test", "Std Dev");
+                Assert.StartsWith("Mean = ", v.Text);
+                // The panel is off: the 100 DN pedestal, with read noise, the taps' offsets and the
+                // hot pixels in the spread.
+                Assert.InRange(Global.var.HISTO.RASTER_MEAN, 95, 110);
+                Assert.InRange(Global.var.HISTO.RASTER_STD_DEV, 2, 8);
+                Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void AutoRunPerIniRunsTheTickedTestsAndTheCocSequence()
+        {
+            WithViewer(v =>
+            {
+                Run("Auto Run per INI", "chkStdDev", "chkCOC");
+                Click(v, "Acquisition", "Grab");
+                Click(v, "Test", "Auto Run per INI");
+                Assert.True(Global.var.COC.COC_BEEN_RUN);
+                Assert.True(Global.var.COC.STROBE_10MS_PASS, "strobe 10 ms");
+                Assert.True(Global.var.COC.STROBE_20MS_PASS, "strobe 20 ms");
+                Assert.True(Global.var.COC.SFW_TRIGGER_PASS, "software trigger");
+                Assert.True(Global.var.COC.VERTICAL_CRACK_PASS, "vertical crack " + Global.var.COC.V_CRACK_LOC);
+                Assert.True(Global.var.COC.HORIZONTAL_CRACK_PASS, "horizontal crack " + Global.var.COC.H_CRACK_LOC);
+                string[] crc = Csv("##CRC.csv");
+                Assert.Equal("Mode,CRC", crc[0]);
+                Assert.Contains("1 Tap Output TP,2145386496", crc);
+                Assert.True(Global.var.COC.INPUT_CRC_PASS_4T && Global.var.COC.OUTPUT_CRC_PASS_2T && Global.var.COC.INPUT_CRC_PASS_1T);
+                Assert.False(Global.var.COC.OUTPUT_CRC_PASS_1T);
+                Assert.Empty(Boxes);
+            });
+        }
+
+        [Fact]
+        public void SetDnEndsAtTheEndOfTheExposureRangeWhenTheDnIsOutOfReach()
+        {
+            WithViewer(v =>
+            {
+                v.onToolStripMenuItem_Click(null, null);
+                FrmViewer.m_Xfer.Grab();
+                frmTestSetup.set_DN(5000, System.Drawing.Color.Green, 0, 0, 1);
+                Assert.InRange(CameraFunctions.Common.TPE, Global.var.CAMERA.MAX_TPE_EXP_MS - 0.05, Global.var.CAMERA.MAX_TPE_EXP_MS);
+                frmTestSetup.set_DN(0, System.Drawing.Color.Green, 0, 0, 1);
+                Assert.InRange(CameraFunctions.Common.TPE, Global.var.CAMERA.MIN_TPE_EXP_MS, Global.var.CAMERA.MIN_TPE_EXP_MS + 0.05);
+                // A DN in reach is met: about 100 DN a ms over the 100 DN pedestal.
+                frmTestSetup.set_DN(2100, System.Drawing.Color.Green, 0, 0, 1);
+                Assert.InRange(CameraFunctions.Common.TPE, 19, 21);
+            });
+        }
+    }
+}
