@@ -346,6 +346,7 @@ namespace Tests
                 Assert.True(Global.var.COC.STROBE_10MS_PASS, "strobe 10 ms");
                 Assert.True(Global.var.COC.STROBE_20MS_PASS, "strobe 20 ms");
                 Assert.True(Global.var.COC.SFW_TRIGGER_PASS, "software trigger");
+                Assert.True(Global.var.FFT.V_FFT_PASS, "vertical FFT " + Global.var.FFT.MAX_V_FFT);
                 Assert.True(Global.var.COC.VERTICAL_CRACK_PASS, "vertical crack " + Global.var.COC.V_CRACK_LOC);
                 Assert.True(Global.var.COC.HORIZONTAL_CRACK_PASS, "horizontal crack " + Global.var.COC.H_CRACK_LOC);
                 string[] crc = Csv("##CRC.csv");
