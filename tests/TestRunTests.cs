@@ -168,7 +168,11 @@ namespace Tests
             return File.ReadAllLines(Path.Combine(Report, name));
         }
 
-        static void Run(string item, params string[] ticked)
+        /// <summary>
+        /// The setup dialog of the next run gets these boxes ticked and the others cleared; the
+        /// report folder of the run starts empty.
+        /// </summary>
+        static void Setup(params string[] ticked)
         {
             Ticks = new Dictionary<string, bool>
             {
@@ -185,7 +189,7 @@ namespace Tests
         {
             WithViewer(v =>
             {
-                Run("Linearity");
+                Setup();
                 Click(v, "Test", "Linearity");
                 FrmPlot p = Plot();
                 Assert.True(p.TOP_LIN.Visible);
@@ -235,7 +239,7 @@ namespace Tests
         {
             WithViewer(v =>
             {
-                Run("PTC");
+                Setup();
                 Click(v, "Test", "PTC");
                 FrmPlot p = Plot();
                 Assert.True(p.A_PTC.Visible);
@@ -260,7 +264,7 @@ namespace Tests
         {
             WithViewer(v =>
             {
-                Run("System Gain");
+                Setup();
                 Click(v, "Test", "System Gain");
                 FrmPlot p = Plot();
                 Assert.True(p.TOP_GAIN.Visible);
@@ -285,7 +289,7 @@ namespace Tests
         {
             WithViewer(v =>
             {
-                Run("Pixel Defects");
+                Setup();
                 Click(v, "Test", "Pixel Defects");
                 string[] raw = Csv("##DEFECT_RAW.csv");
                 string[] table = Csv("##DEFECT_CORRECTED.csv");
@@ -306,7 +310,7 @@ namespace Tests
         {
             WithViewer(v =>
             {
-                Run("Auto Substrate");
+                Setup();
                 Click(v, "Test", "Auto Substrate");
                 Assert.True(Global.var.SUB_PROCESSING_COMPLETE);
                 string[] rows = Csv("##SUB.csv").Skip(4).ToArray();
@@ -321,7 +325,7 @@ namespace Tests
         {
             WithViewer(v =>
             {
-                Run("Std Dev");
+                Setup();
                 // The test measures the live image, so the user starts the grab first.
                 Click(v, "Acquisition", "Grab");
                 Click(v, "Test", "Std Dev");
@@ -339,7 +343,7 @@ namespace Tests
         {
             WithViewer(v =>
             {
-                Run("Auto Run per INI", "chkStdDev", "chkCOC");
+                Setup("chkStdDev", "chkCOC");
                 Click(v, "Acquisition", "Grab");
                 Click(v, "Test", "Auto Run per INI");
                 Assert.True(Global.var.COC.COC_BEEN_RUN);
