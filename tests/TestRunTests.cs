@@ -321,14 +321,20 @@ namespace Tests
         }
 
         [Fact]
-        public void StdDevRunShowsTheDarkNoise()
+        public void StdDevRunTunesTheTapsThenShowsTheDarkNoise()
         {
             WithViewer(v =>
             {
                 Setup();
-                // The test measures the live image, so the user starts the grab first.
+                // The test measures the live image, so the user starts the grab first; the taps
+                // are tuned first (the INI's Auto_Run) on the lit panel.
                 Click(v, "Acquisition", "Grab");
+                Click(v, "Light Panel", "On");
+                Global.var.STDDEV.AUTO_RUN = true;
                 Click(v, "Test", "Std Dev");
+                // The bright tuning brings taps B (1.5 % more gain than A) and C (1 % less) to A.
+                Assert.InRange((short)Convert.ToInt32(SerialFunctions.strings.ReadCamera("00", "21", "0000", "Read B Gain"), 16), -20, -10);
+                Assert.InRange((short)Convert.ToInt32(SerialFunctions.strings.ReadCamera("01", "01", "0000", "Read C Gain"), 16), 5, 15);
                 Assert.StartsWith("Mean = ", v.Text);
                 // The panel is off: the 100 DN pedestal, with read noise, the taps' offsets and the
                 // hot pixels in the spread.
