@@ -336,8 +336,8 @@ namespace Tests
                 Assert.InRange((short)Convert.ToInt32(SerialFunctions.strings.ReadCamera("00", "21", "0000", "Read B Gain"), 16), -20, -10);
                 Assert.InRange((short)Convert.ToInt32(SerialFunctions.strings.ReadCamera("01", "01", "0000", "Read C Gain"), 16), 5, 15);
                 Assert.StartsWith("Mean = ", v.Text);
-                // The panel is off: the 100 DN pedestal, with read noise, the taps' offsets and the
-                // hot pixels in the spread.
+                // The run measures with the panel off: the 100 DN pedestal, with read noise, the
+                // taps' offsets and the hot pixels in the spread.
                 Assert.InRange(Global.var.HISTO.RASTER_MEAN, 95, 110);
                 Assert.InRange(Global.var.HISTO.RASTER_STD_DEV, 2, 8);
                 Assert.Empty(Boxes);
@@ -373,8 +373,8 @@ namespace Tests
         {
             WithViewer(v =>
             {
-                v.onToolStripMenuItem_Click(null, null);
-                FrmViewer.m_Xfer.Grab();
+                Click(v, "Light Panel", "On");
+                Click(v, "Acquisition", "Grab");
                 frmTestSetup.set_DN(5000, System.Drawing.Color.Green, 0, 0, 1);
                 Assert.InRange(CameraFunctions.Common.TPE, Global.var.CAMERA.MAX_TPE_EXP_MS - 0.05, Global.var.CAMERA.MAX_TPE_EXP_MS);
                 frmTestSetup.set_DN(0, System.Drawing.Color.Green, 0, 0, 1);
