@@ -132,23 +132,20 @@ namespace ControlAppCSharp
         }
 
         /// <summary>
-        /// Reads the camera's identity with the same commands frmInfo uses: model number (its 4 hex
+        /// Reads the camera's identity through Common, with the same commands frmInfo uses: model number (its 4 hex
         /// digits in CameraType, in decimal as frmInfo shows it in CameraName), serial number
         /// (decimal), and the micro and FPGA revisions as 4 hex digits each, major then minor.
         /// </summary>
         public void ReadIdentity()
         {
-            string str;
-
             CameraFunctions.Common.dummy_read();
-            var.CameraType = strings.Send("{r0700000000}", true, "Read Model Number");
+            var.CameraType = CameraFunctions.Common.camera_family;
             var.CameraName = long.Parse(var.CameraType, System.Globalization.NumberStyles.HexNumber).ToString();
-            str = strings.Send("{r07000002fe}", true, "Read camera serial number");
-            var.CameraSerlNum = long.Parse(str, System.Globalization.NumberStyles.HexNumber).ToString();
-            var.MicroRevison = strings.right(strings.Send("{r07000003fd}", true, "Read uC Rev major"), 2)
-                + strings.right(strings.Send("{r07000008f8}", true, "Read uC Rev minor"), 2);
-            var.FPGARevison = strings.right(strings.Send("{r07000004fc}", true, "Read FPGA Rev major"), 2)
-                + strings.right(strings.Send("{r07000007f9}", true, "Read FPGA Rev Minor"), 2);
+            var.CameraSerlNum = CameraFunctions.Common.serial_number.ToString();
+            var.MicroRevison = strings.right(CameraFunctions.Common.microcontroller_major_rev, 2)
+                + strings.right(CameraFunctions.Common.microcontroller_minor_rev, 2);
+            var.FPGARevison = strings.right(CameraFunctions.Common.FPGA_major_rev, 2)
+                + strings.right(CameraFunctions.Common.FPGA_minor_rev, 2);
             lblIdentity.Text = "Camera " + var.CameraName + " (type " + var.CameraType + ")   S/N " + var.CameraSerlNum
                 + "\r\nMicro " + var.MicroRevison + "   FPGA " + var.FPGARevison;
             Text = "Camera Control  :   " + var.CameraName;
