@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -163,6 +164,26 @@ namespace Tests
             return Application.OpenForms.OfType<FrmPlot>().Last();
         }
 
+        /// <summary>
+        /// Whether the chart is on screen: its first curve's colour shows in the chart's place in
+        /// the plot window (a chart whose window is not inside the form's leaves the form empty).
+        /// </summary>
+        static bool OnScreen(FrmPlot p, ZedGraph.ZedGraphControl z)
+        {
+            p.Refresh();
+            for (int i = 0; i < 5; i++) { Application.DoEvents(); Thread.Sleep(20); }
+            Rectangle r = Rectangle.Intersect(p.RectangleToScreen(z.Bounds), Screen.PrimaryScreen.Bounds);
+            int colour = z.GraphPane.CurveList[0].Color.ToArgb();
+            using (var shot = new Bitmap(r.Width, r.Height))
+            {
+                using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+                for (int x = 0; x < r.Width; x++)
+                    for (int y = 0; y < r.Height; y++)
+                        if (shot.GetPixel(x, y).ToArgb() == colour) return true;
+            }
+            return false;
+        }
+
         static string[] Csv(string name)
         {
             return File.ReadAllLines(Path.Combine(Report, name));
@@ -214,6 +235,7 @@ namespace Tests
                 {
                     Click(p, "View", items[i]);
                     Assert.Equal(new[] { charts[i] }, Find<ZedGraph.ZedGraphControl>(p).Where(z => z.Visible).Select(z => z.Name));
+                    Assert.True(OnScreen(p, Find<ZedGraph.ZedGraphControl>(p).First(z => z.Visible)), charts[i]);
                 }
                 // A plot window of a run without linearity draws the saved CSV again.
                 Global.var.LIN_BEEN_RUN = false;
@@ -222,7 +244,7 @@ namespace Tests
                 Assert.Empty(q.TOP_PERCLIN.GraphPane.CurveList);
                 Pick = Path.Combine(Report, "##TOP_PERCLIN.csv");
                 Click(q, "File", "Load Plot From File");
-                Assert.True(q.TOP_PERCLIN.Visible);
+                Assert.True(OnScreen(q, q.TOP_PERCLIN));
                 Assert.Equal(p.TOP_PERCLIN.GraphPane.CurveList.Count, q.TOP_PERCLIN.GraphPane.CurveList.Count);
                 // The count line holds the last index of the rows that follow it.
                 string[] csv = Csv("##TOP_PERCLIN.csv");
@@ -253,7 +275,7 @@ namespace Tests
                     Assert.Contains("Plot_Window ," + n, Csv("##" + n + ".csv"));
                     Click(p, "View", items[n[0] - 'A']);
                     Assert.Equal(new[] { n }, Find<ZedGraph.ZedGraphControl>(p).Where(z => z.Visible).Select(z => z.Name));
-                    Assert.NotEmpty(Find<ZedGraph.ZedGraphControl>(p).First(z => z.Name == n).GraphPane.CurveList);
+                    Assert.True(OnScreen(p, Find<ZedGraph.ZedGraphControl>(p).First(z => z.Name == n)), n);
                 }
                 Assert.Empty(Boxes);
             });
@@ -278,8 +300,10 @@ namespace Tests
                 }
                 Click(p, "View", "Bot Gain");
                 Assert.Equal(new[] { "BOT_GAIN" }, Find<ZedGraph.ZedGraphControl>(p).Where(z => z.Visible).Select(z => z.Name));
+                Assert.True(OnScreen(p, p.BOT_GAIN));
                 Click(p, "View", "Top Gain");
                 Assert.Equal(new[] { "TOP_GAIN" }, Find<ZedGraph.ZedGraphControl>(p).Where(z => z.Visible).Select(z => z.Name));
+                Assert.True(OnScreen(p, p.TOP_GAIN));
                 Assert.Empty(Boxes);
             });
         }

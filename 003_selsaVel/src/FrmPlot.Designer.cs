@@ -415,7 +415,7 @@ namespace selsaVel
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "FrmPlot";
             this.Text = "FrmPlot1";
-            this.Load += new System.EventHandler(this.FrmPlot_Load);
+            this.Shown += new System.EventHandler(this.FrmPlot_Load);
             this.Resize += new System.EventHandler(this.FrmPlot_Resize);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();

@@ -22,7 +22,8 @@ namespace selsaVel
 
         /// <summary>
         /// Charts are built only for tests whose flag is set. Everything starts hidden so that only
-        /// the charts picked below are shown.
+        /// the charts picked below are shown. Runs on Shown, not Load: under Mono a chart hidden
+        /// before the form's window holds it never appears in the form when it is shown later.
         /// </summary>
         private void FrmPlot_Load(object sender, System.EventArgs e)
         {
