@@ -374,6 +374,9 @@ namespace Tests
             WithViewer(v =>
             {
                 Setup("chkStdDev", "chkCOC");
+                // System Gain has not run in this program: no gain, no full well.
+                Global.var.SYSTEM_GAIN_TEST.tap_A_K = Global.var.SYSTEM_GAIN_TEST.tap_B_K = 0;
+                Global.var.SYSTEM_GAIN_TEST.tap_C_K = Global.var.SYSTEM_GAIN_TEST.tap_D_K = 0;
                 Click(v, "Acquisition", "Grab");
                 Click(v, "Test", "Auto Run per INI");
                 Assert.True(Global.var.COC.COC_BEEN_RUN);
@@ -388,6 +391,7 @@ namespace Tests
                 Assert.Contains("1 Tap Output TP,2145386496", crc);
                 Assert.True(Global.var.COC.INPUT_CRC_PASS_4T && Global.var.COC.OUTPUT_CRC_PASS_2T && Global.var.COC.INPUT_CRC_PASS_1T);
                 Assert.False(Global.var.COC.OUTPUT_CRC_PASS_1T);
+                Assert.False(Global.var.COC.CHG_PASS, "full well of 0 e");
                 Assert.Empty(Boxes);
             });
         }

@@ -583,8 +583,7 @@ namespace selsaVel
             }
             else
             {
-                // Both branches set DR_PASS to true, so this check never fails.
-                Global.var.COC.DR_PASS = true;
+                Global.var.COC.DR_PASS = false;
             }
         }
 
@@ -612,8 +611,7 @@ namespace selsaVel
             }
             else
             {
-                // Both branches set CHG_PASS to true, so this check never fails.
-                Global.var.COC.CHG_PASS = true;
+                Global.var.COC.CHG_PASS = false;
             }
         }
 
