@@ -287,6 +287,9 @@ namespace Tests
             WithViewer(v =>
             {
                 Setup();
+                // A point past the measured ones, as a run with more points leaves it, is not fitted.
+                Global.var.SYSTEM_GAIN_TEST.tap_A_K_x[Global.var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS] = 4000;
+                Global.var.SYSTEM_GAIN_TEST.tap_A_K_y[Global.var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS] = 0;
                 Click(v, "Test", "System Gain");
                 FrmPlot p = Plot();
                 Assert.True(p.TOP_GAIN.Visible);

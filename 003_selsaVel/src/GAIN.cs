@@ -102,13 +102,13 @@ namespace selsaVel
             // Each tap's gain is the reciprocal of the fitted slope of variance against mean. If m
             // comes back 0 the double division gives infinity, and if m is NaN so is K. Neither
             // case throws.
-            var.SYSTEM_GAIN_TEST.tap_A_K = 1 / least_squares(var.SYSTEM_GAIN_TEST.GAIN_MIN_FIT, var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS, "A");
-            var.SYSTEM_GAIN_TEST.tap_B_K = 1 / least_squares(var.SYSTEM_GAIN_TEST.GAIN_MIN_FIT, var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS, "B");
+            var.SYSTEM_GAIN_TEST.tap_A_K = 1 / least_squares(var.SYSTEM_GAIN_TEST.GAIN_MIN_FIT, var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS - 1, "A");
+            var.SYSTEM_GAIN_TEST.tap_B_K = 1 / least_squares(var.SYSTEM_GAIN_TEST.GAIN_MIN_FIT, var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS - 1, "B");
 
             if (var.CAMERA.TAP_MODE == 4)
             {
-                var.SYSTEM_GAIN_TEST.tap_C_K = 1 / least_squares(var.SYSTEM_GAIN_TEST.GAIN_MIN_FIT, var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS, "C");
-                var.SYSTEM_GAIN_TEST.tap_D_K = 1 / least_squares(var.SYSTEM_GAIN_TEST.GAIN_MIN_FIT, var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS, "D");
+                var.SYSTEM_GAIN_TEST.tap_C_K = 1 / least_squares(var.SYSTEM_GAIN_TEST.GAIN_MIN_FIT, var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS - 1, "C");
+                var.SYSTEM_GAIN_TEST.tap_D_K = 1 / least_squares(var.SYSTEM_GAIN_TEST.GAIN_MIN_FIT, var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS - 1, "D");
             }
 
             var.GAIN_PROCESSING_COMPLETE = true;
