@@ -32,8 +32,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs body on an STA thread; meanwhile a timer types file into any open-file dialog and
-        /// closes any message box, noting its caption in boxes.
+        /// Runs body on an STA thread; meanwhile a timer types file into any open-file dialog (or
+        /// cancels it when file is null) and closes any message box, noting its caption in boxes.
         /// </summary>
         static void OnUiThread(string file, Action body, System.Collections.Generic.List<string> boxes)
         {
@@ -46,6 +46,8 @@ namespace Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                     {
                         if (f.GetType().Name == "MessageBoxForm") { boxes.Add(f.Text); f.Close(); }
+                        else if (f.Text.StartsWith("Open Camera Test INI File") && file == null)
+                            ((Button)Find(f, c => c is Button && c.Text == "Cancel")).PerformClick();
                         else if (f.Text.StartsWith("Open Camera Test INI File"))
                         {
                             Find(f, c => c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = file;
@@ -102,6 +104,15 @@ namespace Tests
 
             Assert.Equal(new[] { "Parsing 9600" }, boxes);
             Assert.Equal("/dev/null", port);
+        }
+
+        [Fact]
+        public void CancelOfTheIniPromptsEndsTheProgram()
+        {
+            var boxes = new System.Collections.Generic.List<string>();
+            // As Program.Main runs the viewer: Run returns once the viewer has closed.
+            OnUiThread(null, () => Application.Run(new FrmViewer()), boxes);
+            Assert.Equal(new[] { "INI Select Cancel" }, boxes);
         }
 
         [Fact]

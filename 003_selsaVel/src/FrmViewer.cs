@@ -154,9 +154,8 @@ namespace selsaVel
             // 
             this.Controls.Add(this.m_ImageBox);
 
-			// Loops until an INI file is accepted. Cancel on the retry prompt returns from the
-			// constructor before the INI is read, the serial port is opened or any acquisition
-			// object is created, so the Sapera fields stay null.
+			// Loops until an INI file is accepted. Cancel on the retry prompt ends the program:
+			// the form is closed as soon as it loads, before anything reads the INI.
 			while (true)
             {
                 result = INIFile.open_ini_file();
@@ -166,7 +165,10 @@ namespace selsaVel
                 }
 				result = MessageBox.Show("Select a Different INI FIle?", "INI Select Cancel", MessageBoxButtons.RetryCancel);
 				if (result != DialogResult.Retry)
+				{
+					Load += delegate { Close(); };
 					return;
+				}
 			}
 
 			// The INI must be loaded first because the baud rate, port name and card settings
