@@ -250,6 +250,20 @@ namespace Tests
         }
 
         [Fact]
+        public void SerdesDoutStepsWriteEachSliderAndStopAtTheEnds()
+        {
+            frmFPGASerdesHSV f = Open<frmFPGASerdesHSV>("FPGA Serdes");
+            string[] sliders = { "sldADO", "sldBDO", "sldCDO", "sldDDO" };
+            int[] start = { 14, 1, 7, 0 };
+            for (int i = 0; i < 4; i++) C<TrackBar>(f, sliders[i]).Value = start[i];
+            Click(f, "cmdDoutMore");
+            Click(f, "cmdDoutMore");
+            Assert.Equal(new[] { "000F", "0003", "0009", "0002" }, new[] { "01", "02", "03", "04" }.Select(i => strings.ReadCamera("7C", i, "0000", "test")));
+            for (int n = 0; n < 4; n++) Click(f, "cmdDoutLess");
+            Assert.Equal(new[] { "000B", "0000", "0005", "0000" }, new[] { "01", "02", "03", "04" }.Select(i => strings.ReadCamera("7C", i, "0000", "test")));
+        }
+
+        [Fact]
         public void DefectMapWritesReadsSavesAndLoads()
         {
             frmPDC_COL_HSV f = Open<frmPDC_COL_HSV>("Pixel Defect Map");

@@ -614,12 +614,29 @@ namespace ControlAppCSharp
 
         private void cmdDoutLess_Click(object sender, EventArgs e)
         {
-
+            // Setting Value in code does not raise Scroll, so each slider's handler is called to
+            // write it; the slider stops at 0.
+            if (sldADO.Value > 0) sldADO.Value = sldADO.Value - 1;
+            sldADO_Scroll(sender, e);
+            if (sldBDO.Value > 0) sldBDO.Value = sldBDO.Value - 1;
+            sldBDO_Scroll(sender, e);
+            if (sldCDO.Value > 0) sldCDO.Value = sldCDO.Value - 1;
+            sldCDO_Scroll(sender, e);
+            if (sldDDO.Value > 0) sldDDO.Value = sldDDO.Value - 1;
+            sldDDO_Scroll(sender, e);
         }
 
         private void cmdDoutMore_Click(object sender, EventArgs e)
         {
-
+            // As "<", stopping at 15, the sliders' maximum.
+            if (sldADO.Value < 15) sldADO.Value = sldADO.Value + 1;
+            sldADO_Scroll(sender, e);
+            if (sldBDO.Value < 15) sldBDO.Value = sldBDO.Value + 1;
+            sldBDO_Scroll(sender, e);
+            if (sldCDO.Value < 15) sldCDO.Value = sldCDO.Value + 1;
+            sldCDO_Scroll(sender, e);
+            if (sldDDO.Value < 15) sldDDO.Value = sldDDO.Value + 1;
+            sldDDO_Scroll(sender, e);
         }
 
         private void initSyncSection(object sender, EventArgs e)
