@@ -319,6 +319,27 @@ namespace Tests
         }
 
         [Fact]
+        public void SaveLoadFilesLoadsAFlatFieldFileAndSavesItsTablesBack()
+        {
+            frmSaveLoadFiles f = Open<frmSaveLoadFiles>("Save / Load Files");
+            // User 0's offset table (8 pages of 128 words) and gain table (16 pages), in the
+            // saved file's lines: user, word, table, byte index in the page.
+            List<string> tables = Enumerable.Range(0, 1024).Select(n => "0," + (0x1000 + n).ToString("X4") + ",Offset Table 0," + n % 128 * 2)
+                .Concat(Enumerable.Range(0, 2048).Select(n => "0," + (0x8000 + n).ToString("X4") + ",Gain Table 0," + n % 128 * 2)).ToList();
+            string file = TempFile(".fff"), saved = TempFile(".fff");
+            try
+            {
+                File.WriteAllLines(file, new[] { "// flat field" }.Concat(tables));
+                using (Answer(file))
+                    Click(f, "cmd71MLoadFF");
+                using (Answer(saved))
+                    Click(f, "cmdFFF");
+                Assert.Equal(tables, File.ReadAllLines(saved).Where(l => !l.StartsWith("//")));
+            }
+            finally { File.Delete(file); File.Delete(saved); }
+        }
+
+        [Fact]
         public void TriggerStrobeSourceAndPolarityStayOnReopen()
         {
             frmTriggerStrobe f = Open<frmTriggerStrobe>("Trigger / Strobe");

@@ -738,7 +738,8 @@ namespace ControlAppCSharp
 					// Same packing as the offset key: bytes 0 and 1 become 0x56 and 0x78.
 					SerialFunctions.strings.WriteCamera("61", "10", "0178", "Load Key Mem Buff");
 					//write Mem_buff to the flash 
-					mem_ptr = sec_ptr + GainTable;
+					// Page 0 of the sector, where is_table_valid reads the gain key.
+					mem_ptr = sec_ptr + offs_count;
 					Commit_Mem_Buffer(mem_ptr, "Load Key Mem Buff");
 				}
 				mem_ptr = sec_ptr + Gain_Flash_Offset;

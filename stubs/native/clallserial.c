@@ -27,6 +27,7 @@
  *          back (strings.WriteCameraCounter, frmInfo "current camera values").
  *   FB/FC  set / clear the bits of the data word in PIO byte FD/index.
  *   61/10  SPI transfer buffer byte (index high byte, value low byte); 60/10 reads it back.
+ *   62/ii  the buffer's word at byte ii: low byte at ii, high byte at ii+1 (flat-field tables).
  *   64/01  write: stores the buffer as page <data>; read: loads that page into the buffer.
  *          60/04 loads page <data>, 61/08 stores to page <data>, 64/00 and 61/09 erase.
  * The camera type is SIMCAM_TYPE (4 hex digits, e.g. 00EB), default 00EF.
@@ -195,6 +196,7 @@ static unsigned camera_read(unsigned t, unsigned i, unsigned d)
 	if (t == 0x03 && i == 0x0E) return eeprom[d];
 	if (t == 0x07 && i == 0x00) return identity(d);
 	if (t == 0x60 && i == 0x10) return spi_buf[d & 0xFF];
+	if (t == 0x62) return spi_buf[i] | spi_buf[(i + 1) & 0xFF] << 8;
 	if ((t == 0x64 && i == 0x01) || (t == 0x60 && i == 0x04)) memcpy(spi_buf, page(d), 256);
 	return regs[t][i];
 }
@@ -228,6 +230,7 @@ static void camera_write(unsigned t, unsigned i, unsigned d)
 	else if (t == 0xFB) regs[0xFD][i] |= d;
 	else if (t == 0xFC) regs[0xFD][i] &= ~d;
 	else if (t == 0x61 && i == 0x10) spi_buf[d >> 8] = d & 0xFF;
+	else if (t == 0x62) { spi_buf[i] = d & 0xFF; spi_buf[(i + 1) & 0xFF] = d >> 8; }
 	else if ((t == 0x64 && i == 0x01) || (t == 0x61 && i == 0x08)) memcpy(page(d), spi_buf, 256);
 	else if (t == 0x61 && i == 0x09) memset(page(d & 0xFF00), 0xFF, 256 * 256);
 	else if (t == 0x64 && i == 0x00) memset(page(0), 0xFF, 256 * 256);
