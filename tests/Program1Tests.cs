@@ -256,11 +256,13 @@ namespace Tests
             string[] sliders = { "sldADO", "sldBDO", "sldCDO", "sldDDO" };
             int[] start = { 14, 1, 7, 0 };
             for (int i = 0; i < 4; i++) C<TrackBar>(f, sliders[i]).Value = start[i];
+            // The four Dout delays in the camera, 7C/01..04.
+            IEnumerable<string> douts() => new[] { "01", "02", "03", "04" }.Select(i => strings.ReadCamera("7C", i, "0000", "test"));
             Click(f, "cmdDoutMore");
             Click(f, "cmdDoutMore");
-            Assert.Equal(new[] { "000F", "0003", "0009", "0002" }, new[] { "01", "02", "03", "04" }.Select(i => strings.ReadCamera("7C", i, "0000", "test")));
+            Assert.Equal(new[] { "000F", "0003", "0009", "0002" }, douts());
             for (int n = 0; n < 4; n++) Click(f, "cmdDoutLess");
-            Assert.Equal(new[] { "000B", "0000", "0005", "0000" }, new[] { "01", "02", "03", "04" }.Select(i => strings.ReadCamera("7C", i, "0000", "test")));
+            Assert.Equal(new[] { "000B", "0000", "0005", "0000" }, douts());
         }
 
         [Fact]
