@@ -181,8 +181,12 @@ namespace ControlAppCSharp
 
             richTextEEBox1.Text = "";
             
-            Start = long.Parse(txtStartAdd1.Text, NumberStyles.HexNumber);
-            Stop = long.Parse(txtEndAdd1.Text, NumberStyles.HexNumber);
+            if (!long.TryParse(txtStartAdd1.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out Start) ||
+                !long.TryParse(txtEndAdd1.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out Stop))
+            {
+                richTextEEBox1.Text = "Invalid Address Start and Stop.  Not HEX.";
+                return;
+            }
 
             // Stop below Start returns before any read. Equal addresses read nothing and leave the
             // box empty.
@@ -252,8 +256,12 @@ namespace ControlAppCSharp
 
             richTextEEBox1.Text = "";
 
-            Start = long.Parse(txtStartAdd1.Text, NumberStyles.HexNumber);
-            Stop = long.Parse(txtEndAdd1.Text, NumberStyles.HexNumber);
+            if (!long.TryParse(txtStartAdd1.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out Start) ||
+                !long.TryParse(txtEndAdd1.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out Stop))
+            {
+                richTextEEBox1.Text = "Invalid Address Start and Stop.  Not HEX.";
+                return;
+            }
 
             if (Stop < Start)
             {
@@ -357,8 +365,12 @@ namespace ControlAppCSharp
                 // 0e selects a byte read and 0d a word read; the dump views always use 0d.
                 CameraFPGA_valid = (radByte.Checked) ? "0e" : "0d";
 
-                // Empty text is skipped. Other text is parsed as hex as-is.
-                AddIn = long.Parse(txtAdd.Text, NumberStyles.HexNumber);
+                // Empty text is skipped. Other text must be hex.
+                if (!long.TryParse(txtAdd.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out AddIn))
+                {
+                    txtAdd.Text = txtAdd.Text + "Not HEX";
+                    return;
+                }
                 Add4 = AddIn.ToString("X");
                 Add4 = SerialFunctions.strings.Make_4(Add4);
 
@@ -435,6 +447,12 @@ namespace ControlAppCSharp
 
             Start = long.Parse(txtStartAdd1.Text, NumberStyles.HexNumber);
             Stop = long.Parse(txtEndAdd1.Text, NumberStyles.HexNumber);
+
+            if (Stop < Start)
+            {
+                MessageBox.Show("Invalid Address Start and Stop.  Start adress is larger than Stop.", "Erase", MessageBoxButtons.OK);
+                return;
+            }
 
             // Progress is counted in words (address/2) so it moves one step per write.
             progressBarErase.Minimum = (int)(Start / 2);
