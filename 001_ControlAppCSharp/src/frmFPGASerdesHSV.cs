@@ -86,8 +86,8 @@ namespace ControlAppCSharp
                     else
                     {
                         // The typed text is parsed as hex and re-formatted, so the field shows the
-                        // form actually sent. Text that is not hex throws a FormatException here.
-                        busValue = long.Parse(CommandValue, System.Globalization.NumberStyles.HexNumber);
+                        // form actually sent. Text that is not hex is rejected and nothing is sent.
+                        if (!long.TryParse(CommandValue, System.Globalization.NumberStyles.HexNumber, null, out busValue)) return;
                         CommandValue = busValue.ToString("X");
                         CommandValue = strings.Make_4(CommandValue);
                         txtValueField.Text = CommandValue;
@@ -325,13 +325,13 @@ namespace ControlAppCSharp
 
             if (cBox_TestPaths.SelectedIndex > 0)
             {
-                // After 0xF8 only bits 3 to 7 of the read value remain, so the path field in bits
+                // After 0xFFF8 only bits 3 to 15 of the read value remain, so the path field in bits
                 // 0 to 2 is zero. That is why the add below acts like an OR. For example, index 4
                 // gives 4 + 3 = 7.
-                busValue &= 0xF8; busValue |= 4;
+                busValue &= 0xFFF8; busValue |= 4;
                 busValue += (cBox_TestPaths.SelectedIndex - 1);
             }
-            else busValue &= 0xF8;
+            else busValue &= 0xFFF8;
 
             word = busValue.ToString("X");
             word = strings.Make_4(word);
