@@ -297,6 +297,13 @@ namespace Tests
                 Assert.Equal(list, C<RichTextBox>(f, "richTxtPDM").Text);
             }
             finally { File.Delete(file); }
+
+            // The 420-entry splatter pattern fills the pixel region; its terminator stays inside it
+            // and the column table's first word at 0x1400 is kept.
+            strings.WriteCameraEEPROM("1234", 0x1400, 0, "test");
+            Click(f, "cmdSplater");
+            Click(f, "cmdWriteToCamera");
+            Assert.Equal("1234", strings.ReadCamera("03", "0d", "1400", "test"));
         }
 
         [Fact]

@@ -747,10 +747,11 @@ namespace ControlAppCSharp
 					SerialFunctions.strings.WriteCameraEEPROM_BYTE(SerialFunctions.strings.Make_4(myListSet[LineCnt].Defect.ToString("x")), address, EE_ptr, "Write Defect Space"); 
 					EE_ptr++;
                     richTxtPDM.Text += ".";
-                    // Writing stops once the offset passes address_end - 5, and later entries are
-                    // not written. Worked: the pixel region is 0x800 = 2048 bytes, so the loop
-                    // ends after 409 records (2045 > 2043). The column region allows 614.
-                    if ((address + EE_ptr) > (address_end - 5))
+                    // Writing stops once the offset passes address_end - 10, leaving room for the
+                    // terminator, and later entries are not written. Worked: the pixel region is
+                    // 0x800 = 2048 bytes, so the loop ends after 408 records (2040 > 2038). The
+                    // column region allows 613.
+                    if ((address + EE_ptr) > (address_end - 10))
                     {
                         break;
                     }
@@ -778,8 +779,9 @@ namespace ControlAppCSharp
 					SerialFunctions.strings.WriteCameraEEPROM(SerialFunctions.strings.Make_4(rowdat.ToString("x")), address, EE_ptr, "Write Defect Space");
 					EE_ptr += 2;
                     richTxtPDM.Text += ".";
-                    // Two bytes per row entry, so the 0x600-byte region stops after 766 entries.
-                    if ((address + EE_ptr) > (address_end - 5))
+                    // Two bytes per row entry, leaving room for the terminator, so the 0x600-byte
+                    // region stops after 765 entries.
+                    if ((address + EE_ptr) > (address_end - 7))
                     {
                         break;
                     }
@@ -1428,7 +1430,7 @@ namespace ControlAppCSharp
 				defType = 4;
 			}
 			// Rows 100 and 200, each with ten 21-pixel runs starting at columns 100, 1100, ...,
-			// 9100: 420 entries. On the EEPROM path only 409 fit the pixel region.
+			// 9100: 420 entries. On the EEPROM path only 408 fit the pixel region.
 			for (SpaternIndex = 100; SpaternIndex < 300; SpaternIndex = SpaternIndex + 100)
 			{
 				for (index = 100; index <= 120; index++)
