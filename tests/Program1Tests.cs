@@ -168,7 +168,12 @@ namespace Tests
         [Fact]
         public void ReadoutLoadsAndSetsTheFreeRunExposure()
         {
+            // A full-frame partial scan stop (6600) and a negative master offset (-100, sign bit 15).
+            strings.WriteCamera("04", "0b", "19C8", "test");
+            strings.WriteCamera("04", "37", "8064", "test");
             frmReadout f = Open<frmReadout>("Readout");
+            Assert.Equal(127, C<TrackBar>(f, "trackPSStop").Value);
+            Assert.Equal(-100, C<TrackBar>(f, "trackMOffset").Value);
             C<TextBox>(f, "txtFreeRun").Text = "12.5";
             Click(f, "cmdFRSet");
             Assert.Equal("12.50", C<TextBox>(f, "txtFreeRun").Text);

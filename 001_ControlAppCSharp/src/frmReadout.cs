@@ -1041,12 +1041,12 @@ namespace ControlAppCSharp
 
         private void initBinningGroup(object sender, EventArgs e)
         {
-            // Register values outside 1..15 fall back to 1, even though the slider goes to 16. The
+            // Register values outside 1..16 fall back to 1. The
             // initial values come from the free-run bin registers (2b and 2a).
             long val;
 
             val = Convert.ToInt64(SerialFunctions.strings.ReadCamera("04", "2b", "0000", "Read HBin Status"), 16);
-            if ((val > 0x0F) || (val < 0x01)) val = 0x01;
+            if ((val > 0x10) || (val < 0x01)) val = 0x01;
             trackHBin.SetRange(1, 16);
             trackHBin.TickFrequency = 1;   // Tick interval
             trackHBin.LargeChange = 1;     // Response to page up and page down keys
@@ -1057,7 +1057,7 @@ namespace ControlAppCSharp
             trackHBin_Scroll(sender, e);
 
             val = Convert.ToInt64(SerialFunctions.strings.ReadCamera("04", "2a", "0000", "Read VBin Status"), 16);
-            if ((val > 0x0F) || (val < 0x01)) val = 0x01;
+            if ((val > 0x10) || (val < 0x01)) val = 0x01;
             trackVBin.SetRange(1, 16);
             trackVBin.TickFrequency = 1;   // Tick interval
             trackVBin.LargeChange = 1;     // Response to page up and page down keys
@@ -1180,7 +1180,7 @@ namespace ControlAppCSharp
             }
 
             temp = (Int64)((float)((float)(ps_value * 255) / (float)max));
-            trackPSStart.Value = (int)temp - 127;
+            trackPSStart.Value = (int)Math.Min(temp, 254) - 127;
 
             this.txtPSStart.Text = string.Format("{0}", ps_value);
 
@@ -1237,7 +1237,7 @@ namespace ControlAppCSharp
             // Same mapping as the start slider but in integer arithmetic; 1000 × 255 / 6600 = 38,
             // giving position −89.
             temp = (ps_value * 255) / max;
-            trackPSStop.Value = (int)temp - 127;
+            trackPSStop.Value = (int)Math.Min(temp, 254) - 127;
 
             this.txtPSStop.Text = string.Format("{0}", ps_value);
 
@@ -1613,9 +1613,9 @@ namespace ControlAppCSharp
                 high = trackComOffset.Minimum;
             }
             //'''IF over range, set to maximum'''
-            else if (high > trackComOffset.Maximum)
+            else if ((high & 0x7fff) > trackComOffset.Maximum)
             {
-                high = trackComOffset.Maximum;
+                high = (high & 0x8000) | trackComOffset.Maximum;
             }
             trackComOffset.TickFrequency = 512;     // Tick interval
             trackComOffset.LargeChange = 400;       // Response to page up and page down keys
@@ -1700,9 +1700,9 @@ namespace ControlAppCSharp
                 high = trackMOffset.Minimum;
             }
             //'''IF over range, set to maximum'''
-            else if (high > trackMOffset.Maximum)
+            else if ((high & 0x7fff) > trackMOffset.Maximum)
             {
-                high = trackMOffset.Maximum;
+                high = (high & 0x8000) | trackMOffset.Maximum;
             }
             trackMOffset.TickFrequency = 512;     // Tick interval
             trackMOffset.LargeChange = 400;       // Response to page up and page down keys
@@ -2290,6 +2290,7 @@ namespace ControlAppCSharp
             do
             {
                 frmReadout_Load(sender, e);
+                Application.DoEvents();
             } while (loop_flag == true);
         }
 
