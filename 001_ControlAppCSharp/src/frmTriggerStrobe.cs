@@ -40,7 +40,7 @@ namespace ControlAppCSharp
             Reg0x58 = Common.GPIO_read_byte(0x58);
             Reg0x56 = Common.GPIO_read_byte(0x56);
             version_reg = Common.GPIO_read_byte(0x7d);
-            if (Global.var.CameraType == "00EF")
+            if (Global.var.CameraType == "00F0" || Global.var.CameraType == "00F4" || Global.var.CameraType == "00EF")
             {
                 if ((Reg0x2f & 0x0080)==0x0080) this.radExtern.Checked = true;
                 else this.radCC1.Checked = true;
@@ -129,7 +129,7 @@ namespace ControlAppCSharp
             else
                 this.radTrigPolarityLow.Checked = true;
            str = SerialFunctions.strings.ReadCamera("04", "0e", "0000", "Read Strobe Polaity");
-            if (str == "0000" )
+            if (str == "0001" )
                 this.radStrobePolarityHigh.Checked = true;
             else
                 this.radStrobePolarityLow.Checked = true;
