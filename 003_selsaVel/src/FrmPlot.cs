@@ -926,11 +926,11 @@ namespace selsaVel
                     if (SystemSettings.PTC_Test.tap_C_total_y[i] < 1.0)
                         SystemSettings.PTC_Test.tap_C_total_y[i] = 1.0;
 
-                    x.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_fixed_y[i]);
-                    xf.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_shot_y[i]);
+                    x.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_fixed_y[i]);
+                    xf.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_shot_y[i]);
 
-                    y.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_read_y[i]);
-                    yf.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_total_y[i]);
+                    y.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_read_y[i]);
+                    yf.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_total_y[i]);
                 }
                 else if (zgc.Name == "D_PTC")
                 {
@@ -947,11 +947,11 @@ namespace selsaVel
                     if (SystemSettings.PTC_Test.tap_D_total_y[i] < 1.0)
                         SystemSettings.PTC_Test.tap_D_total_y[i] = 1.0;
 
-                    x.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_fixed_y[i]);
-                    xf.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_shot_y[i]);
+                    x.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_fixed_y[i]);
+                    xf.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_shot_y[i]);
 
-                    y.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_read_y[i]);
-                    yf.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_total_y[i]);
+                    y.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_read_y[i]);
+                    yf.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_total_y[i]);
                 }
             }
 
