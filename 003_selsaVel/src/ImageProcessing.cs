@@ -864,12 +864,11 @@ namespace selsaVel
                         {
                             if (pixel > (Mean + Threshold))
                             {
-                                // The "dark" and "bright" rows here report the unswapped
-                                // coordinates, so they name the first site of the cell rather than
-                                // the pixel just read.
-                                Global.var.PDC.DEFECTS[defect_count2, 0] = (x + Global.var.ROI.ROW_OFFSET).ToString("#0");
+                                // The "dark" and "bright" rows here also report the swapped
+                                // coordinates, which match the pixel just read.
+                                Global.var.PDC.DEFECTS[defect_count2, 0] = (x + Global.var.ROI.COLUMN_OFFSET).ToString("#0");
 
-                                Global.var.PDC.DEFECTS[defect_count2, 1] = (y + Global.var.ROI.COLUMN_OFFSET).ToString("#0");
+                                Global.var.PDC.DEFECTS[defect_count2, 1] = (y + Global.var.ROI.ROW_OFFSET).ToString("#0");
                                 Global.var.PDC.DEFECTS[defect_count2, 2] = "Dark - Bright Pixel " + Test_Color.Name;
                                 Global.var.PDC.DEFECTS[defect_count2, 3] = Mean.ToString("#0.00");
                                 Global.var.PDC.DEFECTS[defect_count2, 4] = pixel.ToString("#0.00");
@@ -888,9 +887,9 @@ namespace selsaVel
                         {
                             if (pixel < (Mean - Threshold))
                             {
-                                Global.var.PDC.DEFECTS[defect_count2, 0] = (x + Global.var.ROI.ROW_OFFSET).ToString("#0");
+                                Global.var.PDC.DEFECTS[defect_count2, 0] = (x + Global.var.ROI.COLUMN_OFFSET).ToString("#0");
 
-                                Global.var.PDC.DEFECTS[defect_count2, 1] = (y + Global.var.ROI.COLUMN_OFFSET).ToString("#0");
+                                Global.var.PDC.DEFECTS[defect_count2, 1] = (y + Global.var.ROI.ROW_OFFSET).ToString("#0");
                                 Global.var.PDC.DEFECTS[defect_count2, 2] = "Bright - Dim Pixel " + Test_Color.Name;
                                 Global.var.PDC.DEFECTS[defect_count2, 3] = Mean.ToString("#0.00");
                                 Global.var.PDC.DEFECTS[defect_count2, 4] = pixel.ToString("#0.00");
