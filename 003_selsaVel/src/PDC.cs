@@ -1152,7 +1152,7 @@ namespace selsaVel
         // not rewrite them.
         merge_defect_files_truesense();
 
-        defect_count = final_sort_CMOS();
+        defect_count = final_sort();
 
 // now write our defect table:
 
@@ -1741,7 +1741,10 @@ namespace selsaVel
 	// clear the defect code for next test
 		defect_count = 0;
 		clear_defect_table();
-		merge_defect_files(true, false);
+		if (Global.var.PDC.VERIFY_DEFECTS && !Global.var.PDC.DETECT_ONLY)
+		{
+			merge_defect_files(true, false);
+		}
 
 	// clear the defect code for next test
 		defect_count = 0;
@@ -1754,9 +1757,11 @@ namespace selsaVel
 
 		FrmViewer.Viewerinstance.Text = "Loading " + defect_count.ToString("#0") + " to Camera";
 		Global.var.PDC.DEFECTS_VERIFIED = false;
-		// Unlike the other paths, this load does not check DETECT_ONLY. Setting DEFECTS_VERIFIED
-		// to false just before it makes sure the write is not skipped.
-		write_defect_table_to_camera(defect_count);	// sends to camera from the defect table
+		// Setting DEFECTS_VERIFIED to false just before it makes sure the write is not skipped.
+		if ( !Global.var.PDC.DETECT_ONLY )
+		{
+			write_defect_table_to_camera(defect_count);	// sends to camera from the defect table
+		}
 
 		Global.var.PDC_PROCESSING_COMPLETE = true;
 
@@ -2979,11 +2984,13 @@ namespace selsaVel
 
 				Global.var.REPORT.DEFECT_71M_LOADED = packed_count;
 
-				if(PDC_TABLE_IN_SPI) {
-					WriteToCamera_SPI(packed_count);
-				}
-				else {
-				    write_defect_table_to_camera(packed_count);	// sends to camera from the defect table
+				if ( !Global.var.PDC.DETECT_ONLY ) {
+					if(PDC_TABLE_IN_SPI) {
+						WriteToCamera_SPI(packed_count);
+					}
+					else {
+					    write_defect_table_to_camera(packed_count);	// sends to camera from the defect table
+					}
 				}
 				save_sorted_defect_table_to_file(packed_count, "");
 			}
@@ -3420,6 +3427,10 @@ static public void dump_packed(int count, string color)
 		      CameraFunctions.Common.spi_byte_write(cnt++,y);
 		      CameraFunctions.Common.spi_byte_write(cnt++,c);
 		      p++;
+		      if(cnt == 256) {
+			  SerialFunctions.strings.WriteCamera("64", "01", SerialFunctions.strings.Make_4(page.ToString("X")), "SPI Page Write");
+			  page++; cnt = 0;
+		      }
 		    }
 		    else {
 		       // With cnt at 252, four bytes fill the page. The page is written, and the
@@ -3584,10 +3595,12 @@ static public void dump_packed(int count, string color)
 					{
 						if ( ! debug )
 						{
+							Global.var.PDC.DEFECTS[i,2] = "0";
 							Global.var.PDC.DEFECTS[i+1,2] = "12";
 						}
 						else
 						{
+							Global.var.PDC.DEFECTS[i,2] = "4";
 							Global.var.PDC.DEFECTS[i+1,2] = "4";
 						}
 						i++;
