@@ -1256,6 +1256,11 @@ namespace selsaVel
                     
                     oRng = WrdApp.Selection.Range;
                 }
+                else if (WrdApp.Selection.Find.Execute(FindText: "##DEFECT_TABLE"))
+                {
+                    oRng = WrdApp.Selection.Range;
+                    WrdApp.Selection.Find.Execute(FindText: "##DEFECT_TABLE", ReplaceWith: Global.var.REPORT.DEFECT_71M_LOADED.ToString());
+                }
 
                 if (Global.var.PDC.DEFECTS_VERIFIED)
                 {
