@@ -115,10 +115,10 @@ namespace selsaVel
 					Application.DoEvents();
 				}
 
-				// raise each tap gain until the digital saturation level is reached
+				// raise each tap gain until the digital saturation level or the top gain, 0x3FF, is reached
 				target = 3685;
 				step = 0;
-				while (level < target)
+				while (level < target && step < 0x3FF)
 				{
 					step++;
 					write_gain("00", "01", step, "Write A Gain");
@@ -135,7 +135,7 @@ namespace selsaVel
 				System.Threading.Thread.Sleep(2 * Global.var.CAMERA.DELAY);
 				level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 				step = 0;
-				while (level < target)
+				while (level < target && step < 0x3FF)
 				{
 					step++;
 					write_gain("00", "21", step, "Write B Gain");
@@ -150,7 +150,7 @@ namespace selsaVel
 				System.Threading.Thread.Sleep(2 * Global.var.CAMERA.DELAY);
 				level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 				step = 0;
-				while (level < target)
+				while (level < target && step < 0x3FF)
 				{
 					step++;
 					write_gain("01", "01", step, "Write C Gain");
@@ -165,7 +165,7 @@ namespace selsaVel
 				System.Threading.Thread.Sleep(2 * Global.var.CAMERA.DELAY);
 				level = (int)ImageProcessing.Average_ROI(Global.var.ROI.TAP_D_UL_X, Global.var.ROI.TAP_D_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 				step = 0;
-				while (level < target)
+				while (level < target && step < 0x3FF)
 				{
 					step++;
 					write_gain("01", "21", step, "Write D Gain");
