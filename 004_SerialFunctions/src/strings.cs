@@ -34,19 +34,23 @@ namespace SerialFunctions
             {
                 var.myport.Write(sendstring);
                 echo_string(var.term, sendstring);
+                DateTime wait_start = DateTime.Now;
                 if (SHORT_ACK)
                 {
-                    // These loops spin with no timeout and no DoEvents, so the UI freezes until
-                    // exactly 1 or 14 bytes are waiting. If more than that arrive, the loop never
-                    // ends.
-                    while (var.myport.BytesToRead != 1) { }
+                    // These loops wait, pumping messages, until at least 1 or 14 bytes are waiting
+                    // or the timeout passes.
+                    while (var.myport.BytesToRead < 1 && (DateTime.Now - wait_start).TotalMilliseconds < var.timeout) { Application.DoEvents(); }
                 }
                 else
                 {
-                    while (var.myport.BytesToRead != 14) { }
+                    while (var.myport.BytesToRead < 14 && (DateTime.Now - wait_start).TotalMilliseconds < var.timeout) { Application.DoEvents(); }
                 }
-                // The read is always 14 chars even for a short ack, because the count was already
-                // checked above.
+                if (var.myport.BytesToRead == 0)
+                {
+                    echo_string(var.term, "? - " + display_string + "\r\n");
+                    return "";
+                }
+                // The read asks for up to 14 chars even for a short ack and takes what is waiting.
                 var.myport.Read(recst, 0, 14);
                 string sss = new string(recst);
                 if (SHORT_ACK)
@@ -746,9 +750,12 @@ namespace SerialFunctions
             // 5..11. Other bits are ignored.
             str_reg = Make_4((reg).ToString("X"));
             answer = ReadCamera("05" , "00", str_reg, "Read Status Reg " + reg.ToString() );
-            // A failed read returns "", which makes Parse throw, so one missing reply aborts the
-            // whole test.
-            answer_val = UInt16.Parse(answer,System.Globalization.NumberStyles.HexNumber);
+            // A failed read returns "", which is reported as an error for this register.
+            if (!UInt16.TryParse(answer, System.Globalization.NumberStyles.HexNumber, null, out answer_val))
+            {
+                echo_string(var.textBox_BIT, "   Read Failed \r\n");
+                return 0;
+            }
             test = 1;
             // Any reg other than 0..2 is read but not decoded, and returns 1.
             switch (reg)
