@@ -809,18 +809,18 @@ namespace selsaVel
             ZedGraph.GraphPane g = zgc.GraphPane;
             int i = 0;
 
-            string xt = "";
-            string xfit = "";
-            string yt = "";
-            string yfit = "";
-            Color xc = Color.Aqua;
-            Color xfc = Color.Aqua;
-            Color yc = Color.Aqua;
-            Color yfc = Color.Aqua;
-            ZedGraph.PointPairList x = new ZedGraph.PointPairList();
-            ZedGraph.PointPairList xf = new ZedGraph.PointPairList();
-            ZedGraph.PointPairList y = new ZedGraph.PointPairList();
-            ZedGraph.PointPairList yf = new ZedGraph.PointPairList();
+            string fixedTitle = "";
+            string shotTitle = "";
+            string readTitle = "";
+            string totalTitle = "";
+            Color fixedColor = Color.Aqua;
+            Color readColor = Color.Aqua;
+            Color shotColor = Color.Aqua;
+            Color totalColor = Color.Aqua;
+            ZedGraph.PointPairList fixedNoise = new ZedGraph.PointPairList();
+            ZedGraph.PointPairList shotNoise = new ZedGraph.PointPairList();
+            ZedGraph.PointPairList readNoise = new ZedGraph.PointPairList();
+            ZedGraph.PointPairList totalNoise = new ZedGraph.PointPairList();
 
             g.CurveList.Clear();
             zgc.PrintDocument.DefaultPageSettings.Landscape = true;
@@ -850,15 +850,15 @@ namespace selsaVel
             g.YAxis.MinorGrid.IsVisible = true;
             g.XAxis.MinorGrid.IsVisible = true;
 
-            xt = "Fixed";
-            xfit = "Shot";
-            yt = "Read";
-            yfit = "Total";
+            fixedTitle = "Fixed";
+            shotTitle = "Shot";
+            readTitle = "Read";
+            totalTitle = "Total";
 
-            xc = Color.Yellow;
-            yc = Color.Green;
-            xfc = Color.Red;
-            yfc = Color.Blue;
+            fixedColor = Color.Yellow;
+            shotColor = Color.Green;
+            readColor = Color.Red;
+            totalColor = Color.Blue;
 
 
 
@@ -884,11 +884,11 @@ namespace selsaVel
                     if (SystemSettings.PTC_Test.tap_A_total_y[i] < 1.0)
                         SystemSettings.PTC_Test.tap_A_total_y[i] = 1.0;
 
-                    x.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_A_fixed_y[i]);
-                    xf.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_A_shot_y[i]);
+                    fixedNoise.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_A_fixed_y[i]);
+                    shotNoise.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_A_shot_y[i]);
 
-                    y.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_A_read_y[i]);
-                    yf.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_A_total_y[i]);
+                    readNoise.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_A_read_y[i]);
+                    totalNoise.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_A_total_y[i]);
                 }
                 else if (zgc.Name == "B_PTC")
                 {
@@ -905,11 +905,11 @@ namespace selsaVel
                     if (SystemSettings.PTC_Test.tap_B_total_y[i] < 1.0)
                         SystemSettings.PTC_Test.tap_B_total_y[i] = 1.0;
 
-                    x.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_B_fixed_y[i]);
-                    xf.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_B_shot_y[i]);
+                    fixedNoise.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_B_fixed_y[i]);
+                    shotNoise.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_B_shot_y[i]);
 
-                    y.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_B_read_y[i]);
-                    yf.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_B_total_y[i]);
+                    readNoise.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_B_read_y[i]);
+                    totalNoise.Add(SystemSettings.PTC_Test.PTC_top_avg_sig_x[i], SystemSettings.PTC_Test.tap_B_total_y[i]);
                 }
                 else if (zgc.Name == "C_PTC")
                 {
@@ -926,11 +926,11 @@ namespace selsaVel
                     if (SystemSettings.PTC_Test.tap_C_total_y[i] < 1.0)
                         SystemSettings.PTC_Test.tap_C_total_y[i] = 1.0;
 
-                    x.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_fixed_y[i]);
-                    xf.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_shot_y[i]);
+                    fixedNoise.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_fixed_y[i]);
+                    shotNoise.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_shot_y[i]);
 
-                    y.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_read_y[i]);
-                    yf.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_total_y[i]);
+                    readNoise.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_read_y[i]);
+                    totalNoise.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_C_total_y[i]);
                 }
                 else if (zgc.Name == "D_PTC")
                 {
@@ -947,21 +947,20 @@ namespace selsaVel
                     if (SystemSettings.PTC_Test.tap_D_total_y[i] < 1.0)
                         SystemSettings.PTC_Test.tap_D_total_y[i] = 1.0;
 
-                    x.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_fixed_y[i]);
-                    xf.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_shot_y[i]);
+                    fixedNoise.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_fixed_y[i]);
+                    shotNoise.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_shot_y[i]);
 
-                    y.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_read_y[i]);
-                    yf.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_total_y[i]);
+                    readNoise.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_read_y[i]);
+                    totalNoise.Add(SystemSettings.PTC_Test.PTC_bot_avg_sig_x[i], SystemSettings.PTC_Test.tap_D_total_y[i]);
                 }
             }
 
-            // The variable names do not follow the roles. The curves are Fixed in yellow, Shot in
-            // green, Read in red and Total in blue, the same names and colors Save_PTC writes, so
-            // a reloaded file looks the same.
-            g.AddCurve(xt, x, xc, ZedGraph.SymbolType.Circle);
-            g.AddCurve(xfit, xf, yc, ZedGraph.SymbolType.Circle);
-            g.AddCurve(yt, y, xfc, ZedGraph.SymbolType.Circle);
-            g.AddCurve(yfit, yf, yfc, ZedGraph.SymbolType.Circle);
+            // The curves are Fixed in yellow, Shot in green, Read in red and Total in blue, the same
+            // names and colors Save_PTC writes, so a reloaded file looks the same.
+            g.AddCurve(fixedTitle, fixedNoise, fixedColor, ZedGraph.SymbolType.Circle);
+            g.AddCurve(shotTitle, shotNoise, shotColor, ZedGraph.SymbolType.Circle);
+            g.AddCurve(readTitle, readNoise, readColor, ZedGraph.SymbolType.Circle);
+            g.AddCurve(totalTitle, totalNoise, totalColor, ZedGraph.SymbolType.Circle);
 
             zgc.AxisChange();
             SetSize();
