@@ -547,7 +547,7 @@ namespace ControlAppCSharp
 
         private void cmdWriteToCamera_SPI(object sender, EventArgs e)
         {
-            long buf_indx, LoopCtr, Idx, Csum;
+            long buf_indx, LoopCtr, Idx, page;
             if (ListSetLen <= 0)
             {
                 if (System.Windows.Forms.MessageBox.Show("List is empty, Clear space in EEPROM?", "", System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel)
@@ -568,10 +568,10 @@ namespace ControlAppCSharp
             LoopCtr = 0;
             Idx = 0;
             buf_indx = 0;
-            Csum = 0;
+            page = 0;
             // Records are five bytes each: column high, column low, row high, row low, defect. A
             // 256-byte page does not hold a whole number of records, so a record can straddle two
-            // pages. Csum counts pages and is the page number sent with each "64","01" page write,
+            // pages. page counts pages and is the number sent with each "64","01" page write,
             // starting at page 0.
             while (Idx < ListSetLen)
             {
@@ -591,8 +591,8 @@ namespace ControlAppCSharp
                         CameraFunctions.Common.spi_byte_write(buf_indx++, (myListSet[Idx].Col_H));
                         CameraFunctions.Common.spi_byte_write(buf_indx++, (myListSet[Idx].Row_V >> 8));
                         CameraFunctions.Common.spi_byte_write(buf_indx++, (myListSet[Idx].Row_V));
-                        SerialFunctions.strings.WriteCamera("64", "01", SerialFunctions.strings.Make_4(Csum.ToString("X")), "SPI Page Write");
-                        Csum++;
+                        SerialFunctions.strings.WriteCamera("64", "01", SerialFunctions.strings.Make_4(page.ToString("X")), "SPI Page Write");
+                        page++;
                         buf_indx = 0;
                         richTxtPDM.Text = textprefix;
                         CameraFunctions.Common.spi_byte_write(buf_indx++, (myListSet[Idx++].Defect));
@@ -602,8 +602,8 @@ namespace ControlAppCSharp
                         CameraFunctions.Common.spi_byte_write(buf_indx++, (myListSet[Idx].Col_H >> 8));
                         CameraFunctions.Common.spi_byte_write(buf_indx++, (myListSet[Idx].Col_H));
                         CameraFunctions.Common.spi_byte_write(buf_indx++, (myListSet[Idx].Row_V >> 8));
-                        SerialFunctions.strings.WriteCamera("64", "01", SerialFunctions.strings.Make_4(Csum.ToString("X")), "SPI Page Write");
-                        Csum++;
+                        SerialFunctions.strings.WriteCamera("64", "01", SerialFunctions.strings.Make_4(page.ToString("X")), "SPI Page Write");
+                        page++;
                         buf_indx = 0;
                         richTxtPDM.Text = textprefix;
                         CameraFunctions.Common.spi_byte_write(buf_indx++, (myListSet[Idx].Row_V));
@@ -613,8 +613,8 @@ namespace ControlAppCSharp
                     {
                         CameraFunctions.Common.spi_byte_write(buf_indx++, (myListSet[Idx].Col_H >> 8));
                         CameraFunctions.Common.spi_byte_write(buf_indx++, (myListSet[Idx].Col_H));
-                        SerialFunctions.strings.WriteCamera("64", "01", SerialFunctions.strings.Make_4(Csum.ToString("X")), "SPI Page Write");
-                        Csum++;
+                        SerialFunctions.strings.WriteCamera("64", "01", SerialFunctions.strings.Make_4(page.ToString("X")), "SPI Page Write");
+                        page++;
                         buf_indx = 0;
                         richTxtPDM.Text = textprefix;
                         CameraFunctions.Common.spi_byte_write(buf_indx++, (myListSet[Idx].Row_V >> 8));
@@ -624,8 +624,8 @@ namespace ControlAppCSharp
                     else if (buf_indx == 255)
                     {
                         CameraFunctions.Common.spi_byte_write(buf_indx++, (myListSet[Idx].Col_H >> 8));
-                        SerialFunctions.strings.WriteCamera("64", "01", SerialFunctions.strings.Make_4(Csum.ToString("X")), "SPI Page Write");
-                        Csum++;
+                        SerialFunctions.strings.WriteCamera("64", "01", SerialFunctions.strings.Make_4(page.ToString("X")), "SPI Page Write");
+                        page++;
                         buf_indx = 0;
                         richTxtPDM.Text = textprefix;
                         CameraFunctions.Common.spi_byte_write(buf_indx++, (myListSet[Idx].Col_H));
@@ -665,8 +665,8 @@ namespace ControlAppCSharp
                 }
                 // Writes the last page. This is also reached when the first branch filled the
                 // buffer exactly to 256.
-                SerialFunctions.strings.WriteCamera("64", "01", SerialFunctions.strings.Make_4(Csum.ToString("X")), "SPI Page Write");
-                Csum++;
+                SerialFunctions.strings.WriteCamera("64", "01", SerialFunctions.strings.Make_4(page.ToString("X")), "SPI Page Write");
+                page++;
                 buf_indx = 0;
                 richTxtPDM.Text = textprefix;
             }
@@ -831,7 +831,7 @@ namespace ControlAppCSharp
         {
             bool Last_Defect_Found;
 
-            long buf_indx, LoopCtr, Csum;
+            long buf_indx, LoopCtr, page;
             long LocalDef, LocalCol, LocalRow;
             
             Last_Defect_Found = false;
@@ -844,14 +844,14 @@ namespace ControlAppCSharp
             richTxtPDM.Text = textprefix;
             richTxtPDM.ForeColor = System.Drawing.Color.Black;
             LoopCtr = 0;
-            Csum = 0;
+            page = 0;
             // Mirrors the layout written by cmdWriteToCamera_SPI. Each "64","01" command loads
-            // page Csum into the camera buffer, then records are read from it five bytes at a
+            // the next page into the camera buffer, then records are read from it five bytes at a
             // time.
             do
             {
-                SerialFunctions.strings.ReadCamera("64", "01", SerialFunctions.strings.Make_4(Csum.ToString("X")), "Read Page to Buf");
-                Csum++;
+                SerialFunctions.strings.ReadCamera("64", "01", SerialFunctions.strings.Make_4(page.ToString("X")), "Read Page to Buf");
+                page++;
 
                 buf_indx = 0;
                 richTxtPDM.Text = textprefix;
@@ -867,8 +867,8 @@ namespace ControlAppCSharp
                         buf_indx = buf_indx + 2;
                         LocalRow = spi_word_read(buf_indx);
                         buf_indx = buf_indx + 2;
-                        SerialFunctions.strings.ReadCamera("64", "01", SerialFunctions.strings.Make_4(Csum.ToString("X")), "Read Page to Buf");
-                        Csum++;
+                        SerialFunctions.strings.ReadCamera("64", "01", SerialFunctions.strings.Make_4(page.ToString("X")), "Read Page to Buf");
+                        page++;
                         buf_indx = 0;
                         richTxtPDM.Text = textprefix;
                         LocalDef = spi_byte_read(buf_indx);
@@ -882,8 +882,8 @@ namespace ControlAppCSharp
                         // in from offset 0 of the next page.
                         LocalRow = (spi_byte_read(buf_indx) << 8);
                         buf_indx++;
-                        SerialFunctions.strings.ReadCamera("64", "01", SerialFunctions.strings.Make_4(Csum.ToString("X")), "Read Page to Buf");
-                        Csum++;
+                        SerialFunctions.strings.ReadCamera("64", "01", SerialFunctions.strings.Make_4(page.ToString("X")), "Read Page to Buf");
+                        page++;
                         buf_indx = 0;
                         richTxtPDM.Text = textprefix;
                         LocalRow |= spi_byte_read(buf_indx);
@@ -895,8 +895,8 @@ namespace ControlAppCSharp
                     {
                         LocalCol = spi_word_read(buf_indx);
                         buf_indx = buf_indx + 2;
-                        SerialFunctions.strings.ReadCamera("64", "01", SerialFunctions.strings.Make_4(Csum.ToString("X")), "Read Page to Buf");
-                        Csum++;
+                        SerialFunctions.strings.ReadCamera("64", "01", SerialFunctions.strings.Make_4(page.ToString("X")), "Read Page to Buf");
+                        page++;
                         buf_indx = 0;
                         richTxtPDM.Text = textprefix;
                         LocalRow = spi_word_read(buf_indx);
@@ -908,8 +908,8 @@ namespace ControlAppCSharp
                     {
                         LocalCol = spi_byte_read(buf_indx) << 8;
                         buf_indx++;
-                        SerialFunctions.strings.ReadCamera("64", "01", SerialFunctions.strings.Make_4(Csum.ToString("X")), "Read Page to Buf");
-                        Csum++;
+                        SerialFunctions.strings.ReadCamera("64", "01", SerialFunctions.strings.Make_4(page.ToString("X")), "Read Page to Buf");
+                        page++;
                         buf_indx = 0;
                         richTxtPDM.Text = textprefix;
                         LocalCol |= spi_byte_read(buf_indx);
