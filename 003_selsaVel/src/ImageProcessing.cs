@@ -251,7 +251,7 @@ namespace selsaVel
             int x;
             int y;
             int defect_index;
-            int pittest;
+            int pitch;
             double pixel = 0;
             bool IGNORE_GREEN = false;
             bool IGNORE_GRAY = false;
@@ -265,7 +265,7 @@ namespace selsaVel
 
             IntPtr Ptr;
 
-            pittest = FrmViewer.m_Buffers.Pitch;
+            pitch = FrmViewer.m_Buffers.Pitch;
 
             FrmViewer.m_Buffers.GetAddress(out Ptr);
             FrmViewer.m_Buffers.ReleaseAddress(Ptr);
@@ -292,14 +292,14 @@ namespace selsaVel
                         {
                             // The Green positions are the anti-diagonal of the tile: (0,3), (1,2),
                             // (2,1) and (3,0).
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + (y + 3) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + (y + 3) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + (y + 3) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + (y + 3) * pitch + 1) << 8) + test;
 
 
                             if (IGNORE_GREEN == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y + 3) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y + 3) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y + 3) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y + 3) * pitch + 1, 255);
 
                             }
                             else
@@ -312,12 +312,12 @@ namespace selsaVel
                             // of this they still write into the same next free row.
                             defect_count2 = defect_index;
 
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y + 2) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y + 2) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y + 2) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y + 2) * pitch + 1) << 8) + test;
                             if (IGNORE_GREEN == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y + 2) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y + 2) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y + 2) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y + 2) * pitch + 1, 255);
 
                             }
                             else
@@ -327,12 +327,12 @@ namespace selsaVel
                             }
                             defect_count2 = defect_index;
 
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y + 1) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y + 1) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y + 1) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y + 1) * pitch + 1) << 8) + test;
                             if (IGNORE_GREEN == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y + 1) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y + 1) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y + 1) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y + 1) * pitch + 1, 255);
 
                             }
                             else
@@ -343,12 +343,12 @@ namespace selsaVel
                             defect_count2 = defect_index;
 
                             
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y) * pitch + 1) << 8) + test;
                             if (IGNORE_GREEN == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y) * pitch + 1, 255);
 
                             }
                             else
@@ -374,14 +374,14 @@ namespace selsaVel
                             // The Gray positions are (0,0), (0,2), (1,1), (1,3), (2,0), (2,2),
                             // (3,1) and (3,3). That is a checkerboard of the tile, eight of its
                             // sixteen sites.
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + y * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + y * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + y * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + y * pitch + 1) << 8) + test;
 
 
                             if (IGNORE_GRAY == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y) * pitch + 1, 255);
 
                             }
                             else
@@ -391,12 +391,12 @@ namespace selsaVel
                             }
                             defect_count2 = defect_index;
 
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + (y + 2) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + (y + 2) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + (y + 2) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + (y + 2) * pitch + 1) << 8) + test;
                             if (IGNORE_GRAY == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y + 2) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y + 2) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y + 2) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y + 2) * pitch + 1, 255);
 
                             }
                             else
@@ -406,12 +406,12 @@ namespace selsaVel
                             }
                             defect_count2 = defect_index;
 
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y + 1) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y + 1) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y + 1) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y + 1) * pitch + 1) << 8) + test;
                             if (IGNORE_GRAY == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y + 1) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y + 1) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y + 1) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y + 1) * pitch + 1, 255);
 
                             }
                             else
@@ -422,12 +422,12 @@ namespace selsaVel
                             defect_count2 = defect_index;
 
                             
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (   y + 3) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y + 3) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (   y + 3) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y + 3) * pitch + 1) << 8) + test;
                             if (IGNORE_GRAY == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y + 3) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y + 3) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y + 3) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y + 3) * pitch + 1, 255);
 
                             }
                             else
@@ -437,12 +437,12 @@ namespace selsaVel
                             }
                             defect_count2 = defect_index;
 
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y) * pitch + 1) << 8) + test;
                             if (IGNORE_GRAY == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y) * pitch + 1, 255);
 
                             }
                             else
@@ -452,12 +452,12 @@ namespace selsaVel
                             }
                             defect_count2 = defect_index;
 
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y + 2) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y + 2) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y + 2) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y + 2) * pitch + 1) << 8) + test;
                             if (IGNORE_GRAY == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y + 2) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y + 2) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y + 2) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y + 2) * pitch + 1, 255);
 
                             }
                             else
@@ -467,12 +467,12 @@ namespace selsaVel
                             }
                             defect_count2 = defect_index;
 
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y + 1) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y + 1) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y + 1) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y + 1) * pitch + 1) << 8) + test;
                             if (IGNORE_GRAY == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y + 1) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y + 1) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y + 1) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y + 1) * pitch + 1, 255);
 
                             }
                             else
@@ -482,12 +482,12 @@ namespace selsaVel
                             }
                             defect_count2 = defect_index;
 
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y + 3) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y + 3) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y + 3) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y + 3) * pitch + 1) << 8) + test;
                             if (IGNORE_GRAY == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y + 3) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y + 3) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y + 3) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y + 3) * pitch + 1, 255);
 
                             }
                             else
@@ -510,14 +510,14 @@ namespace selsaVel
                         if ((x <= (width - 3)) && (y <= (height - 3)))
                         {
                             // The Blue positions are (0,1) and (1,0).
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + (y + 1) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + (y + 1) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + (y + 1) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x) + (y + 1) * pitch + 1) << 8) + test;
 
 
                             if (IGNORE_BLUE == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y + 1) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y + 1) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y + 1) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x) + (y + 1) * pitch + 1, 255);
 
                             }
                             else
@@ -527,12 +527,12 @@ namespace selsaVel
                             }
                             defect_count2 = defect_index;
 
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 1) + (y) * pitch + 1) << 8) + test;
                             if (IGNORE_BLUE == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 1) + (y) * pitch + 1, 255);
 
                             }
                             else
@@ -555,14 +555,14 @@ namespace selsaVel
                         if ((x <= (width - 3)) && (y <= (height - 3)))
                         {
                             // The Red positions are (2,3) and (3,2).
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y + 3) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y + 3) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y + 3) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 2) + (y + 3) * pitch + 1) << 8) + test;
 
 
                             if (IGNORE_RED == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y + 3) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y + 3) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y + 3) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 2) + (y + 3) * pitch + 1, 255);
 
                             }
                             else
@@ -572,12 +572,12 @@ namespace selsaVel
                             }
                             defect_count2 = defect_index;
 
-                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y + 2) * pittest);
-                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y + 2) * pittest + 1) << 8) + test;
+                            test = System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y + 2) * pitch);
+                            pixel = (System.Runtime.InteropServices.Marshal.ReadByte(Ptr, 2 * (x + 3) + (y + 2) * pitch + 1) << 8) + test;
                             if (IGNORE_RED == true)
                             {
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y + 2) * pittest, 255);
-                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y + 2) * pittest + 1, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y + 2) * pitch, 255);
+                                System.Runtime.InteropServices.Marshal.WriteByte(Ptr, 2 * (x + 3) + (y + 2) * pitch + 1, 255);
 
                             }
                             else
