@@ -31,16 +31,16 @@ namespace selsaVel
             GetPrivateProfileString(strSection, strKey, "NOT FOUND", temp, 1024, Global.var.INI.INI_filename);
             strValue = temp.ToString();
             int val = 0;
-            char LABCH = '\t';
+            char tab = '\t';
             // Each value must end with a tab; the text before the first tab is kept, so a value
             // line can carry a trailing note after a tab. This assumes instr returns a 1-based
             // position and 0 when the tab is absent.
-            if (SerialFunctions.strings.instr(strValue, LABCH.ToString()) > 0)
+            if (SerialFunctions.strings.instr(strValue, tab.ToString()) > 0)
             {
                 // Taking left(val) keeps the characters before the tab, e.g. "true\tnote" gives
                 // position 5, and left 5 is taken to be "true" plus the tab only if left counts
                 // inclusively; the tab is what marks the end of the value.
-                val = SerialFunctions.strings.instr(strValue, LABCH.ToString());
+                val = SerialFunctions.strings.instr(strValue, tab.ToString());
                 strValue = SerialFunctions.strings.left(strValue, val);
             }
             else
