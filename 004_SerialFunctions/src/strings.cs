@@ -22,7 +22,7 @@ namespace SerialFunctions
         {
             // The buffer holds 15 chars but only 14 are read, so the last slot stays '\0' in the
             // string built from it.
-            char[] recst = new char[15];
+            char[] reply_chars = new char[15];
             bool SHORT_ACK = false;
             // Any "w" anywhere in the command, not only the command letter, selects the one-byte
             // reply.
@@ -51,13 +51,13 @@ namespace SerialFunctions
                     return "";
                 }
                 // The read asks for up to 14 chars even for a short ack and takes what is waiting.
-                var.myport.Read(recst, 0, 14);
-                string sss = new string(recst);
+                var.myport.Read(reply_chars, 0, 14);
+                string reply = new string(reply_chars);
                 if (SHORT_ACK)
                 {
                      // For a write, only the ack character is kept and returned.
-                     sss = left(sss, 1);
-                    if (left(sss, 1) == "!")
+                     reply = left(reply, 1);
+                    if (left(reply, 1) == "!")
                     {
                         echo_string(var.term, "!");
                     }
@@ -69,7 +69,7 @@ namespace SerialFunctions
                 }
                 else
                 {
-                    if (left(sss, 1) == "!")
+                    if (left(reply, 1) == "!")
                     {
                         echo_string(var.term, "!");
                     }
@@ -81,12 +81,12 @@ namespace SerialFunctions
                     // first char shifts positions by one, so Mid(7,4) of the rest is Mid(8,4) of
                     // the original. For "!" + "{r0300" + "ABCD" + "xx" + "}", the result is
                     // "ABCD".
-                    sss = mid(sss, 2, 13);
-                    sss = mid(sss, 7, 4);
-                    echo_string(var.term, sss + " - ");
+                    reply = mid(reply, 2, 13);
+                    reply = mid(reply, 7, 4);
+                    echo_string(var.term, reply + " - ");
                     echo_string(var.term, display_string + "\r\n");
                 }
-                return sss;
+                return reply;
             }
             finally { }
         }//---------------------------------------------------------------------------------
@@ -562,74 +562,74 @@ namespace SerialFunctions
         //-------------------------------------------------------------------
         public static void WriteCameraEEPROM(string str, long base_address, long offset_address, string descrip)
         {
-            string aon_str = "";
+            string frame = "";
             string return_string = "";
             string data_addr_addr = "030C";
             string data_addr_val = "030D";
             long address;
 
-            aon_str = "{w" + data_addr_addr + str + checksum(Make_4(str)) + "}";
-            Send(aon_str, true, descrip);
+            frame = "{w" + data_addr_addr + str + checksum(Make_4(str)) + "}";
+            Send(frame, true, descrip);
 
             address = base_address + offset_address;
             // The address is sent as four hex digits. Sums above 0xFFFF keep only the low four
             // digits.
             return_string = Make_4((address).ToString("X"));
 
-            aon_str = "{w" + data_addr_val + return_string + checksum(Make_4(return_string)) + "}";
-            Send(aon_str, true, "EERPOM WR");
+            frame = "{w" + data_addr_val + return_string + checksum(Make_4(return_string)) + "}";
+            Send(frame, true, "EERPOM WR");
         }
         //-------------------------------
         public static void WriteCameraEEPROM_BYTE(string str, long base_address, long offset_address, string descrip)
         {
-            string aon_str = "";
+            string frame = "";
             string return_string = "";
             string data_addr_addr = "030C";
             string data_addr_val = "030e";
             long address;
 
-            aon_str = "{w" + data_addr_addr + str + checksum(Make_4(str)) + "}";
-            Send(aon_str, true, descrip);
+            frame = "{w" + data_addr_addr + str + checksum(Make_4(str)) + "}";
+            Send(frame, true, descrip);
 
             address = base_address + offset_address;
             return_string = Make_4((address).ToString("X"));
 
-            aon_str = "{w" + data_addr_val + return_string + checksum(Make_4(return_string)) + "}";
-            Send(aon_str, true, "EERPOM WR");
+            frame = "{w" + data_addr_val + return_string + checksum(Make_4(return_string)) + "}";
+            Send(frame, true, "EERPOM WR");
         }
         //-------------------------------
         public static void WriteCameraCounter(string str, long counter_number, string descrip)
         {
-            string aon_str = "";
+            string frame = "";
             string return_string = "";
             string data_addr_addr = "030C";
             string data_addr_val = "0427";
 
-            aon_str = "{w" + data_addr_addr + str + checksum(Make_4(str)) + "}";
-            Send(aon_str, true, descrip);
+            frame = "{w" + data_addr_addr + str + checksum(Make_4(str)) + "}";
+            Send(frame, true, descrip);
 
             return_string = Make_4((counter_number).ToString("X"));
 
-            aon_str = "{w" + data_addr_val + return_string + checksum(Make_4(return_string)) + "}";
-            Send(aon_str, true, "Write Counter");
+            frame = "{w" + data_addr_val + return_string + checksum(Make_4(return_string)) + "}";
+            Send(frame, true, "Write Counter");
         }
         //--------------------------------------
         public static string ReadCamera(string target, string index, string command, string descrip)
         {
-            string aon_str = "";
+            string frame = "";
             string return_string = "";
             // The checksum is taken from the four command digits only. The index is cut or padded
             // to two chars.
-            aon_str = "{r" + target + Make_2(index) + Make_4(command) + checksum(Make_4(command)) + "}";
-            return_string = Send(aon_str, true, descrip);
+            frame = "{r" + target + Make_2(index) + Make_4(command) + checksum(Make_4(command)) + "}";
+            return_string = Send(frame, true, descrip);
             return return_string;
         }
         //----------------------------------------------------------------
         public static void WriteCamera(string target, string index, string command, string descrip)
         {
-            string aon_str = "";
-            aon_str = "{w" + target + Make_2(index) + Make_4(command) + checksum(Make_4(command)) + "}";
-            Send(aon_str, true, descrip);
+            string frame = "";
+            frame = "{w" + target + Make_2(index) + Make_4(command) + checksum(Make_4(command)) + "}";
+            Send(frame, true, descrip);
         }
         //----------------------------------------------------------------
         public static double read_temp(string command)
@@ -645,41 +645,41 @@ namespace SerialFunctions
         //----------------------------------------------------------------
         public static string ReadCameraString(long len_address, long str_address, string descrip, long max_len)
         {
-            string str_len;
-            string aon_str = "";
-            string cf_str5;
-            long cf_val;
-            long valp_val, ccnt, char_val;
+            string address_hex;
+            string reply = "";
+            string char_hex;
+            long length;
+            long char_address, ccnt, char_val;
             string return_string = "";
 
-            str_len = Make_4((len_address).ToString("X"));
-            aon_str = ReadCamera("03", "0e", str_len, descrip);
+            address_hex = Make_4((len_address).ToString("X"));
+            reply = ReadCamera("03", "0e", address_hex, descrip);
 
             // A failed read returns "", which Parse rejects, so an unreachable camera throws here.
-            cf_val = long.Parse(aon_str, System.Globalization.NumberStyles.HexNumber);
-            if ((cf_val == 0) || (cf_val == -1))
+            length = long.Parse(reply, System.Globalization.NumberStyles.HexNumber);
+            if ((length == 0) || (length == -1))
             {
                 return_string = "?";
-                cf_val = 1;
+                length = 1;
             }
             else
             {
-                if (cf_val > max_len)     //limit to max length
-                    cf_val = max_len;
+                if (length > max_len)     //limit to max length
+                    length = max_len;
                 return_string = "";
-                valp_val = str_address;
-                for (ccnt = 0; ccnt < cf_val; ccnt++)
+                char_address = str_address;
+                for (ccnt = 0; ccnt < length; ccnt++)
                 {
-                    str_len = Make_4((valp_val).ToString("X"));
-                    aon_str = ReadCamera("03", "0e", str_len, "Read Char");
-                    if ((aon_str == "0000") || (aon_str == "00FF"))
+                    address_hex = Make_4((char_address).ToString("X"));
+                    reply = ReadCamera("03", "0e", address_hex, "Read Char");
+                    if ((reply == "0000") || (reply == "00FF"))
                         break;
                     // Only the low byte (chars 3..4) of each four-digit reply is used as the
                     // character code. For "0041" the character is 'A'.
-                    cf_str5 = mid(aon_str, 3, 2);
-                    char_val = long.Parse(cf_str5, System.Globalization.NumberStyles.HexNumber);
+                    char_hex = mid(reply, 3, 2);
+                    char_val = long.Parse(char_hex, System.Globalization.NumberStyles.HexNumber);
                     return_string = return_string +(char) char_val;
-                    valp_val = valp_val + 1;
+                    char_address = char_address + 1;
                 }
             }
             return return_string;
@@ -698,15 +698,15 @@ namespace SerialFunctions
                 val_length = max_len;
             val_str = Make_4(((val_length)).ToString("X"));
             WriteCameraEEPROM_BYTE(val_str, len_address, 0, "Write Length");
-            long cf_str6 = str_address;
+            long char_address = str_address;
             for (cc = 0; cc < val_length; cc++)
             {
-                long cf_val3 = (long)str[cc];
+                long char_code = (long)str[cc];
                 // A char code is always at most 0xFFFF, so it fits the four digits without being
                 // cut.
-                val_str = Make_4((cf_val3).ToString("X"));
-                WriteCameraEEPROM_BYTE(val_str, cf_str6, 0, "Write Str Char");
-                cf_str6 = cf_str6 + 1;
+                val_str = Make_4((char_code).ToString("X"));
+                WriteCameraEEPROM_BYTE(val_str, char_address, 0, "Write Str Char");
+                char_address = char_address + 1;
             }
             
         }
