@@ -232,20 +232,20 @@ namespace ControlAppCSharp
         private void cmdRead_Click(object sender, EventArgs e)
         {
             string str = "";
-            char chars, charl;
-            double lenb = 0, num = 0;
+            char charHigh, charLow;
+            double value = 0, num = 0;
 
             // The dummy read runs before the first real query on every path through this form. Its
             // reply is overwritten straight away, so only the exchange itself matters.
             str =CameraFunctions.Common.dummy_read();
 
             str = SerialFunctions.strings.Send("{r07000002fe}", true, "Read camera serial number");
-            lenb = long.Parse(str, System.Globalization.NumberStyles.HexNumber);
-            txtSN.Text = string.Format("{0}", lenb);
+            value = long.Parse(str, System.Globalization.NumberStyles.HexNumber);
+            txtSN.Text = string.Format("{0}", value);
 
             str = SerialFunctions.strings.Send("{r07000005fb}", true, "Read sensor serial number");
-            lenb = long.Parse(str, System.Globalization.NumberStyles.HexNumber);
-            txtSensorSN.Text=string.Format("{0}", lenb);
+            value = long.Parse(str, System.Globalization.NumberStyles.HexNumber);
+            txtSensorSN.Text=string.Format("{0}", value);
 
             str = SerialFunctions.strings.Send("{r07000003fd}", true, "Read uC Rev major");
             txtMicro.Text = str;
@@ -266,18 +266,18 @@ namespace ControlAppCSharp
             // The hardware revision is packed as two characters in one word. The high byte is the
             // first character and the low byte the second: for example 0x4142 gives 'A' then 'B'.
             str = SerialFunctions.strings.Send("{r07000001ff}", true, "Read Hardware Rev");
-            lenb = long.Parse(str, System.Globalization.NumberStyles.HexNumber);
-            chars = (char)(lenb / 0x100);
-            charl = (char)(lenb % 0x100);
-            txtHardwareRev.Text = string.Format("{0}{1}", chars, charl);
+            value = long.Parse(str, System.Globalization.NumberStyles.HexNumber);
+            charHigh = (char)(value / 0x100);
+            charLow = (char)(value % 0x100);
+            txtHardwareRev.Text = string.Format("{0}{1}", charHigh, charLow);
 
             // The substrate voltage is fetched by camera type through CameraFunctions, not by a
             // raw command, so its text format comes from get_sub_voltage.
             txtSubstrate.Text = CameraFunctions.Common.get_sub_voltage (Global.@var.CameraType);
 
             str = SerialFunctions.strings.Send("{r0700000000}", true, "Read Model Number");
-            lenb = long.Parse(str, System.Globalization.NumberStyles.HexNumber);
-            txtModel.Text = string.Format("{0}", lenb);
+            value = long.Parse(str, System.Globalization.NumberStyles.HexNumber);
+            txtModel.Text = string.Format("{0}", value);
             // The clock rate is stored as hundredths. For example 0x1F40 = 8000 shows as "80.00".
             // cmdWrite_Click reverses this by multiplying by 100.
             str = SerialFunctions.strings.Send("{r07000006fa}", true, "Read Clock Rate");
