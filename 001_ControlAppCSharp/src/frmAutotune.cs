@@ -64,10 +64,10 @@ namespace ControlAppCSharp
             string Value = strings.ReadCamera("03", "0d", hex, "EE Read Tuning");
                     // Limits are stored in tenths: a byte of 0x19 (25) shows as 2.50.
                     g0 = long.Parse(strings.right(Value, 2), System.Globalization.NumberStyles.HexNumber);
-                    value = ((float)g0) / (float)10;
+                    value = (float)g0 / 10;
                     this.txtNoiseLimit.Text = String.Format("{0:0.00}", value);
                     g0 = long.Parse(strings.left(Value, 2), System.Globalization.NumberStyles.HexNumber);
-                    value = ((float)g0) / (float)10;
+                    value = (float)g0 / 10;
                     this.txtBlackLimit.Text = String.Format("{0:0.00}", value);
 
                     Addr = Addr + 2;
@@ -76,10 +76,10 @@ namespace ControlAppCSharp
                     Value = strings.ReadCamera("03", "0d", hex, "EE Read Tuning");
 
                     g0 = long.Parse(strings.right(Value, 2), System.Globalization.NumberStyles.HexNumber);
-                    value = ((float)g0) / (float)10;
+                    value = (float)g0 / 10;
                     this.txtBrightLimit.Text = String.Format("{0:0.00}", value);
                     g0 = long.Parse(strings.left(Value, 2), System.Globalization.NumberStyles.HexNumber);
-                    value = ((float)g0) / (float)10;
+                    value = (float)g0 / 10;
                     this.txtLinearityLimit.Text = String.Format("{0:0.00}", value);
                 
                     Addr = Addr + 2;
@@ -196,18 +196,18 @@ namespace ControlAppCSharp
             
             // The limit is scaled back to tenths and the fraction dropped: 2.57 becomes 25,
             // written as 0x19.
-            g0 = (long)(float.Parse(this.txtNoiseLimit.Text) * (float)10);
+            g0 = (long)(float.Parse(this.txtNoiseLimit.Text) * 10);
             byte1 = g0.ToString("X");
-            g0 = (long)(float.Parse(this.txtBlackLimit.Text) * (float)10);
+            g0 = (long)(float.Parse(this.txtBlackLimit.Text) * 10);
             byte2 = g0.ToString("X");
 
             // The black limit goes in the high byte and the noise limit in the low byte, the same
             // split CmdRead_Click uses.
             strings.WriteCameraEEPROM(strings.Make_2(byte2) + strings.Make_2(byte1), Addr, 0x00, "Write EEPROM Tuning");
 
-            g0 = (long)(float.Parse(this.txtBrightLimit.Text) * (float)10);
+            g0 = (long)(float.Parse(this.txtBrightLimit.Text) * 10);
             byte1 = g0.ToString("X");
-            g0 = (long)(float.Parse(this.txtLinearityLimit.Text) * (float)10);
+            g0 = (long)(float.Parse(this.txtLinearityLimit.Text) * 10);
             byte2 = g0.ToString("X");
             strings.WriteCameraEEPROM(strings.Make_2(byte2) + strings.Make_2(byte1), Addr, 0x02, "Write EEPROM Tuning");
             
@@ -282,10 +282,10 @@ namespace ControlAppCSharp
             hex = strings.Make_4(hex);
             Value = strings.ReadCamera("03", "0d", hex, "EE Read Tuning");
             g0 = long.Parse(strings.left(Value, 2), System.Globalization.NumberStyles.HexNumber);
-            value = ((float)g0) / (float)10;
+            value = (float)g0 / 10;
             this.txtNoiseLeft.Text = String.Format("{0:0.00}", value);
             g0 = long.Parse(strings.right(Value, 2), System.Globalization.NumberStyles.HexNumber);
-            value = ((float)g0) / (float)10;
+            value = (float)g0 / 10;
             this.txtNoiseRight.Text = String.Format("{0:0.00}", value);
 
 
@@ -294,10 +294,10 @@ namespace ControlAppCSharp
             hex = strings.Make_4(hex);
             Value = strings.ReadCamera("03", "0d", hex, "EE Read Tuning");
             g0 = long.Parse(strings.right(Value, 2), System.Globalization.NumberStyles.HexNumber);
-            value = ((float)g0) / (float)10;
+            value = (float)g0 / 10;
             this.txtNoiseLeft.Text = String.Format("{0:0.00}", value);
             g0 = long.Parse(strings.left(Value, 2), System.Globalization.NumberStyles.HexNumber);
-            value = ((float)g0) / (float)10;
+            value = (float)g0 / 10;
             this.txtNoiseRight.Text = String.Format("{0:0.00}", value);
 
 
@@ -306,10 +306,10 @@ namespace ControlAppCSharp
             hex = strings.Make_4(hex);
             Value = strings.ReadCamera("03", "0d", hex, "EE Read Tuning");
             g0 = long.Parse(strings.right(Value, 2), System.Globalization.NumberStyles.HexNumber);
-            value = ((float)g0) / (float)10;
+            value = (float)g0 / 10;
             this.txtBlackLeft.Text = String.Format("{0:0.00}", value);
             g0 = long.Parse(strings.left(Value, 2), System.Globalization.NumberStyles.HexNumber);
-            value = ((float)g0) / (float)10;
+            value = (float)g0 / 10;
             this.txtBlackRight.Text = String.Format("{0:0.00}", value);
 
             Addr = Addr + 2;
@@ -317,10 +317,10 @@ namespace ControlAppCSharp
             hex = strings.Make_4(hex);
             Value = strings.ReadCamera("03", "0d", hex, "EE Read Tuning");
             g0 = long.Parse(strings.right(Value, 2), System.Globalization.NumberStyles.HexNumber);
-            value = ((float)g0) / (float)10;
+            value = (float)g0 / 10;
             this.txtBrightError.Text = String.Format("{0:0.00}", value);
             g0 = long.Parse(strings.left(Value, 2), System.Globalization.NumberStyles.HexNumber);
-            value = ((float)g0) / (float)10;
+            value = (float)g0 / 10;
             this.txtLinearError.Text = String.Format("{0:0.00}", value);
 
             Addr = Addr + 2;
@@ -386,7 +386,7 @@ namespace ControlAppCSharp
             }
             // For a four-character HY, the left and right halves joined give the same four
             // characters.
-            strings.WriteCameraEEPROM(strings.left(HY, 2) + strings.right(HY, 2), 0x300, (long)0xB4, "Write EEPROM Tuning");
+            strings.WriteCameraEEPROM(strings.left(HY, 2) + strings.right(HY, 2), 0x300, 0xB4, "Write EEPROM Tuning");
             
         }
 
@@ -397,7 +397,7 @@ namespace ControlAppCSharp
         private void cmdClearEE_Click(object sender, EventArgs e) {
             string HY;
             HY = "ffff";
-            strings.WriteCameraEEPROM(strings.left(HY, 2) + strings.right(HY, 2), 0x300, (long)0xB4, "Write EEPROM Tuning");
+            strings.WriteCameraEEPROM(strings.left(HY, 2) + strings.right(HY, 2), 0x300, 0xB4, "Write EEPROM Tuning");
             
 
         }

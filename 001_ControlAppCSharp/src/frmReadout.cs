@@ -697,7 +697,7 @@ namespace ControlAppCSharp
             string val;
             long temp;
 
-            temp = (Int64)(Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16));
+            temp = Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16);
             // Steps down 128 counts. At 128 or below it goes to 1, not 0; for example, 300 becomes
             // 172 and 100 becomes 1.
             if (temp > 128)
@@ -711,7 +711,7 @@ namespace ControlAppCSharp
             val = temp.ToString("X");
             val = SerialFunctions.strings.Make_4(val);
             SerialFunctions.strings.WriteCamera("02", "02", val, "Write FR Exposure");
-            temp = (Int64)(Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16)); // Get current exposure
+            temp = Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16); // Get current exposure
 
             float mtemp = temp;
             mtemp = mtemp / 100;
@@ -770,7 +770,7 @@ namespace ControlAppCSharp
             SerialFunctions.strings.WriteCamera("02", "02", val, "Write FR Exposure");
 
             // Read back the exposure the camera accepted
-            temp = (Int64)(Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16));
+            temp = Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16);
             ftemp = temp;
             ftemp = ftemp / 100;
             this.txtFreeRun.Text = string.Format("{0:0.00}", ftemp);
@@ -788,7 +788,7 @@ namespace ControlAppCSharp
             float ftemp;
 
             high = trackFR.Maximum + 32768;
-            temp = (Int64)(Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16));
+            temp = Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16);
             // Doubles but never past the probed maximum; with a maximum of 30000, 20000 becomes
             // 30000.
             if (high < (temp * 2))
@@ -804,7 +804,7 @@ namespace ControlAppCSharp
             val = SerialFunctions.strings.Make_4(val);
             SerialFunctions.strings.WriteCamera("02", "02", val, "Write FR Exposure");
 
-            temp = (Int64)(Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16));
+            temp = Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16);
             ftemp = temp;
             ftemp = ftemp / 100;
             this.txtFreeRun.Text = string.Format("{0:0.00}", ftemp);
@@ -822,7 +822,7 @@ namespace ControlAppCSharp
             float ftemp;
 
             high = trackFR.Maximum + 32768;
-            temp = (Int64)(Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16));
+            temp = Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16);
             // Steps up 128 counts, capped at the probed maximum.
             if (high < (temp + 128))
             {
@@ -837,7 +837,7 @@ namespace ControlAppCSharp
             val = SerialFunctions.strings.Make_4(val);
             SerialFunctions.strings.WriteCamera("02", "02", val, "Write FR Exposure");
 
-            temp = (Int64)(Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16));
+            temp = Convert.ToInt64(SerialFunctions.strings.ReadCamera("02", "02", "0000", "Read Current Exposure"), 16);
             ftemp = temp;
             ftemp = ftemp / 100;
             this.txtFreeRun.Text = string.Format("{0:0.00}", ftemp);
@@ -1179,7 +1179,7 @@ namespace ControlAppCSharp
                 ps_value = min;
             }
 
-            temp = (Int64)((float)((float)(ps_value * 255) / (float)max));
+            temp = (Int64)((float)(ps_value * 255) / max);
             trackPSStart.Value = (int)Math.Min(temp, 254) - 127;
 
             this.txtPSStart.Text = string.Format("{0}", ps_value);

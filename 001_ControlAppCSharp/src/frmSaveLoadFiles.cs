@@ -109,7 +109,7 @@ namespace ControlAppCSharp
 				{
 					labelCurrentStatus.Text = "Loading File " + filename;
 					labelCurrentStatus.Refresh();
-					FileLength = (double)sr.BaseStream.Length;
+					FileLength = sr.BaseStream.Length;
 					count = 0;
 					do
 					{
@@ -806,7 +806,7 @@ namespace ControlAppCSharp
 						savedTimeout = Global.var.timeout;
 						Global.var.timeout = 40000; // Flat_Field_tables are big
 						this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-						FileLength = (double)sr.BaseStream.Length;
+						FileLength = sr.BaseStream.Length;
 
 						linecount = 0;
 

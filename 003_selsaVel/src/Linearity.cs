@@ -984,7 +984,7 @@ namespace selsaVel
 
             // Equals max - min + 1. For example, min 10 and max 40 give N = 31.
             N = (min - max - 1) * -1;
-            for (i = (int)min; i <= max; i++)
+            for (i = min; i <= max; i++)
             {
 
                 // An unrecognised tap string leaves all sums at 0, so a and b are 0/0, which is
@@ -1028,7 +1028,7 @@ namespace selsaVel
             a = ((N * Exy) - (Ex * Ey)) / (N * Exx - Ex2);
             b = ((Ey * Exx) - (Ex * Exy)) / (N * Exx - Ex2);
 
-            for (i = (int)min; i <= max; i++)
+            for (i = min; i <= max; i++)
             {
                 if (tap == "A")
                 {
@@ -1075,7 +1075,7 @@ namespace selsaVel
             }
             // Fitted y values are written only inside min to max. Outside that range the fit
             // arrays keep their cleared or earlier values.
-            for (i = (int)min; i <= max; i++)
+            for (i = min; i <= max; i++)
             {               
                 if (tap == "A")
                     Global.var.Linearity_Test.tap_A_fit_y[i] = (a * Global.var.Linearity_Test.tap_A_lin_x[i]) + b;

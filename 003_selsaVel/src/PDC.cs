@@ -341,7 +341,7 @@ namespace selsaVel
             clear_defect_table();
             Trigger.trigger_delay_n(5);
 
-            cur_avg = ImageProcessing.Average_ROI_Truesense(0, 0, (int)width, (int)height, Color.Green);
+            cur_avg = ImageProcessing.Average_ROI_Truesense(0, 0, width, height, Color.Green);
             // The bright threshold is a fraction of the frame mean. For example, a mean of 2000
             // and 0.9 gives 1800.
             av_enclosing = cur_avg * Global.var.PDC.BRIGHT_THRESH_PERCENT;
@@ -370,7 +370,7 @@ namespace selsaVel
                     cur_avg = ImageProcessing.Average_ROI_Truesense(current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, Color.Green);
                     // defect_count is passed in and returned. Each marker call appends to the
                     // shared table from that index on.
-                    ImageProcessing.mark_bright_defect_truesense((int)width, (int)height, current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, cur_avg, av_enclosing, out defect_count, defect_count, Color.Green);
+                    ImageProcessing.mark_bright_defect_truesense(width, height, current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, cur_avg, av_enclosing, out defect_count, defect_count, Color.Green);
                     current_y += Global.var.PDC.DEFECT_Y_ROI;
                 }
                 current_x += Global.var.PDC.DEFECT_X_ROI;
@@ -564,7 +564,7 @@ namespace selsaVel
 
 
 
-            cur_avg = ImageProcessing.Average_ROI_Truesense(0, 0, (int)width, (int)height, Color.Gray);
+            cur_avg = ImageProcessing.Average_ROI_Truesense(0, 0, width, height, Color.Gray);
             if (SAVEDIP)
             {
                 LoadSaveDlg save_dlg = new LoadSaveDlg(FrmViewer.m_Buffers, false, false);
@@ -593,7 +593,7 @@ namespace selsaVel
                 while (current_y < height)
                 {
                     cur_avg = ImageProcessing.Average_ROI_Truesense(current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, Color.Gray);
-                    ImageProcessing.mark_bright_defect_truesense((int)width, (int)height, current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, cur_avg, av_enclosing, out defect_count, defect_count, Color.Gray);
+                    ImageProcessing.mark_bright_defect_truesense(width, height, current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, cur_avg, av_enclosing, out defect_count, defect_count, Color.Gray);
                     current_y += Global.var.PDC.DEFECT_Y_ROI;
                 }
                 current_x += Global.var.PDC.DEFECT_X_ROI;
@@ -774,7 +774,7 @@ namespace selsaVel
             clear_defect_table();
             Trigger.trigger_delay_n(5);
 
-            cur_avg = ImageProcessing.Average_ROI_Truesense(0, 0, (int)width, (int)height, Color.Red);
+            cur_avg = ImageProcessing.Average_ROI_Truesense(0, 0, width, height, Color.Red);
             if (SAVEDIP)
             {
                 LoadSaveDlg save_dlg = new LoadSaveDlg(FrmViewer.m_Buffers, false, false);
@@ -796,12 +796,12 @@ namespace selsaVel
                 FrmViewer.Viewerinstance.Text = "Finding Red Bright Field Defects";
             }
 
-            for (current_x = 0; current_x <= (int)width - Global.var.PDC.DEFECT_X_ROI; current_x += Global.var.PDC.DEFECT_X_ROI)
+            for (current_x = 0; current_x <= width - Global.var.PDC.DEFECT_X_ROI; current_x += Global.var.PDC.DEFECT_X_ROI)
             {
-                for (current_y = 0; current_y <= (int)height - Global.var.PDC.DEFECT_Y_ROI; current_y += Global.var.PDC.DEFECT_Y_ROI)
+                for (current_y = 0; current_y <= height - Global.var.PDC.DEFECT_Y_ROI; current_y += Global.var.PDC.DEFECT_Y_ROI)
                 {
                     cur_avg = ImageProcessing.Average_ROI_Truesense(current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, Color.Red);
-                    ImageProcessing.mark_bright_defect_truesense((int)width, (int)height, current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, cur_avg, av_enclosing, out defect_count, defect_count, Color.Red);
+                    ImageProcessing.mark_bright_defect_truesense(width, height, current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, cur_avg, av_enclosing, out defect_count, defect_count, Color.Red);
                 }
             }
 
@@ -828,9 +828,9 @@ namespace selsaVel
 
             Trigger.trigger_delay_n(5);
 
-            for (current_x = 0; current_x <= (int)width - Global.var.PDC.DEFECT_X_ROI; current_x += Global.var.PDC.DEFECT_X_ROI)
+            for (current_x = 0; current_x <= width - Global.var.PDC.DEFECT_X_ROI; current_x += Global.var.PDC.DEFECT_X_ROI)
             {
-                for (current_y = 0; current_y <= (int)height - Global.var.PDC.DEFECT_Y_ROI; current_y += Global.var.PDC.DEFECT_Y_ROI)
+                for (current_y = 0; current_y <= height - Global.var.PDC.DEFECT_Y_ROI; current_y += Global.var.PDC.DEFECT_Y_ROI)
                 {
                     cur_avg = ImageProcessing.Average_ROI_Truesense(current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, Color.Red);
                     ImageProcessing.mark_dark_defect_truesense(current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, cur_avg, av_enclosing, out defect_count, defect_count, Color.Red);
@@ -976,7 +976,7 @@ namespace selsaVel
 
             Trigger.trigger_delay_n(5);
 
-            cur_avg = ImageProcessing.Average_ROI_Truesense(0, 0, (int)width, (int)height, Color.Blue);
+            cur_avg = ImageProcessing.Average_ROI_Truesense(0, 0, width, height, Color.Blue);
             if (SAVEDIP)
             {
                 LoadSaveDlg save_dlg = new LoadSaveDlg(FrmViewer.m_Buffers, false, false);
@@ -998,12 +998,12 @@ namespace selsaVel
                 FrmViewer.Viewerinstance.Text = "Finding Blue Bright Field Defects";
             }
 
-            for (current_x = 0; current_x <= (int)width - Global.var.PDC.DEFECT_X_ROI; current_x += Global.var.PDC.DEFECT_X_ROI)
+            for (current_x = 0; current_x <= width - Global.var.PDC.DEFECT_X_ROI; current_x += Global.var.PDC.DEFECT_X_ROI)
             {
-                for (current_y = 0; current_y <= (int)height - Global.var.PDC.DEFECT_Y_ROI; current_y += Global.var.PDC.DEFECT_Y_ROI)
+                for (current_y = 0; current_y <= height - Global.var.PDC.DEFECT_Y_ROI; current_y += Global.var.PDC.DEFECT_Y_ROI)
                 {
                     cur_avg = ImageProcessing.Average_ROI_Truesense(current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, Color.Blue);
-                    ImageProcessing.mark_bright_defect_truesense((int)width, (int)height, current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, cur_avg, av_enclosing, out defect_count, defect_count, Color.Blue);
+                    ImageProcessing.mark_bright_defect_truesense(width, height, current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, cur_avg, av_enclosing, out defect_count, defect_count, Color.Blue);
                 }
             }
 
@@ -1030,9 +1030,9 @@ namespace selsaVel
 
             Trigger.trigger_delay_n(5);
 
-            for (current_x = 0; current_x <= (int)width - Global.var.PDC.DEFECT_X_ROI; current_x += Global.var.PDC.DEFECT_X_ROI)
+            for (current_x = 0; current_x <= width - Global.var.PDC.DEFECT_X_ROI; current_x += Global.var.PDC.DEFECT_X_ROI)
             {
-                for (current_y = 0; current_y <= (int)height - Global.var.PDC.DEFECT_Y_ROI; current_y += Global.var.PDC.DEFECT_Y_ROI)
+                for (current_y = 0; current_y <= height - Global.var.PDC.DEFECT_Y_ROI; current_y += Global.var.PDC.DEFECT_Y_ROI)
                 {
                     cur_avg = ImageProcessing.Average_ROI_Truesense(current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, Color.Blue);
                     ImageProcessing.mark_dark_defect_truesense(current_x, current_y, Global.var.PDC.DEFECT_X_ROI, Global.var.PDC.DEFECT_Y_ROI, cur_avg, av_enclosing, out defect_count, defect_count, Color.Blue);
@@ -1218,7 +1218,7 @@ namespace selsaVel
 			
 			// The frame mean is taken only over this channel's Bayer sites, using the row/column
 			// offset and STEP.
-			average_2t = ImageProcessing.Average_ROI_Color(0, 0, (int)width, (int)height, Global.var.ROI.GREEN_ROW_OFFSET, Global.var.ROI.GREEN_COLUMN_OFFSET, Global.var.ROI.STEP, Color.Green);
+			average_2t = ImageProcessing.Average_ROI_Color(0, 0, width, height, Global.var.ROI.GREEN_ROW_OFFSET, Global.var.ROI.GREEN_COLUMN_OFFSET, Global.var.ROI.STEP, Color.Green);
 			average_enclosing = average_2t * Global.var.PDC.BRIGHT_THRESH_PERCENT;
 			// normal eexposure for bright
 			
@@ -1405,7 +1405,7 @@ namespace selsaVel
 			clear_defect_table();
 			Trigger.trigger_delay_n(5);
 			
-			average_2t = ImageProcessing.Average_ROI_Color(0, 0, (int)width, (int)height, Global.var.ROI.RED_ROW_OFFSET, Global.var.ROI.RED_COLUMN_OFFSET, Global.var.ROI.STEP, Color.Red);
+			average_2t = ImageProcessing.Average_ROI_Color(0, 0, width, height, Global.var.ROI.RED_ROW_OFFSET, Global.var.ROI.RED_COLUMN_OFFSET, Global.var.ROI.STEP, Color.Red);
 			average_enclosing = average_2t * Global.var.PDC.BRIGHT_THRESH_PERCENT;
 			// normal eexposure for bright
 
@@ -1580,7 +1580,7 @@ namespace selsaVel
 		
 			Trigger.trigger_delay_n(5);
 			
-			average_2t = ImageProcessing.Average_ROI_Color(0, 0, (int)width, (int)height, Global.var.ROI.BLUE_ROW_OFFSET, Global.var.ROI.BLUE_COLUMN_OFFSET, Global.var.ROI.STEP, Color.Blue);
+			average_2t = ImageProcessing.Average_ROI_Color(0, 0, width, height, Global.var.ROI.BLUE_ROW_OFFSET, Global.var.ROI.BLUE_COLUMN_OFFSET, Global.var.ROI.STEP, Color.Blue);
 
 			average_enclosing = average_2t * Global.var.PDC.BRIGHT_THRESH_PERCENT;
 			// normal eexposure for bright
@@ -2368,7 +2368,7 @@ namespace selsaVel
 			SerialFunctions.strings.Send ("{w02020048b8}", true, "Set Triggered Exposure to 72ms");
 			Trigger.trigger_delay_n (4);
 			// Fixed threshold 0x0ccc = 3276 DN, about 80% of 4095.
-			average_enclosing = (double) 0x0ccc;
+			average_enclosing = 0x0ccc;
 
 			for(x_loop = 0; x_loop <= width - Global.var.PDC.DEFECT_X_ROI; x_loop += Global.var.PDC.DEFECT_X_ROI)
 			{
@@ -2524,7 +2524,7 @@ namespace selsaVel
 		// fine for bright
 			SerialFunctions.strings.Send ("{w02020048b8}", true, "Set Triggered Exposure to 72ms");
 			Trigger.trigger_delay_n (4);
-			average_enclosing = (double) 0x0ccc;
+			average_enclosing = 0x0ccc;
 			for(x_loop = 0; x_loop <= width - Global.var.PDC.DEFECT_X_ROI; x_loop += Global.var.PDC.DEFECT_X_ROI)
 			{
 				for(y_loop = 0; y_loop <= height - Global.var.PDC.DEFECT_Y_ROI; y_loop += Global.var.PDC.DEFECT_Y_ROI)
@@ -2679,7 +2679,7 @@ namespace selsaVel
 		// fine for bright
 			SerialFunctions.strings.Send ("{w02020048b8}", true, "Set Triggered Exposure to 72ms");
 			Trigger.trigger_delay_n (4);
-			average_enclosing = (double) 0x0ccc;
+			average_enclosing = 0x0ccc;
 
 			for(x_loop = 0; x_loop <= width - Global.var.PDC.DEFECT_X_ROI; x_loop += Global.var.PDC.DEFECT_X_ROI)
 			{
@@ -2875,7 +2875,7 @@ namespace selsaVel
 			Trigger.soft_trigger_delay();
 			Trigger.soft_trigger_delay();
 			Trigger.soft_trigger_delay();
-			average_enclosing = (double) 0x0ccc;
+			average_enclosing = 0x0ccc;
 
 			for(x_loop = 0; x_loop <= width - Global.var.PDC.DEFECT_X_ROI; x_loop += Global.var.PDC.DEFECT_X_ROI)
 			{
