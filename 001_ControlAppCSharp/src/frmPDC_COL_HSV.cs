@@ -800,20 +800,16 @@ namespace ControlAppCSharp
         private long spi_byte_read(long buf_index)
         {
             String result;
-            long retVal;
             result = SerialFunctions.strings.ReadCamera("60", "10", SerialFunctions.strings.Make_4(buf_index.ToString("X")), "Rd SPI x" + SerialFunctions.strings.Make_2(buf_index.ToString("X")));
             // Keeps only the low byte of the reply.
-            retVal = long.Parse(result, System.Globalization.NumberStyles.HexNumber) & 0xff;
-            return retVal;
+            return long.Parse(result, System.Globalization.NumberStyles.HexNumber) & 0xff;
         }
         private long spi_word_read(long buf_index)
         {
             String result;
-            long retVal;
             // Reads two bytes starting at buf_index as one word; callers advance by 2.
             result = SerialFunctions.strings.ReadCamera("65", SerialFunctions.strings.Make_2(buf_index.ToString("X")), "0000", "Rd SPI x" + SerialFunctions.strings.Make_2(buf_index.ToString("X")));
-            retVal = long.Parse(result, System.Globalization.NumberStyles.HexNumber);
-            return retVal;
+            return long.Parse(result, System.Globalization.NumberStyles.HexNumber);
 
         }
 

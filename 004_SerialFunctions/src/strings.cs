@@ -393,7 +393,6 @@ namespace SerialFunctions
             int subtot = 0;
             string valstr = "";
             string valstr2 = "";
-            string sumstring = "";
             valstr = left(instring, 2);
             valstr2 = right(instring, 2);
             // A sum above 0x100 makes subtot negative. ToString("x") then prints eight digits and
@@ -401,8 +400,7 @@ namespace SerialFunctions
             // be at least two chars and hex, or Parse throws.
             subtot = int.Parse(valstr, System.Globalization.NumberStyles.HexNumber) + int.Parse(valstr2, System.Globalization.NumberStyles.HexNumber);
             subtot = 0x100 - subtot;
-            sumstring = Make_2(subtot.ToString("x"));
-            return sumstring;
+            return Make_2(subtot.ToString("x"));
         }//--------------------------------------------------------------------------
         //-------------------------------------------------------------------------
          //  functions written to be able to run old visual basic code
@@ -442,9 +440,7 @@ namespace SerialFunctions
         //  Instr
         public static int instr(string instring, string looking_for)
         {
-            int position = 0;
-            position = instring.IndexOf(looking_for);
-            return position;
+            return instring.IndexOf(looking_for);
         }
         //----------------------------------------------------------------------------
         // Displays a string in a text box on the form and makes sure it is always scrolled
@@ -617,12 +613,10 @@ namespace SerialFunctions
         public static string ReadCamera(string target, string index, string command, string descrip)
         {
             string frame = "";
-            string return_string = "";
             // The checksum is taken from the four command digits only. The index is cut or padded
             // to two chars.
             frame = "{r" + target + Make_2(index) + Make_4(command) + checksum(Make_4(command)) + "}";
-            return_string = Send(frame, true, descrip);
-            return return_string;
+            return Send(frame, true, descrip);
         }
         //----------------------------------------------------------------
         public static void WriteCamera(string target, string index, string command, string descrip)
