@@ -252,7 +252,7 @@ namespace selsaVel
             }
             // In four-tap mode the A-C and A-D maxima go into the same result as A-B, B-C and B-D
             // share one, and C-D has its own, so three maxima cover six tap pairs.
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 if (Global.var.Linearity_Test.a_dl_dt_min > Global.var.Linearity_Test.c_dl_dt_min)
                 {
@@ -566,7 +566,7 @@ namespace selsaVel
             double tap_C_DR_db = 20 * Math.Log10(Global.var.REPORT.TAP_C_MAX_DN / Global.var.PTC_Test.tap_C_read_noise);
             double tap_D_DR_db = 20 * Math.Log10(Global.var.REPORT.TAP_D_MAX_DN / Global.var.PTC_Test.tap_D_read_noise);
 
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 avg_dr = (tap_A_DR_db + tap_B_DR_db + tap_C_DR_db + tap_D_DR_db) / 4;
             }
@@ -591,7 +591,7 @@ namespace selsaVel
         {
             double avg_charge = 0;
 
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 // Full-well charge per tap is system gain K times the tap's maximum DN, and the
                 // result is averaged over the taps in use.
@@ -619,7 +619,7 @@ namespace selsaVel
         {
             double avg_read_noise = 0;
 
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 // Four-tap mode averages all four read noise values; every other tap mode averages
                 // A and B only.
@@ -683,7 +683,7 @@ namespace selsaVel
 
             // Taps C and D are only checked in four-tap mode; otherwise their flags keep the false
             // value set by Clear_Booleans.
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 perc_nonlin_max = 0;
                 for (int i = Global.var.Linearity_Test.c_dl_dt_min; i <= Global.var.Linearity_Test.c_dl_dt_max; i++)

@@ -48,7 +48,7 @@ namespace selsaVel
             {
                 // TAP_MODE 4 builds the bottom charts from taps C and D. Any other value builds
                 // only the top charts from taps A and B, and the bottom menu items stay disabled.
-                if (SystemSettings.CAMERA.TAP_MODE == 4)
+                if (SystemSettings.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                 {
                     botLinAndFitToolStripMenuItem.Enabled = true;
                     botPercLinToolStripMenuItem.Enabled = true;
@@ -81,7 +81,7 @@ namespace selsaVel
 
             if (SystemSettings.PTC_BEEN_RUN)
             {
-                if (SystemSettings.CAMERA.TAP_MODE == 4)
+                if (SystemSettings.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                 {
                     APTCToolStripMenuItem.Enabled = true;
                     BPTCToolStripMenuItem.Enabled = true;
@@ -111,7 +111,7 @@ namespace selsaVel
 
                 createGain(TOP_GAIN);
 
-                if (SystemSettings.CAMERA.TAP_MODE == 4)
+                if (SystemSettings.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                 {
                     botGainToolStripMenuItem.Enabled = true;
 

@@ -85,7 +85,7 @@ namespace selsaVel
 
                 // Taps C and D exist only in four-tap mode. In any other mode their K arrays, and
                 // later their gains, keep whatever values they held before.
-                if (var.CAMERA.TAP_MODE == 4) //In Dalsa camera settings 4 is Four Tap Mode
+                if (var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP) //In Dalsa camera settings 4 is Four Tap Mode
                 {
                     var.SYSTEM_GAIN_TEST.tap_C_K_y[i] = var.SYSTEM_GAIN_TEST.tap_C_variance_bright_y[i] - var.SYSTEM_GAIN_TEST.tap_C_variance_dark_y[i];
                     var.SYSTEM_GAIN_TEST.tap_C_K_x[i] = var.SYSTEM_GAIN_TEST.tap_C_mean_bright_y[i] - var.SYSTEM_GAIN_TEST.tap_C_mean_dark_y[i];
@@ -105,7 +105,7 @@ namespace selsaVel
             var.SYSTEM_GAIN_TEST.tap_A_K = 1 / least_squares(var.SYSTEM_GAIN_TEST.GAIN_MIN_FIT, var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS - 1, "A");
             var.SYSTEM_GAIN_TEST.tap_B_K = 1 / least_squares(var.SYSTEM_GAIN_TEST.GAIN_MIN_FIT, var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS - 1, "B");
 
-            if (var.CAMERA.TAP_MODE == 4)
+            if (var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 var.SYSTEM_GAIN_TEST.tap_C_K = 1 / least_squares(var.SYSTEM_GAIN_TEST.GAIN_MIN_FIT, var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS - 1, "C");
                 var.SYSTEM_GAIN_TEST.tap_D_K = 1 / least_squares(var.SYSTEM_GAIN_TEST.GAIN_MIN_FIT, var.SYSTEM_GAIN_TEST.GAIN_MAX_POINTS - 1, "D");
@@ -132,7 +132,7 @@ namespace selsaVel
 
             var.SYSTEM_GAIN_TEST.tap_A_variance_bright_y[index] = ImageProcessing.Compute_Variance_Squared(var.PTC_Test.A_Img_0, var.PTC_Test.A_Img_1, var.ROI.TAP_A_UL_X, var.ROI.TAP_A_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
             var.SYSTEM_GAIN_TEST.tap_B_variance_bright_y[index] = ImageProcessing.Compute_Variance_Squared(var.PTC_Test.B_Img_0, var.PTC_Test.B_Img_1, var.ROI.TAP_B_UL_X, var.ROI.TAP_B_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
-            if (var.CAMERA.TAP_MODE == 4)
+            if (var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 var.SYSTEM_GAIN_TEST.tap_C_variance_bright_y[index] = ImageProcessing.Compute_Variance_Squared(var.PTC_Test.C_Img_0, var.PTC_Test.C_Img_1, var.ROI.TAP_C_UL_X, var.ROI.TAP_C_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
                 var.SYSTEM_GAIN_TEST.tap_D_variance_bright_y[index] = ImageProcessing.Compute_Variance_Squared(var.PTC_Test.D_Img_0, var.PTC_Test.D_Img_1, var.ROI.TAP_D_UL_X, var.ROI.TAP_D_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
@@ -140,7 +140,7 @@ namespace selsaVel
 
             var.SYSTEM_GAIN_TEST.tap_A_mean_bright_y[index] = ImageProcessing.Compute_Mean(var.PTC_Test.A_Img_0, var.ROI.TAP_A_UL_X, var.ROI.TAP_A_UL_Y, var.ROI.ROIX, var.ROI.ROIY, var.ROI.ROW_OFFSET, var.ROI.COLUMN_OFFSET);
             var.SYSTEM_GAIN_TEST.tap_B_mean_bright_y[index] = ImageProcessing.Compute_Mean(var.PTC_Test.B_Img_0, var.ROI.TAP_B_UL_X, var.ROI.TAP_B_UL_Y, var.ROI.ROIX, var.ROI.ROIY, var.ROI.ROW_OFFSET, var.ROI.COLUMN_OFFSET);
-            if (var.CAMERA.TAP_MODE == 4)
+            if (var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 var.SYSTEM_GAIN_TEST.tap_C_mean_bright_y[index] = ImageProcessing.Compute_Mean(var.PTC_Test.C_Img_0, var.ROI.TAP_C_UL_X, var.ROI.TAP_C_UL_Y, var.ROI.ROIX, var.ROI.ROIY, var.ROI.ROW_OFFSET, var.ROI.COLUMN_OFFSET);
                 var.SYSTEM_GAIN_TEST.tap_D_mean_bright_y[index] = ImageProcessing.Compute_Mean(var.PTC_Test.D_Img_0, var.ROI.TAP_D_UL_X, var.ROI.TAP_D_UL_Y, var.ROI.ROIX, var.ROI.ROIY, var.ROI.ROW_OFFSET, var.ROI.COLUMN_OFFSET);
@@ -160,7 +160,7 @@ namespace selsaVel
             copy_ROI_buffers(1);
             var.SYSTEM_GAIN_TEST.tap_A_variance_dark_y[index] = ImageProcessing.Compute_Variance_Squared(var.PTC_Test.A_Img_0, var.PTC_Test.A_Img_1, var.ROI.TAP_A_UL_X, var.ROI.TAP_A_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
             var.SYSTEM_GAIN_TEST.tap_B_variance_dark_y[index] = ImageProcessing.Compute_Variance_Squared(var.PTC_Test.B_Img_0, var.PTC_Test.B_Img_1, var.ROI.TAP_B_UL_X, var.ROI.TAP_B_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
-            if (var.CAMERA.TAP_MODE == 4)
+            if (var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 var.SYSTEM_GAIN_TEST.tap_C_variance_dark_y[index] = ImageProcessing.Compute_Variance_Squared(var.PTC_Test.C_Img_0, var.PTC_Test.C_Img_1, var.ROI.TAP_C_UL_X, var.ROI.TAP_C_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
                 var.SYSTEM_GAIN_TEST.tap_D_variance_dark_y[index] = ImageProcessing.Compute_Variance_Squared(var.PTC_Test.D_Img_0, var.PTC_Test.D_Img_1, var.ROI.TAP_D_UL_X, var.ROI.TAP_D_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
@@ -168,7 +168,7 @@ namespace selsaVel
 
             var.SYSTEM_GAIN_TEST.tap_A_mean_dark_y[index] = ImageProcessing.Compute_Mean(var.PTC_Test.A_Img_0, var.ROI.TAP_A_UL_X, var.ROI.TAP_A_UL_Y, var.ROI.ROIX, var.ROI.ROIY, var.ROI.ROW_OFFSET, var.ROI.COLUMN_OFFSET);
             var.SYSTEM_GAIN_TEST.tap_B_mean_dark_y[index] = ImageProcessing.Compute_Mean(var.PTC_Test.B_Img_0, var.ROI.TAP_B_UL_X, var.ROI.TAP_B_UL_Y, var.ROI.ROIX, var.ROI.ROIY, var.ROI.ROW_OFFSET, var.ROI.COLUMN_OFFSET);
-            if (var.CAMERA.TAP_MODE == 4)
+            if (var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 var.SYSTEM_GAIN_TEST.tap_C_mean_dark_y[index] = ImageProcessing.Compute_Mean(var.PTC_Test.C_Img_0, var.ROI.TAP_C_UL_X, var.ROI.TAP_C_UL_Y, var.ROI.ROIX, var.ROI.ROIY, var.ROI.ROW_OFFSET, var.ROI.COLUMN_OFFSET);
                 var.SYSTEM_GAIN_TEST.tap_D_mean_dark_y[index] = ImageProcessing.Compute_Mean(var.PTC_Test.D_Img_0, var.ROI.TAP_D_UL_X, var.ROI.TAP_D_UL_Y, var.ROI.ROIX, var.ROI.ROIY, var.ROI.ROW_OFFSET, var.ROI.COLUMN_OFFSET);
@@ -191,7 +191,7 @@ namespace selsaVel
 
                     ImageProcessing.Copy_ROI(var.PTC_Test.A_Img_0, var.ROI.TAP_A_UL_X, var.ROI.TAP_A_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
                     ImageProcessing.Copy_ROI(var.PTC_Test.B_Img_0, var.ROI.TAP_B_UL_X, var.ROI.TAP_B_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
-                    if (var.CAMERA.TAP_MODE == 4)
+                    if (var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                     {
                         ImageProcessing.Copy_ROI(var.PTC_Test.C_Img_0, var.ROI.TAP_C_UL_X, var.ROI.TAP_C_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
                         ImageProcessing.Copy_ROI(var.PTC_Test.D_Img_0, var.ROI.TAP_D_UL_X, var.ROI.TAP_D_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
@@ -202,7 +202,7 @@ namespace selsaVel
 
                     ImageProcessing.Copy_ROI(var.PTC_Test.A_Img_1, var.ROI.TAP_A_UL_X, var.ROI.TAP_A_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
                     ImageProcessing.Copy_ROI(var.PTC_Test.B_Img_1, var.ROI.TAP_B_UL_X, var.ROI.TAP_B_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
-                    if (var.CAMERA.TAP_MODE == 4)
+                    if (var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                     {
                         ImageProcessing.Copy_ROI(var.PTC_Test.C_Img_1, var.ROI.TAP_C_UL_X, var.ROI.TAP_C_UL_Y, var.ROI.ROIX, var.ROI.ROIY);
                         ImageProcessing.Copy_ROI(var.PTC_Test.D_Img_1, var.ROI.TAP_D_UL_X, var.ROI.TAP_D_UL_Y, var.ROI.ROIX, var.ROI.ROIY);

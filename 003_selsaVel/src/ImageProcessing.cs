@@ -2388,7 +2388,7 @@ namespace selsaVel
             white_value = 1024;
             buff = (byte)white_value;
             buff2 = (byte)(white_value >> 8);
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 for (x = Global.var.ROI.TAP_C_UL_X; x <= Global.var.ROI.TAP_C_UL_X + Global.var.ROI.ROIX; x++)
                 {

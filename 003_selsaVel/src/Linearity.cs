@@ -109,7 +109,7 @@ namespace selsaVel
             int TAPA_GAIN = 0, TAPB_GAIN = 0, TAPC_GAIN = 0, TAPD_GAIN = 0;
 
             //if this is a tap 4 camera
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 //get gain, offset and std dev
 
@@ -312,7 +312,7 @@ namespace selsaVel
             FTAPD = BTAPD = 0;
 
             //if this is a tap 4 camera
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 //get gain, offset and std dev
                 TAPA_OFFSET = Int32.Parse(SerialFunctions.strings.ReadCamera("00", "02", "0000", "Read A Offset"), System.Globalization.NumberStyles.HexNumber);
@@ -745,7 +745,7 @@ namespace selsaVel
                 // share an x value in the fit.
                 Global.var.Linearity_Test.tap_B_lin_x[i] = current_exposure_INT;
 
-                if (Global.var.CAMERA.TAP_MODE == 4)
+                if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                 {
                     // C and D x values are written only in 4-tap mode. In other modes they keep
                     // whatever the clears left.
@@ -769,7 +769,7 @@ namespace selsaVel
                     Global.var.REPORT.TAP_B_MAX_DN = (int)Global.var.Linearity_Test.tap_B_lin_y[i];
 
                 
-                if (Global.var.CAMERA.TAP_MODE == 4)
+                if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                 {
                     Global.var.Linearity_Test.tap_C_lin_y[i] = selsaVel.ImageProcessing.Average_ROI_Color
                         (Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY, Global.var.ROI.ROW_OFFSET, Global.var.ROI.COLUMN_OFFSET, Global.var.ROI.STEP, Global.var.ROI.TEST_COLOR);
@@ -827,7 +827,7 @@ namespace selsaVel
                     break;
                 }
 
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 // C and D bounds are set only in 4-tap mode. Otherwise they stay 0 from the reset
                 // above.
@@ -864,7 +864,7 @@ namespace selsaVel
             selsaVel.Linearity.least_squares(Global.var.Linearity_Test.a_dl_dt_min, Global.var.Linearity_Test.a_dl_dt_max, "A");
             selsaVel.Linearity.least_squares(Global.var.Linearity_Test.b_dl_dt_min, Global.var.Linearity_Test.b_dl_dt_max, "B");
 
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 selsaVel.Linearity.least_squares(Global.var.Linearity_Test.c_dl_dt_min, Global.var.Linearity_Test.c_dl_dt_max, "C");
                 selsaVel.Linearity.least_squares(Global.var.Linearity_Test.d_dl_dt_min, Global.var.Linearity_Test.d_dl_dt_max, "D");
@@ -908,7 +908,7 @@ namespace selsaVel
             }
 
             // The remaining five pairs are compared only in 4-tap mode.
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 if (Global.var.Linearity_Test.a_dl_dt_min > Global.var.Linearity_Test.c_dl_dt_min) min = Global.var.Linearity_Test.a_dl_dt_min;
                 else min = Global.var.Linearity_Test.c_dl_dt_min;

@@ -195,7 +195,7 @@ namespace selsaVel
             // taps C and D.
             Global.var.PTC_Test.PTC_top_avg_sig_x[index] = (sum1 + sum2) / 2;
 
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 sum3 = (Global.var.PTC_Test.tap_C_mean0 + Global.var.PTC_Test.tap_C_mean1 + Global.var.PTC_Test.tap_C_mean2) / 3;
                 sum4 = (Global.var.PTC_Test.tap_D_mean0 + Global.var.PTC_Test.tap_D_mean1 + Global.var.PTC_Test.tap_D_mean2) / 3;
@@ -209,7 +209,7 @@ namespace selsaVel
             Global.var.PTC_Test.tap_A_total_y[index] = (Global.var.PTC_Test.tap_A_std_dev0 + Global.var.PTC_Test.tap_A_std_dev1 + Global.var.PTC_Test.tap_A_std_dev2) / 3;
             Global.var.PTC_Test.tap_B_total_y[index] = (Global.var.PTC_Test.tap_B_std_dev0 + Global.var.PTC_Test.tap_B_std_dev1 + Global.var.PTC_Test.tap_B_std_dev2) / 3;
 
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 Global.var.PTC_Test.tap_C_total_y[index] = (Global.var.PTC_Test.tap_C_std_dev0 + Global.var.PTC_Test.tap_C_std_dev1 + Global.var.PTC_Test.tap_C_std_dev2) / 3;
                 Global.var.PTC_Test.tap_D_total_y[index] = (Global.var.PTC_Test.tap_D_std_dev0 + Global.var.PTC_Test.tap_D_std_dev1 + Global.var.PTC_Test.tap_D_std_dev2) / 3;
@@ -255,7 +255,7 @@ namespace selsaVel
             Global.var.PTC_Test.tap_B_read_y[index] = Global.var.PTC_Test.tap_B_read_noise;
             Global.var.PTC_Test.tap_B_fixed_y[index] = Math.Sqrt(Math.Pow(Global.var.PTC_Test.tap_B_total_y[index], 2) - Math.Pow(Global.var.PTC_Test.tap_B_shot_y[index], 2) - Math.Pow(Global.var.PTC_Test.tap_B_read_noise, 2));
 
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 Global.var.PTC_Test.tap_C_shot_y[index] = Math.Sqrt(Math.Pow((Global.var.PTC_Test.tap_C_DIFF_std_dev0 + Global.var.PTC_Test.tap_C_DIFF_std_dev1 + Global.var.PTC_Test.tap_C_DIFF_std_dev2) / 3, 2) - Math.Pow(Global.var.PTC_Test.tap_C_read_noise, 2));
                 Global.var.PTC_Test.tap_C_read_y[index] = Global.var.PTC_Test.tap_C_read_noise;
@@ -308,7 +308,7 @@ namespace selsaVel
             Global.var.PTC_Test.tap_A_dark_bias = (Global.var.PTC_Test.tap_A_mean0 + Global.var.PTC_Test.tap_A_mean1 + Global.var.PTC_Test.tap_A_mean2) / 3;
             Global.var.PTC_Test.tap_B_dark_bias = (Global.var.PTC_Test.tap_B_mean0 + Global.var.PTC_Test.tap_B_mean1 + Global.var.PTC_Test.tap_B_mean2) / 3;
 
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 Global.var.PTC_Test.tap_C_dark_bias = (Global.var.PTC_Test.tap_C_mean0 + Global.var.PTC_Test.tap_C_mean1 + Global.var.PTC_Test.tap_C_mean2) / 3;
                 Global.var.PTC_Test.tap_D_dark_bias = (Global.var.PTC_Test.tap_D_mean0 + Global.var.PTC_Test.tap_D_mean1 + Global.var.PTC_Test.tap_D_mean2) / 3;
@@ -319,7 +319,7 @@ namespace selsaVel
             Global.var.PTC_Test.tap_A_total_y[0] = (Global.var.PTC_Test.tap_A_std_dev0 + Global.var.PTC_Test.tap_A_std_dev1 + Global.var.PTC_Test.tap_A_std_dev2) / 3;
             Global.var.PTC_Test.tap_B_total_y[0] = (Global.var.PTC_Test.tap_B_std_dev0 + Global.var.PTC_Test.tap_B_std_dev1 + Global.var.PTC_Test.tap_B_std_dev2) / 3;
 
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 Global.var.PTC_Test.tap_C_total_y[0] = (Global.var.PTC_Test.tap_C_std_dev0 + Global.var.PTC_Test.tap_C_std_dev1 + Global.var.PTC_Test.tap_C_std_dev2) / 3;
                 Global.var.PTC_Test.tap_D_total_y[0] = (Global.var.PTC_Test.tap_D_std_dev0 + Global.var.PTC_Test.tap_D_std_dev1 + Global.var.PTC_Test.tap_D_std_dev2) / 3;
@@ -346,7 +346,7 @@ namespace selsaVel
             Global.var.PTC_Test.tap_A_shot_y[0] = 0.0;
             Global.var.PTC_Test.tap_B_shot_y[0] = 0.0;
 
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 Global.var.PTC_Test.tap_C_read_noise = (Global.var.PTC_Test.tap_C_DIFF_std_dev0 + Global.var.PTC_Test.tap_C_DIFF_std_dev1 + Global.var.PTC_Test.tap_C_DIFF_std_dev2) / 3;
                 Global.var.PTC_Test.tap_D_read_noise = (Global.var.PTC_Test.tap_D_DIFF_std_dev0 + Global.var.PTC_Test.tap_D_DIFF_std_dev1 + Global.var.PTC_Test.tap_D_DIFF_std_dev2) / 3;
@@ -380,7 +380,7 @@ namespace selsaVel
             ImageProcessing.Divide_Image(Global.var.PTC_Test.B_Img_0_2, divisor, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
             ImageProcessing.Divide_Image(Global.var.PTC_Test.B_Img_1_2, divisor, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 ImageProcessing.Divide_Image(Global.var.PTC_Test.C_Img_0_1, divisor, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
                 ImageProcessing.Divide_Image(Global.var.PTC_Test.C_Img_0_2, divisor, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
@@ -404,7 +404,7 @@ namespace selsaVel
             ImageProcessing.Difference_Image(Global.var.PTC_Test.B_Img_0, Global.var.PTC_Test.B_Img_2, Global.var.PTC_Test.B_Img_0_2, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
             ImageProcessing.Difference_Image(Global.var.PTC_Test.B_Img_1, Global.var.PTC_Test.B_Img_2, Global.var.PTC_Test.B_Img_1_2, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 ImageProcessing.Difference_Image(Global.var.PTC_Test.C_Img_0, Global.var.PTC_Test.C_Img_1, Global.var.PTC_Test.C_Img_0_1, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
                 ImageProcessing.Difference_Image(Global.var.PTC_Test.C_Img_0, Global.var.PTC_Test.C_Img_2, Global.var.PTC_Test.C_Img_0_2, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
@@ -427,7 +427,7 @@ namespace selsaVel
                         ImageProcessing.Copy_ROI(Global.var.PTC_Test.A_Img_0, Global.var.ROI.TAP_A_UL_X, Global.var.ROI.TAP_A_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
                         ImageProcessing.Copy_ROI(Global.var.PTC_Test.B_Img_0, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 
-                        if (Global.var.CAMERA.TAP_MODE == 4)
+                        if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                         {
                             ImageProcessing.Copy_ROI(Global.var.PTC_Test.C_Img_0, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
                             ImageProcessing.Copy_ROI(Global.var.PTC_Test.D_Img_0, Global.var.ROI.TAP_D_UL_X, Global.var.ROI.TAP_D_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
@@ -440,7 +440,7 @@ namespace selsaVel
                         ImageProcessing.Copy_ROI(Global.var.PTC_Test.A_Img_1, Global.var.ROI.TAP_A_UL_X, Global.var.ROI.TAP_A_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
                         ImageProcessing.Copy_ROI(Global.var.PTC_Test.B_Img_1, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 
-                        if (Global.var.CAMERA.TAP_MODE == 4)
+                        if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                         {
                             ImageProcessing.Copy_ROI(Global.var.PTC_Test.C_Img_1, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
                             ImageProcessing.Copy_ROI(Global.var.PTC_Test.D_Img_1, Global.var.ROI.TAP_D_UL_X, Global.var.ROI.TAP_D_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
@@ -453,7 +453,7 @@ namespace selsaVel
                         ImageProcessing.Copy_ROI(Global.var.PTC_Test.A_Img_2, Global.var.ROI.TAP_A_UL_X, Global.var.ROI.TAP_A_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
                         ImageProcessing.Copy_ROI(Global.var.PTC_Test.B_Img_2, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 
-                        if (Global.var.CAMERA.TAP_MODE == 4)
+                        if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                         {
                             ImageProcessing.Copy_ROI(Global.var.PTC_Test.C_Img_2, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
                             ImageProcessing.Copy_ROI(Global.var.PTC_Test.D_Img_2, Global.var.ROI.TAP_D_UL_X, Global.var.ROI.TAP_D_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
@@ -479,7 +479,7 @@ namespace selsaVel
                 Global.var.PTC_Test.tap_B_mean1 = ImageProcessing.Compute_Mean(Global.var.PTC_Test.B_Img_0_2, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY, Global.var.ROI.ROW_OFFSET, Global.var.ROI.COLUMN_OFFSET);
                 Global.var.PTC_Test.tap_B_mean2 = ImageProcessing.Compute_Mean(Global.var.PTC_Test.B_Img_1_2, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY, Global.var.ROI.ROW_OFFSET, Global.var.ROI.COLUMN_OFFSET);
 
-                if (Global.var.CAMERA.TAP_MODE == 4)
+                if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                 {
                     Global.var.PTC_Test.tap_C_mean0 = ImageProcessing.Compute_Mean(Global.var.PTC_Test.C_Img_0_1, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY, Global.var.ROI.ROW_OFFSET, Global.var.ROI.COLUMN_OFFSET);
                     Global.var.PTC_Test.tap_C_mean1 = ImageProcessing.Compute_Mean(Global.var.PTC_Test.C_Img_0_2, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY, Global.var.ROI.ROW_OFFSET, Global.var.ROI.COLUMN_OFFSET);
@@ -500,7 +500,7 @@ namespace selsaVel
                 Global.var.PTC_Test.tap_B_mean1 = ImageProcessing.Compute_Mean(Global.var.PTC_Test.B_Img_1, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY, Global.var.ROI.ROW_OFFSET, Global.var.ROI.COLUMN_OFFSET);
                 Global.var.PTC_Test.tap_B_mean2 = ImageProcessing.Compute_Mean(Global.var.PTC_Test.B_Img_2, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY, Global.var.ROI.ROW_OFFSET, Global.var.ROI.COLUMN_OFFSET);
 
-                if (Global.var.CAMERA.TAP_MODE == 4)
+                if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                 {
                     Global.var.PTC_Test.tap_C_mean0 = ImageProcessing.Compute_Mean(Global.var.PTC_Test.C_Img_0, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY, Global.var.ROI.ROW_OFFSET, Global.var.ROI.COLUMN_OFFSET);
                     Global.var.PTC_Test.tap_C_mean1 = ImageProcessing.Compute_Mean(Global.var.PTC_Test.C_Img_1, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY, Global.var.ROI.ROW_OFFSET, Global.var.ROI.COLUMN_OFFSET);
@@ -529,7 +529,7 @@ namespace selsaVel
                 Global.var.PTC_Test.tap_B_DIFF_std_dev1 = ImageProcessing.Compute_STD_DEV(Global.var.PTC_Test.B_Img_0_2, Global.var.PTC_Test.tap_B_mean1, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
                 Global.var.PTC_Test.tap_B_DIFF_std_dev2 = ImageProcessing.Compute_STD_DEV(Global.var.PTC_Test.B_Img_1_2, Global.var.PTC_Test.tap_B_mean2, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 
-                if (Global.var.CAMERA.TAP_MODE == 4)
+                if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                 {
                     Global.var.PTC_Test.tap_C_DIFF_std_dev0 = ImageProcessing.Compute_STD_DEV(Global.var.PTC_Test.C_Img_0_1, Global.var.PTC_Test.tap_C_mean0, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
                     Global.var.PTC_Test.tap_C_DIFF_std_dev1 = ImageProcessing.Compute_STD_DEV(Global.var.PTC_Test.C_Img_0_2, Global.var.PTC_Test.tap_C_mean1, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
@@ -550,7 +550,7 @@ namespace selsaVel
                 Global.var.PTC_Test.tap_B_std_dev1 = ImageProcessing.Compute_STD_DEV(Global.var.PTC_Test.B_Img_1, Global.var.PTC_Test.tap_B_mean1, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
                 Global.var.PTC_Test.tap_B_std_dev2 = ImageProcessing.Compute_STD_DEV(Global.var.PTC_Test.B_Img_2, Global.var.PTC_Test.tap_B_mean2, Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
 
-                if (Global.var.CAMERA.TAP_MODE == 4)
+                if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                 {
                     Global.var.PTC_Test.tap_C_std_dev0 = ImageProcessing.Compute_STD_DEV(Global.var.PTC_Test.C_Img_0, Global.var.PTC_Test.tap_C_mean0, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);
                     Global.var.PTC_Test.tap_C_std_dev1 = ImageProcessing.Compute_STD_DEV(Global.var.PTC_Test.C_Img_1, Global.var.PTC_Test.tap_C_mean1, Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y, Global.var.ROI.ROIX, Global.var.ROI.ROIY);

@@ -137,10 +137,7 @@ namespace selsaVel
                 analog_offset_B = SerialFunctions.strings.Send(@"{r" + resp + "000000}", true, "Read Camera B Analog Offset");
             }
 
-            // This block compares TAP_MODE to the literal 4, while the report fields use the
-            // FOUR_TAP enum. The two must stay equal for the C/D values read here to match the C/D
-            // fields filled below.
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
                 resp = INIFile.GetIniSettings("C_Analog_Gain", "Camera");
                 analog_gain_C = SerialFunctions.strings.Send(@"{r" + resp + "000000}", true, "Read Camera C Analog Gain");

@@ -38,7 +38,7 @@ namespace selsaVel
 
             string text = "Tap A mean: " + Tap_Mean(Global.var.ROI.TAP_A_UL_X, Global.var.ROI.TAP_A_UL_Y) + "\n" +
                           "Tap B mean: " + Tap_Mean(Global.var.ROI.TAP_B_UL_X, Global.var.ROI.TAP_B_UL_Y);
-            if (Global.var.CAMERA.TAP_MODE == 4)
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
                 text += "\nTap C mean: " + Tap_Mean(Global.var.ROI.TAP_C_UL_X, Global.var.ROI.TAP_C_UL_Y) + "\n" +
                         "Tap D mean: " + Tap_Mean(Global.var.ROI.TAP_D_UL_X, Global.var.ROI.TAP_D_UL_Y);
             lblMeans.Text = text;

@@ -114,7 +114,7 @@ namespace selsaVel
             Global.var.ROI.ROIX = 100;
             Global.var.ROI.ROIY = 100;
             int half_x = SENSOR_WIDTH / 2;
-            int half_y = (TAP_MODE == 4) ? SENSOR_HEIGHT / 2 : SENSOR_HEIGHT;
+            int half_y = (TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP) ? SENSOR_HEIGHT / 2 : SENSOR_HEIGHT;
             Global.var.ROI.TAP_A_UL_X = (half_x - Global.var.ROI.ROIX) / 2;
             Global.var.ROI.TAP_A_UL_Y = (half_y - Global.var.ROI.ROIY) / 2;
             Global.var.ROI.TAP_B_UL_X = half_x + Global.var.ROI.TAP_A_UL_X;
