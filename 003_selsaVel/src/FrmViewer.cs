@@ -13,20 +13,15 @@ namespace selsaVel
         /// it is null while the designer code runs.
         /// </summary>
         static public FrmViewer Viewerinstance;
-        private String val;
         public string setText
         {
             get
             {
-                // The getter refreshes val from Text, so it returns the title even when it was set
-                // directly.
-                val = Text;
-                return val;
+                return Text;
             }
             set
             {
-                val = value;
-                Text = val;
+                Text = value;
             }
         }
 		// stores the user response from the INI file selection
