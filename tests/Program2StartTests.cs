@@ -17,7 +17,7 @@ namespace Tests
     public class Program2StartTests
     {
         static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-        static readonly string ShippedIni = Path.Combine(Root, "003_selsaVel/Camera INI Files/Simulated Camera.ini");
+        static readonly string ShippedIni = Path.Combine(Root, "selsaVel/Camera INI Files/Simulated Camera.ini");
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "program2-start-" + Process.GetCurrentProcess().Id);
 
         static Control Find(Control c, Func<Control, bool> match)

@@ -45,7 +45,7 @@ namespace Tests
                 { "Port", link }, { "Report_Path", Dir }, { "Generate_Report", "true" }, { "Create_Zip", "true" },
                 { "4T_Report_Template", template }, { "1_T_FPS", "1000" }, { "2_T_FPS", "1000" }, { "4_T_FPS", "1000" },
             };
-            File.WriteAllLines(ini, File.ReadAllLines(Path.Combine(Root, "003_selsaVel/Camera INI Files/Simulated Camera.ini"))
+            File.WriteAllLines(ini, File.ReadAllLines(Path.Combine(Root, "selsaVel/Camera INI Files/Simulated Camera.ini"))
                 .Select(l => Regex.Replace(l, @"^(\w+)=[^\t]*", m => values.ContainsKey(m.Groups[1].Value) ? m.Groups[1].Value + "=" + values[m.Groups[1].Value] : m.Value)));
 
             // As at program start: no Pixel Defects or COC from an earlier test counts for this

@@ -44,7 +44,7 @@ namespace Tests
                 // The sum of the simulated camera's test patterns over its 1024 x 1024 frame.
                 { "Input_TP_CRC_4T", "2145386496" }, { "Output_TP_CRC_2T", "2145386496" }, { "Input_TP_CRC_1T", "2145386496" },
             };
-            var lines = File.ReadAllLines(Path.Combine(root, "003_selsaVel/Camera INI Files/Simulated Camera.ini"))
+            var lines = File.ReadAllLines(Path.Combine(root, "selsaVel/Camera INI Files/Simulated Camera.ini"))
                 .Select(l => Regex.Replace(l, @"^(\w+)=[^\t]*", m => values.ContainsKey(m.Groups[1].Value) ? m.Groups[1].Value + "=" + values[m.Groups[1].Value] : m.Value));
             File.WriteAllLines(Ini, lines);
             // The frame grabber stand-in sees the panel of the box at this link.

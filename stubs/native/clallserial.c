@@ -2,7 +2,7 @@
  * Stand-in for clallserial.dll, the Camera Link serial API library (clSerialInit, clSerialWrite,
  * clSerialRead, ...), with a simulated camera behind its single port. Built by
  * Directory.Build.targets into libclallserial.so beside each program and the tests; mono loads it
- * for [DllImport("clallserial.dll")] in 004_SerialFunctions/src/CameraLinkSerial.cs.
+ * for [DllImport("clallserial.dll")] in SerialFunctions/src/CameraLinkSerial.cs.
  *
  * The camera speaks the framed protocol of strings.cs: "{" r|w, target (2 hex), index (2 hex),
  * data (4 hex), checksum (2 hex) "}", checksum = 0x100 - (high byte + low byte of data), low two
