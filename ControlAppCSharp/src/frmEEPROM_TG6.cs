@@ -172,6 +172,20 @@ namespace ControlAppCSharp
 			}
 		}
 
+        /// <summary>
+        /// Reads the start and end boxes of both views as hex. Text that is not hex is reported in
+        /// the view box and gives false.
+        /// </summary>
+        private bool ParseViewRange(out long Start, out long Stop)
+        {
+            Stop = 0;
+            if (long.TryParse(txtStartAdd1.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out Start) &&
+                long.TryParse(txtEndAdd1.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out Stop))
+                return true;
+            richTextEEBox1.Text = "Invalid Address Start and Stop.  Not HEX.";
+            return false;
+        }
+
         private void EE_SPI_View(System.Object sender, System.EventArgs e)
         {
             long Add, Start, Stop;
@@ -181,12 +195,7 @@ namespace ControlAppCSharp
 
             richTextEEBox1.Text = "";
             
-            if (!long.TryParse(txtStartAdd1.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out Start) ||
-                !long.TryParse(txtEndAdd1.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out Stop))
-            {
-                richTextEEBox1.Text = "Invalid Address Start and Stop.  Not HEX.";
-                return;
-            }
+            if (!ParseViewRange(out Start, out Stop)) return;
 
             // Stop below Start returns before any read. Equal addresses read nothing and leave the
             // box empty.
@@ -256,12 +265,7 @@ namespace ControlAppCSharp
 
             richTextEEBox1.Text = "";
 
-            if (!long.TryParse(txtStartAdd1.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out Start) ||
-                !long.TryParse(txtEndAdd1.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out Stop))
-            {
-                richTextEEBox1.Text = "Invalid Address Start and Stop.  Not HEX.";
-                return;
-            }
+            if (!ParseViewRange(out Start, out Stop)) return;
 
             if (Stop < Start)
             {
