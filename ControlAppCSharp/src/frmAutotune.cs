@@ -120,14 +120,14 @@ namespace ControlAppCSharp
                     g0 = long.Parse(Value, System.Globalization.NumberStyles.HexNumber);
 
                     g0 = long.Parse(strings.right(Value, 2), System.Globalization.NumberStyles.HexNumber);
-                    // Bytes above 128 are folded to 254 - value: 250 (0xFA) shows as 4 and 254
-                    // shows as 0, while 128 and below show unchanged. Clamp, sample and dout
-                    // values all use this rule.
-                    if(g0 > 128){g0 = 254 - g0;}
+                    // Bytes above 128 show as negative: 250 (0xFA) shows as -6, while 128 and
+                    // below show unchanged. Clamp, sample and dout values all use this rule, and
+                    // CmdWrite_Click keeps the low byte of the negative value, the stored byte.
+                    if(g0 > 128){g0 = g0 - 256;}
                     this.txtClampMin.Text = String.Format("{0}", g0);
 
                     g0 = long.Parse(strings.left(Value, 2), System.Globalization.NumberStyles.HexNumber);
-                    if (g0 > 128) { g0 = 254 - g0; }
+                    if (g0 > 128) { g0 = g0 - 256; }
                     this.txtClampMax.Text = String.Format("{0}", g0);
 
                     Addr = Addr + 2;
@@ -137,11 +137,11 @@ namespace ControlAppCSharp
                     g0 = long.Parse(Value, System.Globalization.NumberStyles.HexNumber);
 
                     g0 = long.Parse(strings.right(Value, 2), System.Globalization.NumberStyles.HexNumber);
-                    if (g0 > 128) { g0 = 254 - g0; }
+                    if (g0 > 128) { g0 = g0 - 256; }
                     this.txtSampleMin.Text = String.Format("{0}", g0);
 
                     g0 = long.Parse(strings.left(Value, 2), System.Globalization.NumberStyles.HexNumber);
-                    if (g0 > 128) { g0 = 254 - g0; }
+                    if (g0 > 128) { g0 = g0 - 256; }
                     this.txtSampleMax.Text = String.Format("{0}", g0);
 
                     Addr = Addr + 2;
@@ -151,11 +151,11 @@ namespace ControlAppCSharp
                     g0 = long.Parse(Value, System.Globalization.NumberStyles.HexNumber);
 
                     g0 = long.Parse(strings.right(Value, 2), System.Globalization.NumberStyles.HexNumber);
-                    if (g0 > 128) { g0 = 254 - g0; }
+                    if (g0 > 128) { g0 = g0 - 256; }
                     this.txtDoutMin.Text = String.Format("{0}", g0);
 
                     g0 = long.Parse(strings.left(Value, 2), System.Globalization.NumberStyles.HexNumber);
-                    if (g0 > 128) { g0 = 254 - g0; }
+                    if (g0 > 128) { g0 = g0 - 256; }
                     this.txtDoutMax.Text = String.Format("{0}", g0);
 
                     Addr = Addr + 2;
@@ -333,12 +333,12 @@ namespace ControlAppCSharp
         }
         /// <summary>
         /// The sub-command is two digits. The first is 1 to wait for a stable board temperature and
-        /// the second is 1 to keep the OSD on, giving "11", "01", "10" or "00". The iteration text
-        /// goes to Make_4 without hex conversion.
+        /// the second is 1 to keep the OSD on, giving "11", "01", "10" or "00". The decimal
+        /// iteration count is sent as hex.
         /// </summary>
         private void cmdTune_Click(object sender, EventArgs e) {
 
-            string i1 = strings.Make_4(txtIterations2.Text);
+            string i1 = strings.Make_4(long.Parse(txtIterations2.Text).ToString("X"));
 
             if (chkOSDOn.Checked) {
                 if (chkTempStab.Checked) {
@@ -376,13 +376,12 @@ namespace ControlAppCSharp
             if(chkTempStab.Checked){
                 long temp;
                 // With the temperature wait on, the count is raised by 16 and converted to hex:
-                // 100 becomes 116, which is 0x74. Without it, the text is used with no hex
-                // conversion.
+                // 100 becomes 116, which is 0x74. Without it, the count is converted as is.
                 temp   = Int64.Parse(txtIterations.Text);
                 temp = temp + 16;
                 HY = strings.Make_4(temp.ToString("X"));
             }else{
-                HY = strings.Make_4(txtIterations.Text);
+                HY = strings.Make_4(Int64.Parse(txtIterations.Text).ToString("X"));
             }
             // For a four-character HY, the left and right halves joined give the same four
             // characters.
