@@ -554,7 +554,7 @@ namespace ControlAppCSharp
             pioValueHex = SerialFunctions.strings.Make_4(pioValueHex);
             SerialFunctions.strings.WriteCameraCounter(pioValueHex, 17, "Tap Crack L-R");
 
-            if ((Global.var.CameraType == "00EF") || (Global.var.CameraType == "00F0") ||(Global.var.CameraType == "00F4"))
+            if ((Global.var.CameraType == "00EF") || (Global.var.CameraType == "00F0") || (Global.var.CameraType == "00F1") || (Global.var.CameraType == "00F4"))
             {
                 if (Global.var.CameraType == "00EF")
                 {
