@@ -679,8 +679,9 @@ namespace ControlAppCSharp
 			}
 			if (Table_type == OffsetTable)
 			{
-				// Only user 0 erases the sector and writes the key page. Later users rely on that.
-				if (User == 0) //Initialize Key Mem Buffer
+				// Each user's table has its own sector, so each load erases it and writes the key
+				// page.
+				//Initialize Key Mem Buffer
 				{
 					//Erase Page
 					SerialFunctions.strings.WriteCamera("61","09", SerialFunctions.strings.Make_4(sec_ptr.ToString("x")), (String.Format("Erase Sector {0}", sec_ptr.ToString("x"))));  //Erase Sector = {0}
@@ -729,8 +730,10 @@ namespace ControlAppCSharp
 			}
 			else
 			{
-				if (User == 0) //Initialize Key Mem Buffer
+				//Initialize Key Mem Buffer
 				{
+					//Erase Page
+					SerialFunctions.strings.WriteCamera("61","09", SerialFunctions.strings.Make_4(sec_ptr.ToString("x")), (String.Format("Erase Sector {0}", sec_ptr.ToString("x"))));  //Erase Sector = {0}
 					//Clear the Mem_Buff
 					Clear_Camera_Mem_buffer();
 					//Write "ID" to the gain table
