@@ -149,7 +149,7 @@ namespace Tests
         }
 
         [Fact]
-        public void InfoSystemWriteOn00ECWithoutRightSnr()
+        public void InfoSystemWriteSendsTheFieldsOfTheCameraType()
         {
             string type = var.CameraType;
             try
@@ -158,6 +158,15 @@ namespace Tests
                 frmInfo f = Open<frmInfo>("Camera Info");
                 Assert.False(C<TextBox>(f, "txtSNR_Right").Enabled);
                 Click(f, "cmdSysWrite");
+                f.Close();
+                // A 00F1 reads and writes the FPGA counters and the binning offset.
+                var.CameraType = "00F1";
+                f = Open<frmInfo>("Camera Info");
+                C<TextBox>(f, "txtFPGA_HCLK_DT").Text = "77";
+                C<TextBox>(f, "txtBinningOffset").Text = "5";
+                Click(f, "cmdSysWrite");
+                Assert.Equal("004D", strings.ReadCamera("FE", "80", "0000", "test"));
+                Assert.Equal("0005", strings.ReadCamera("FD", "9F", "0000", "test"));
             }
             finally
             {
@@ -207,6 +216,21 @@ namespace Tests
             Click(f, "CmdRead");
             Assert.Equal("9", C<TextBox>(f, "txtIterations").Text);
             Assert.Equal("33", C<TextBox>(f, "txtClampMax").Text);
+            // Clamp bytes above 128 are written back as they were read.
+            strings.WriteCameraEEPROM("FAFA", 0x1a0, 0x12, "test");
+            Click(f, "CmdRead");
+            Click(f, "CmdWrite");
+            Assert.Equal("FAFA", strings.ReadCamera("03", "0d", "01B2", "test"));
+            // The decimal iteration counts go to the camera as hex, with and without the
+            // temperature wait.
+            C<TextBox>(f, "txtIterations").Text = "100";
+            C<CheckBox>(f, "chkTempStab").Checked = false;
+            Click(f, "cmdWriteEE");
+            Assert.Equal("0064", strings.ReadCamera("03", "0d", "03B4", "test"));
+            C<TextBox>(f, "txtIterations2").Text = "100";
+            C<CheckBox>(f, "chkOSDOn").Checked = false;
+            Click(f, "cmdTune");
+            Assert.Equal("0064", strings.ReadCamera("10", "00", "0000", "test"));
         }
 
         [Fact]
@@ -336,10 +360,11 @@ namespace Tests
         public void SaveLoadFilesLoadsAFlatFieldFileAndSavesItsTablesBack()
         {
             frmSaveLoadFiles f = Open<frmSaveLoadFiles>("Save / Load Files");
-            // User 0's offset table (8 pages of 128 words) and gain table (16 pages), in the
-            // saved file's lines: user, word, table, byte index in the page.
-            List<string> tables = Enumerable.Range(0, 1024).Select(n => "0," + (0x1000 + n).ToString("X4") + ",Offset Table 0," + n % 128 * 2)
-                .Concat(Enumerable.Range(0, 2048).Select(n => "0," + (0x8000 + n).ToString("X4") + ",Gain Table 0," + n % 128 * 2)).ToList();
+            // User 1's offset table (8 pages of 128 words) and gain table (16 pages), in the
+            // saved file's lines: user, word, table, byte index in the page. Each user's tables
+            // have their own sectors and keys.
+            List<string> tables = Enumerable.Range(0, 1024).Select(n => "1," + (0x1000 + n).ToString("X4") + ",Offset Table 1," + n % 128 * 2)
+                .Concat(Enumerable.Range(0, 2048).Select(n => "1," + (0x8000 + n).ToString("X4") + ",Gain Table 1," + n % 128 * 2)).ToList();
             string file = TempFile(".fff"), saved = TempFile(".fff");
             try
             {
