@@ -367,6 +367,13 @@ namespace Tests
                 // taps' offsets and the hot pixels in the spread.
                 Assert.InRange(Global.var.HISTO.RASTER_MEAN, 95, 110);
                 Assert.InRange(Global.var.HISTO.RASTER_STD_DEV, 2, 8);
+                // In two-tap mode B is tuned from the gain it holds and C is left alone.
+                SerialFunctions.strings.WriteCamera("01", "01", "0030", "Write C Gain");
+                Global.var.CAMERA.TAP_MODE = 2;
+                Click(v, "Test", "Std Dev");
+                Global.var.CAMERA.TAP_MODE = 4;
+                Assert.InRange((short)Convert.ToInt32(SerialFunctions.strings.ReadCamera("00", "21", "0000", "Read B Gain"), 16), -20, -10);
+                Assert.Equal("0030", SerialFunctions.strings.ReadCamera("01", "01", "0000", "Read C Gain"));
                 Assert.Empty(Boxes);
             });
         }

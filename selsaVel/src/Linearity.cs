@@ -104,19 +104,19 @@ namespace selsaVel
 
             //define variables
             string GAIN_STRING;
-            // Gains start at 0 and are only read from the camera when TAP_MODE is 4. In other
-            // modes the walks below start stepping from 0.
+            // The A and B gains are read from the camera in every tap mode; C and D are read and
+            // walked only when TAP_MODE is 4.
             int TAPA_GAIN = 0, TAPB_GAIN = 0, TAPC_GAIN = 0, TAPD_GAIN = 0;
 
+            //get gain, offset and std dev
+
+            TAPA_GAIN = Int32.Parse(SerialFunctions.strings.ReadCamera("00", "01", "0000", "Read A Gain"), System.Globalization.NumberStyles.HexNumber);
+            // Each read uses the same register pair that the matching write below uses. The
+            // reply is parsed as hex, so a non-hex reply throws FormatException.
+            TAPB_GAIN = Int32.Parse(SerialFunctions.strings.ReadCamera("00", "21", "0000", "Read B Gain"), System.Globalization.NumberStyles.HexNumber);
             //if this is a tap 4 camera
             if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
-                //get gain, offset and std dev
-
-                TAPA_GAIN = Int32.Parse(SerialFunctions.strings.ReadCamera("00", "01", "0000", "Read A Gain"), System.Globalization.NumberStyles.HexNumber);
-                // Each read uses the same register pair that the matching write below uses. The
-                // reply is parsed as hex, so a non-hex reply throws FormatException.
-                TAPB_GAIN = Int32.Parse(SerialFunctions.strings.ReadCamera("00", "21", "0000", "Read B Gain"), System.Globalization.NumberStyles.HexNumber);
                 TAPC_GAIN = Int32.Parse(SerialFunctions.strings.ReadCamera("01", "01", "0000", "Read C Gain"), System.Globalization.NumberStyles.HexNumber);
                 TAPD_GAIN = Int32.Parse(SerialFunctions.strings.ReadCamera("01", "21", "0000", "Read D Gain"), System.Globalization.NumberStyles.HexNumber);
             }
@@ -185,6 +185,8 @@ namespace selsaVel
             SerialFunctions.strings.WriteCamera("00", "21", GAIN_STRING, "Write B Gain");
 
             //try to maximize C level
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
+            {
             do
             {
 
@@ -277,6 +279,7 @@ namespace selsaVel
             // The last write leaves D one step below where its mean first reached A's. No further
             // image is taken here.
             SerialFunctions.strings.WriteCamera("01", "21", GAIN_STRING, "Write D Gain");
+            }
 
         }
 
@@ -299,7 +302,8 @@ namespace selsaVel
 
             //define variables
             string GAIN_STRING;
-            // Offsets start at 0 and are only read from the camera in 4-tap mode.
+            // The A and B offsets are read from the camera in every tap mode; C and D are read
+            // and walked only in 4-tap mode.
             int TAPA_OFFSET = 0, TAPB_OFFSET = 0, TAPC_OFFSET = 0, TAPD_OFFSET = 0;
             // For each tap, F holds the best offset found and B the offset being probed. Both
             // start at the value read from the camera.
@@ -311,18 +315,18 @@ namespace selsaVel
             FTAPC = BTAPC = 0;
             FTAPD = BTAPD = 0;
 
+            //get gain, offset and std dev
+            TAPA_OFFSET = Int32.Parse(SerialFunctions.strings.ReadCamera("00", "02", "0000", "Read A Offset"), System.Globalization.NumberStyles.HexNumber);
+            // FTAPA starts at the original offset, so the original value is written back if no
+            // step improves the std dev.
+            FTAPA = BTAPA = TAPA_OFFSET;
+
+            TAPB_OFFSET = Int32.Parse(SerialFunctions.strings.ReadCamera("00", "22", "0000", "Read B Offset"), System.Globalization.NumberStyles.HexNumber);
+            FTAPB = BTAPB = TAPB_OFFSET;
+
             //if this is a tap 4 camera
             if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
             {
-                //get gain, offset and std dev
-                TAPA_OFFSET = Int32.Parse(SerialFunctions.strings.ReadCamera("00", "02", "0000", "Read A Offset"), System.Globalization.NumberStyles.HexNumber);
-                // FTAPA starts at the original offset, so the original value is written back if no
-                // step improves the std dev.
-                FTAPA = BTAPA = TAPA_OFFSET;
-
-                TAPB_OFFSET = Int32.Parse(SerialFunctions.strings.ReadCamera("00", "22", "0000", "Read B Offset"), System.Globalization.NumberStyles.HexNumber);
-                FTAPB = BTAPB = TAPB_OFFSET;
-
                 TAPC_OFFSET = Int32.Parse(SerialFunctions.strings.ReadCamera("01", "02", "0000", "Read C Offset"), System.Globalization.NumberStyles.HexNumber);
                 FTAPC = BTAPC = TAPC_OFFSET;
 
@@ -477,6 +481,8 @@ namespace selsaVel
 
 
             //minimize std dev for tap C
+            if (Global.var.CAMERA.TAP_MODE == (int)Global.CAMERA_TAP_MODE.FOUR_TAP)
+            {
             while (true)
             {
                 // C follows the same down, reset, up pattern. The threshold is still the best std
@@ -599,6 +605,7 @@ namespace selsaVel
             GAIN_STRING = SerialFunctions.strings.Make_4(GAIN_STRING);
             // Leaves D at its best offset. No image is taken after this write.
             SerialFunctions.strings.WriteCamera("01", "22", GAIN_STRING, "Write D Offset");
+            }
         }
 
         //function to calculate individual linearity level from lowest point to 90% of full scale
