@@ -677,14 +677,14 @@ namespace ControlAppCSharp
 			{
 				wFile.ReadLine();
 			}
+			// Each user's table has its own sector, so each load erases it and writes the key
+			// page.
+			//Erase Page
+			SerialFunctions.strings.WriteCamera("61","09", SerialFunctions.strings.Make_4(sec_ptr.ToString("x")), (String.Format("Erase Sector {0}", sec_ptr.ToString("x"))));  //Erase Sector = {0}
 			if (Table_type == OffsetTable)
 			{
-				// Each user's table has its own sector, so each load erases it and writes the key
-				// page.
 				//Initialize Key Mem Buffer
 				{
-					//Erase Page
-					SerialFunctions.strings.WriteCamera("61","09", SerialFunctions.strings.Make_4(sec_ptr.ToString("x")), (String.Format("Erase Sector {0}", sec_ptr.ToString("x"))));  //Erase Sector = {0}
 					//Clear the Mem_Buff
 					Clear_Camera_Mem_buffer();
 					//Write "ID" to the offset table
@@ -732,8 +732,6 @@ namespace ControlAppCSharp
 			{
 				//Initialize Key Mem Buffer
 				{
-					//Erase Page
-					SerialFunctions.strings.WriteCamera("61","09", SerialFunctions.strings.Make_4(sec_ptr.ToString("x")), (String.Format("Erase Sector {0}", sec_ptr.ToString("x"))));  //Erase Sector = {0}
 					//Clear the Mem_Buff
 					Clear_Camera_Mem_buffer();
 					//Write "ID" to the gain table
